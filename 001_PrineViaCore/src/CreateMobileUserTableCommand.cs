@@ -1,0 +1,16 @@
+using PrineVia.Models;
+
+namespace PrineVia.Core
+{
+    public class CreateMobileUserTableCommand : CommandBase
+    {
+        public const string Route = "api/SystemHana/CreateMobileUserTable";
+
+        public override string ApiRoute => Route;
+
+        public static CreateMobileUserTableCommand Create()
+        {
+            return new CreateMobileUserTableCommand();
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public class DataCollectNikNameDto : WizardBase
+{
+    public string? NikName { get; set; }
+}

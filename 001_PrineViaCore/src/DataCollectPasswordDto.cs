@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public class DataCollectPasswordDto : WizardBase
+{
+    public string? Password { get; set; }
+}

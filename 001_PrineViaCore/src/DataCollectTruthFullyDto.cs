@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public class DataCollectTruthFullyDto : WizardBase
+{
+    public bool AnsweredTruthfully { get; set; }
+}

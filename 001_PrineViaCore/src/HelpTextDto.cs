@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public class HelpTextDto
+{
+    public string? Text { get; set; }
+}

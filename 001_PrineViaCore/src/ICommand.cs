@@ -1,0 +1,7 @@
+namespace PrineVia.Core
+{
+    public interface ICommand : IMessage
+    {
+        int CommandCost();
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace PrineVia.Core
+{
+    public interface ICommonRepository : IRepository
+    {
+        Task<Badges> NotificationsAsync(NotificationQuery query);
+    }
+}

@@ -1,0 +1,7 @@
+namespace PrineVia.Core
+{
+    public interface IDbConfiguration
+    {
+        void AutoMapperConfig();
+    }
+}

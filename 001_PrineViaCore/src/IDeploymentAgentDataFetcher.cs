@@ -1,0 +1,10 @@
+using System.Threading.Tasks;
+using PrineVia.Global;
+
+namespace PrineVia.Core
+{
+    public interface IDeploymentAgentDataFetcher
+    {
+        Task<LicensePortalDto> GetLicensePortalData();
+    }
+}

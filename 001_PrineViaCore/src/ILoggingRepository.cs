@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface ILoggingRepository : IMongoRepository
+{
+    Task WriteAsync(LoggingCommand command);
+}

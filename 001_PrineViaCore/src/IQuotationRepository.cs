@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface IQuotationRepository : IRepository
+{
+    Task<QuotationAddResponse> QuotationAddAsync(QuotationAddCommand message);
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface ISalesReturnRepository : IRepository
+{
+    Task<SalesReturnCreateResponse> CreateSalesReturnAsync(SalesReturnCreateCommand command);
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface ISetIndex
+{
+    Task SetIndexAsync();
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface ISystemRepository : IRepository
+{
+    Task CreateUserTablesAsync(SystemCreateUserTablesCommand command);
+}

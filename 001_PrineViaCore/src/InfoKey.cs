@@ -1,0 +1,5 @@
+namespace PrineVia.Core;
+
+public enum InfoKey {
+    INF_ChooseCurrencies = 20001
+}

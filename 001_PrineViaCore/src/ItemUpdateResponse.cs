@@ -1,0 +1,5 @@
+namespace PrineVia.Core;
+public class ItemUpdateResponse : ResponseBase
+{
+    public string ItemCode { get; set; }
+}

@@ -1,0 +1,7 @@
+namespace PrineVia.Core;
+
+public enum OrderCodeEnum
+{
+    General = 0, 
+    XDocking = 1
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public enum PackStatusEnum {
+    Ok = 0,
+    Warnung = 1
+}

@@ -1,0 +1,5 @@
+namespace PrineVia.Standalone;
+public enum PrintAfterSave
+{
+    Y,E,F,P,X,W,N
+}

@@ -1,0 +1,5 @@
+namespace PrineVia.Standalone;
+public enum StatusEnum
+{
+    Aktiv, Inaktiv,
+}

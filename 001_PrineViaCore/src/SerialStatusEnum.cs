@@ -1,0 +1,8 @@
+namespace PrineVia.Core;
+public enum SerialStatusEnum
+{
+    Verfügbar,
+    Zugeordnet,
+    NichtVerfügbar,
+    Draft
+}

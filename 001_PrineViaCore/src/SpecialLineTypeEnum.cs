@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+public enum SpecialLineTypeEnum
+{
+    T,
+    S
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+public enum StockTransferEnum
+{
+    Request,
+    Draft
+}

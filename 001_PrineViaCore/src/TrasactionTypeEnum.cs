@@ -1,0 +1,7 @@
+namespace PrineVia.Core;
+public enum TrasactionTypeEnum
+{
+    Kunde,
+    Bestandstransaktion,
+    Produktion
+}

@@ -1,0 +1,52 @@
+namespace PrineVia.CXml.V1_2_025.InvoiceDetail {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.6.1055.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://tempuri.org/InvoiceDetail")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="http://tempuri.org/InvoiceDetail", IsNullable=false)]
+    public partial class OrderIDInfo {
+        
+        private IdReference[] idReferenceField;
+        
+        private string orderIDField;
+        
+        private string orderDateField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("IdReference")]
+        public IdReference[] IdReference {
+            get {
+                return this.idReferenceField;
+            }
+            set {
+                this.idReferenceField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string orderID {
+            get {
+                return this.orderIDField;
+            }
+            set {
+                this.orderIDField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string orderDate {
+            get {
+                return this.orderDateField;
+            }
+            set {
+                this.orderDateField = value;
+            }
+        }
+    }
+}

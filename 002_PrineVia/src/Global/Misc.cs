@@ -1,0 +1,54 @@
+using Flurl.Http;
+
+namespace PrineVia.Global
+{
+  public static class Misc
+  {
+    public static async Task<List<ExchangeRateDto>> GetExchanceRates(DateTime date, string codes = "EUR;USD")
+    {
+      date = date.AddHours(12);
+
+      var rates = new List<ExchangeRateDto>();
+      var count = 0;
+      var host = "http://www.backend-rates.bazg.admin.ch";
+
+      var res = await host
+        .AppendPathSegment("daily")
+        .SetQueryParam("d", date.ToString("yyyyMMdd"))
+        .GetAsync()
+        .ReceiveJson<List<ExchangeRateModel>>();
+
+      while ((res == null || res.Count == 0) && count < 10)
+      {
+        date = date.Subtract(TimeSpan.FromDays(1));
+
+        res = await host
+          .AppendPathSegment("daily")
+          .SetQueryParam("d", date.ToString("yyyyMMdd"))
+          .GetAsync()
+          .ReceiveJson<List<ExchangeRateModel>>();
+
+        count += 1;
+      }
+
+      if (res == null) { return rates; }
+
+      foreach (var ex in res)
+      {
+        var code = ex.currencyCode.ToUpper();
+        if (codes.Contains(code))
+        {
+          if (!double.TryParse(ex.currencyValue.Replace(" " + code, ""), out var itemValue)) { itemValue = 1; }
+          rates.Add(new ExchangeRateDto
+          {
+            Base = "CHF",
+            Market = code,
+            Value = double.Parse(ex.rate) / itemValue
+          });
+        }
+      }
+
+      return rates;
+    }
+  }
+}

@@ -1,0 +1,6 @@
+using Microsoft.Maui.Controls;
+
+namespace App.Brabevo.Resources.Styles;
+
+public partial class SmallDeviceTheme : ResourceDictionary {
+}

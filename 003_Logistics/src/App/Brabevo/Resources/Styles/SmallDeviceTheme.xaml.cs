@@ -1,0 +1,11 @@
+using Microsoft.Maui.Controls;
+
+namespace App.Brabevo.Resources.Styles;
+
+public partial class SmallDeviceTheme : ResourceDictionary
+{
+    public SmallDeviceTheme()
+    {
+        InitializeComponent();
+    }
+}

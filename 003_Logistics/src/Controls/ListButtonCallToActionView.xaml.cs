@@ -1,0 +1,9 @@
+namespace Logistics.Controls;
+
+public partial class ListButtonCallToActionView : ContentView
+{
+    public ListButtonCallToActionView()
+    {
+        InitializeComponent();
+    }
+}

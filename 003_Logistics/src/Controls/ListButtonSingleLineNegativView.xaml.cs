@@ -1,0 +1,9 @@
+namespace Logistics.Controls;
+
+public partial class ListButtonSingleLineNegativView : ContentView
+{
+	public ListButtonSingleLineNegativView()
+	{
+		InitializeComponent();
+	}
+}

@@ -1,0 +1,9 @@
+namespace Logistics.Controls;
+
+public partial class ListButtonSingleLineView : ContentView
+{
+	public ListButtonSingleLineView()
+	{
+		InitializeComponent();
+	}
+}

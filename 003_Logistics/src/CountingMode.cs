@@ -1,0 +1,8 @@
+namespace Logistics
+{
+    public enum CountingMode
+    {
+        NotCounted = 0,
+        Counted = 1,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Logistics.Interfaces;
+
+public interface IBarcodeService
+{
+    void Init(object context = null);
+    void Scan();
+    void OnResume();
+    void OnDestroy();
+} 

@@ -1,0 +1,6 @@
+namespace Logistics.Interfaces;
+
+public interface IHubService
+{
+    Task<Page> RouteMainPage();
+}

@@ -1,0 +1,5 @@
+namespace Logistics.Interfaces;
+public interface IKeyHandling
+{
+    void OnKeyHandled(string key);
+}

@@ -1,0 +1,18 @@
+using banditoth.MAUI.Multilanguage;
+using Logistics.Controls;
+using Logistics.LorneDexs;
+
+namespace Logistics.Pages.Profile;
+
+public partial class LanguagePage : BaseContentPage<LanguagePageModel>
+{
+    public LanguagePage(LanguagePageModel vm) : base(vm)
+    {
+        InitializeComponent();
+    }
+
+    private void OnTextChanged(object sender, TextChangedEventArgs e)
+    {
+
+    }
+}
