@@ -1,16 +1,19 @@
+using Flurl;
 using Flurl.Http;
 
 namespace PrineVia.Global
 {
   public static class Misc
   {
+    public static string ExchangeRatesHost { get; set; } = "http://www.backend-rates.bazg.admin.ch";
+
     public static async Task<List<ExchangeRateDto>> GetExchanceRates(DateTime date, string codes = "EUR;USD")
     {
       date = date.AddHours(12);
 
       var rates = new List<ExchangeRateDto>();
       var count = 0;
-      var host = "http://www.backend-rates.bazg.admin.ch";
+      var host = ExchangeRatesHost;
 
       var res = await host
         .AppendPathSegment("daily")

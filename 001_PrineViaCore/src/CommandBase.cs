@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public abstract class CommandBase : MessageBase, ICommand
+{
+    public virtual int CommandCost() => 1;
+}

@@ -1,0 +1,6 @@
+namespace PrineVia.Core;
+
+public interface IMessage
+{
+    string ApiRoute { get; }
+}

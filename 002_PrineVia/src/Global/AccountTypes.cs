@@ -1,0 +1,7 @@
+namespace PrineVia.Global
+{
+    public enum AccountTypes
+    {
+        None,
+    }
+}

@@ -1,0 +1,32 @@
+namespace PrineVia.Global
+{
+    public enum EdocTypeEnum
+    {
+        Artikel,
+        Geschäftspartner,
+        Chargendetails,
+        GPKatalog,
+        Serviceabruf,
+        Angebot,
+        Ausgangsrechnung,
+        Kundenauftrag,
+        Lieferung,
+        Retoure,
+        Verkaufsgutschrift,
+        Ausgangsvorausrechnung,
+        Ausgangsanzahlungsrechnung,
+        Eingangszahlung,
+        Lieferantenanfrage,
+        Bestellung,
+        Eingangsrechnung,
+        Einkaufsgutschrift,
+        Eingangsvorausrechnung,
+        Einkaufsanzahlungsrechnung,
+        Wareneingang,
+        Speditionsbeleg,
+        Ausgangszahlung,
+        Rahmenvertrag,
+        Produktionsauftrag,
+        Journalbuchung,
+    }
+}

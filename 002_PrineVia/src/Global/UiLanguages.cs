@@ -1,0 +1,9 @@
+namespace PrineVia.Global
+{
+    public enum UiLanguages
+    {
+        DE,
+        EN,
+        En = EN,
+    }
+}
