@@ -1,4 +1,3 @@
-using PrineVia.Models;
 
 namespace PrineVia.Core
 {

@@ -108,10 +108,11 @@ namespace PrineVia.Core
 
     public class InventoryKanbanAddResponse : ResponseBase { }
 
-    public class InventoryMoveCountingListItemCommand
+    public class InventoryMoveCountingListItemCommand : CommandBase
     {
         public const string Route = "api/Inventory/MoveCountingListItem";
 
+        public override string ApiRoute => Route;
 
         public string ItemCode { get; set; }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using PrineVia.Models;
 using PrineVia.Global;
 
 #pragma warning disable 1591
@@ -139,7 +138,7 @@ namespace PrineVia.Core
                 var encryptedPassword = GetSetting("DbPassword", "");
                 try
                 {
-                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence());
+                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence(TimeSpan.Zero));
                     return password;
                 }
                 catch (Exception)
@@ -169,7 +168,7 @@ namespace PrineVia.Core
                 var encryptedPassword = GetSetting("SapPassword", "");
                 try
                 {
-                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence());
+                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence(TimeSpan.Zero));
                     return password;
                 }
                 catch (Exception)
@@ -202,7 +201,7 @@ namespace PrineVia.Core
                 var encryptedPassword = GetSetting("LicensePortalPassword", "");
                 try
                 {
-                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence());
+                    var password = Rijndael.Decrypt(encryptedPassword, DateTimeExtensions.Sequence(TimeSpan.Zero));
                     return password;
                 }
                 catch (Exception)

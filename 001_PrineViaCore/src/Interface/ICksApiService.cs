@@ -1,5 +1,6 @@
 using System.IO;
 using System.Threading.Tasks;
+using IdentityModel.Client;
 using PrineVia.Core.Dtos;
 
 namespace PrineVia.Core.Interface;

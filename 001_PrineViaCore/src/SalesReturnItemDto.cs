@@ -1,0 +1,5 @@
+namespace PrineVia.Core;
+
+public class SalesReturnItemDto
+{
+}
