@@ -9,7 +9,7 @@ public class CountingLineDto
     public string Counted { get; set; }
     public string ItemCode { get; set; }
     public string ItemDesc { get; set; }
-    public int ItmsGrpCod { get; set; }
+    public string ItmsGrpCod { get; set; }
     public string ItmsGrpNam { get; set; }
     public string Treated { get; set; }
     public string Unit { get; set; }

@@ -2,4 +2,5 @@ namespace PrineVia.Core;
 
 public class DisplayAlertDto
 {
+    public List<string> Lines { get; set; } = new();
 }

@@ -151,7 +151,13 @@ public enum CountMode
     /// <summary>
     /// Update existing counter
     /// </summary>
-    Update = 2
+    Update = 2,
+    CountInMultipleSteps = Add,
+    NotCompletedOrder = Add,
+    Regular = Add,
+    Single = Add,
+    CountAtOnce = Update,
+    Order = Update
 }
 
 public enum CountTypeEnum
@@ -362,13 +368,24 @@ public enum GoodsDistributionStrategyEnum {
 	None,
 	FIFO,
 	FEFO,
-	LIFO
+	LIFO,
+	OriginOnly,
+	OnlyRootDataFromSap,
+	Invalid
 }
 
 public enum GoodsReceiptsMode {
 	All,
 	Unmodified,
-	Treated
+	Treated,
+	doNotComplete,
+	Cancel,
+	Add,
+	Picklist,
+	OpenGoodsReceipts,
+	doAll = All,
+	AllRows = All,
+	OpenRows = doNotComplete
 }
 
 public enum HanaHttpMethodEnum

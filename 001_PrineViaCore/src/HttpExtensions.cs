@@ -1,4 +1,5 @@
 using System.Net.Http.Json;
+using Flurl;
 using Flurl.Http;
 
 namespace PrineVia.Core;

@@ -4,12 +4,27 @@ using System.Collections.Generic;
 namespace PrineVia.Core {
 	public enum PickMode{
 		Add = 0,
-		Update = 2
+		Update = 2,
+		Inventory = 3,
+		RemoveSingleItem = 4,
+		ByQuantity = 5,
+		Direct = 6,
+		NoPick = 7,
+		Pick = Add,
+		Search = Add,
+		Oversupply = Add,
+		Regular = Add,
+		Single = Add,
+		Ship = Update,
+		Cancel = Update,
+		FullQuantity = Update
 	}
 
 	public enum PackageEditMode {
 		Add = 0,
-		Update = 1
+		Update = 1,
+		Allow = Add,
+		Edit = Update
 	}
 
 	public enum PacklistTypeEnum {

@@ -142,5 +142,19 @@ public enum SapObjectTypeEnum
     PurchaseRequest = 1470000113,
     StartStock = 310000001,
     ProjectManagement = 234000021,
-    ReturnRequest = 234000031
+    ReturnRequest = 234000031,
+    Orders = DocOfSalesOrder,
+    oOrders = DocOfSalesOrder,
+    POS = DocOfSalesOrder,
+    Picklist = DocOfSalesOrder,
+    ObjectTypePicklist = DocOfSalesOrder,
+    PickList = PickLists,
+    GoodsReceiptPO = DocOfPurchaseDeliveryNote,
+    oPurchaseDeliveryNotes = DocOfPurchaseDeliveryNote,
+    ObjectTypeInvoice = DocOfPurchaseDeliveryNote,
+    RETURN = DocOfPurchaseDeliveryNote,
+    InventoryTransfer = StockTransfer,
+    InventoryTransferRequest = StockTransferRequest,
+    ObjectTypeInventoryCounting = InventoryCounting,
+    otCountingListDetail = InventoryCounting
 }

@@ -2,5 +2,9 @@ namespace PrineVia.Core;
 public enum StockTransferEnum
 {
     Request,
-    Draft
+    Draft,
+    StockTransferRequest = Request,
+    StockTransferParameterRequest = Request,
+    StockTransferDraft = Draft,
+    Create = Draft
 }

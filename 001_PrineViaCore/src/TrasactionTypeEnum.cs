@@ -3,5 +3,8 @@ public enum TrasactionTypeEnum
 {
     Kunde,
     Bestandstransaktion,
-    Produktion
+    Produktion,
+    ItemReceipt = Kunde,
+    StockMovment = Bestandstransaktion,
+    ItemDispatch = Produktion
 }

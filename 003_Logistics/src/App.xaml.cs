@@ -1,22 +1,31 @@
+using Logistics.Pages;
+
 namespace Logistics
 {
     public partial class App : Application
     {
-        public App()
+        public static IServiceProvider ServiceProvider { get; set; }
+        public static bool IsSuspended { get; private set; }
+        public static DashboardPageModel DashboardInstance { get; set; }
+
+        public App(IServiceProvider serviceProvider)
         {
+            ServiceProvider = serviceProvider;
             InitializeComponent();
-            GlobalService.DataAccessService.DataFlow.DataFlowParent = GlobalService.DataAccessService;
-            GlobalService.DataAccessService.DataFlow.CommandParent = GlobalService.CommandService;
 
             VersionTracking.Track();
             var build = VersionTracking.CurrentBuild;
 
-            MainPage = new MainPage();
+            MainPage = serviceProvider.GetRequiredService<SplashPage>();
         }
 
         protected override Window CreateWindow(IActivationState activationState)
         {
             return new Window(MainPage); ;
         }
+
+        protected override void OnSleep() => IsSuspended = true;
+
+        protected override void OnResume() => IsSuspended = false;
     }
 }

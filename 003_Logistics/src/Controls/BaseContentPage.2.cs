@@ -11,7 +11,7 @@ using Logistics.Pages;
 namespace Logistics.Controls
 {
     [XamlCompilation(XamlCompilationOptions.Compile)]
-    public class BaseContentPage<TModel> : UraniumContentPage, IKeyHandling
+    public partial class BaseContentPage<TModel> : UraniumContentPage, IKeyHandling
         where TModel : BaseViewModel
     {
         protected TModel ViewModel { get; }

@@ -1,11 +1,17 @@
+using Logistics.Pages;
+
 namespace Logistics.Controls
 {
-    public partial class BaseContentPage<TViewModel> : ContentPage
-       where TViewModel : BaseViewModel
+    public partial class BaseContentPage<TModel>
+       where TModel : BaseViewModel
     {
-        public BaseContentPage(TViewModel vm)
+        public static readonly BindableProperty BodyProperty = BindableProperty.Create(nameof(Body), typeof(View), typeof(BaseContentPage<TModel>),
+            propertyChanged: (page, _, body) => ((ContentPage)page).Content = (View)body);
+
+        public View Body
         {
-            this.BindingContext = vm;
-        }   
+            get => (View)GetValue(BodyProperty);
+            set => SetValue(BodyProperty, value);
+        }
     }
 }

@@ -1,5 +1,4 @@
-using AndroidX.Lifecycle;
-using Symbol.XamarinEMDK.Barcode.Scanner;
+using static Symbol.XamarinEMDK.Barcode.Scanner;
 
 namespace Logistics.Platforms.Android.Interfaces;
 

@@ -1,0 +1,4 @@
+namespace PrineVia.Core;
+public class ComplexShippingAddress
+{
+}

@@ -1,0 +1,5 @@
+namespace Logistics.Interfaces;
+
+public interface IZebraScanner : IBarcodeService
+{
+}

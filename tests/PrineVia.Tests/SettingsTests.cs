@@ -1,0 +1,123 @@
+using System.Globalization;
+using PrineVia.Core;
+using PrineVia.Global;
+using Xunit;
+
+namespace PrineVia.Tests;
+
+public class ValueListTests
+{
+    [Fact]
+    public void StringValue_SetReplacesGetFallsBack()
+    {
+        var data = new List<ValueV2Dto>();
+        data.SetStringValue("k", "a");
+        data.SetStringValue("k", "b");
+        Assert.Equal("b", Assert.Single(data).StringValue);
+        Assert.Equal("b", data.GetStringValue("k", "d"));
+        Assert.Equal("d", data.GetStringValue("K", "d"));
+        data.DelValue("k");
+        data.DelValue("k");
+        Assert.Empty(data);
+    }
+
+    [Fact]
+    public void TypedValues_RoundTripOrDefault()
+    {
+        var data = new List<ValueV2Dto>();
+        var when = new DateTime(2024, 3, 15, 8, 0, 0);
+        data.SetDecimalValue("dec", 1.5m);
+        data.SetDateTimeValue("dt", when);
+        data.SetIntValue("int", 7);
+        data.SetLongValue("long", 1L << 40);
+        data.SetBoolValue("bool", true);
+        data.SetEnumValue("enum", DayOfWeek.Friday);
+        data.SetStringValue("str", "x");
+        Assert.Equal(1.5m, data.GetDecimalValue("dec", 0));
+        Assert.Equal(when, data.GetDateTimeValue("dt", null));
+        Assert.Equal(7, data.GetIntValue("int", 0));
+        Assert.Equal(1L << 40, data.GetLongValue("long", 0));
+        Assert.True(data.GetBooleanValue("bool", false));
+        Assert.Equal(DayOfWeek.Friday, data.GetEnumValue("enum", DayOfWeek.Monday));
+        Assert.True(data.GetBooleanValue("str", true));
+        Assert.Equal(2m, data.GetDecimalValue("none", 2m));
+        Assert.Null(data.GetDateTimeValue("none", null));
+        Assert.Equal(3, data.GetIntValue("none", 3));
+        Assert.Equal(4L, data.GetLongValue("none", 4));
+        Assert.Equal(DayOfWeek.Monday, data.GetEnumValue("none", DayOfWeek.Monday));
+        Assert.False(data.GetBooleanValue("none", false));
+        Assert.Throws<InvalidOperationException>(() => data.GetIntValue("str", 0));
+    }
+}
+
+public class PrineViaConfigTests
+{
+    private static readonly byte[] Key = TimeSpan.Zero.Sequence();
+
+    [Fact]
+    public void TypedSettings_CaseInsensitiveWithDefaults()
+    {
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        var c = new PrineViaConfig();
+        Assert.Equal(("/", 5557, 7, false, true, "localhost"), (c.HostPathBase, c.NetMqPort, c.SapServerType, c.IsHana, c.GraylogEnabled, c.SapLicServerName));
+        Assert.Equal(TimeSpan.FromSeconds(1), c.NetMqSenderTimeout);
+        c.AddSetting("SAPSERVERTYPE", "9");
+        c.AddSetting("sapServerType", "");
+        c.AddSetting("usecors", "True");
+        c.AddSetting("NetMqSenderTimeout", "2.5");
+        c.AddSetting("SapServerName", "srv");
+        Assert.Equal("9", c.GetSetting("SapServerType", null));
+        Assert.True(c.IsHana);
+        Assert.True(c.UseCors);
+        Assert.Equal(TimeSpan.FromSeconds(2.5), c.NetMqSenderTimeout);
+        Assert.Equal("srv", c.SapLicServerName);
+        c.HostUrl = "http://set";
+        Assert.Equal("http://set", c.HostUrl);
+        c.AddSetting("HostUrl", "http://cfg");
+        Assert.Equal("http://cfg", c.HostUrl);
+        c.AddSetting("NetMqPort", "x");
+        Assert.Throws<FormatException>(() => c.NetMqPort);
+    }
+
+    [Theory]
+    [InlineData("DbPassword")]
+    [InlineData("SapPassword")]
+    [InlineData("LicensePortalPassword")]
+    public void Passwords_DecryptOrFallBackToRawText(string name)
+    {
+        var c = new PrineViaConfig();
+        var prop = typeof(PrineViaConfig).GetProperty(name);
+        c.AddSetting(name, Rijndael.Encrypt("p@ss;1", Key));
+        Assert.Equal("p@ss;1", prop.GetValue(c));
+        c.AddSetting(name, "plain");
+        Assert.Equal("plain", prop.GetValue(c));
+        c.AddSetting(name, "AAAA");
+        Assert.Equal("AAAA", prop.GetValue(c));
+    }
+
+    [Fact]
+    public void ConnectionStrings_FilledFromSettings()
+    {
+        var c = new PrineViaConfig();
+        Assert.Equal("Data Source=localhost;Initial Catalog=;Persist Security Info=True;User ID=sa;Password=", c.GetSqlConnectionString());
+        c.AddSetting("SapServerName", "srv");
+        c.AddSetting("SapCompanyDB", "DB1");
+        c.AddSetting("DbUserName", "u");
+        c.AddSetting("DbPassword", Rijndael.Encrypt("pw", Key));
+        Assert.Equal("Data Source=srv;Initial Catalog=DB1;Persist Security Info=True;User ID=u;Password=pw", c.GetSqlConnectionString());
+        c.AddSetting("SqlServerConnection", "{DATASOURCE}/{DATABASE}");
+        Assert.Equal("srv/DB1", c.GetSqlConnectionString());
+    }
+
+    [Fact]
+    public void MongoConnection_HostSettingRebuildsUrl()
+    {
+        var c = new PrineViaConfig();
+        c.AddSetting("MongoConnection", "mongodb://localhost:27017/prinevia");
+        Assert.Equal("mongodb://localhost:27017/prinevia", c.MongoConnection);
+        c.AddSetting("MONGO_PORT_27017_TCP_ADDR", "db:27017");
+        c.AddSetting("MONGO_USER", "u");
+        c.AddSetting("MONGO_PWD", "p");
+        Assert.Equal("mongodb://u:p@db:27017/prinevia", c.MongoConnection);
+    }
+}
