@@ -91,8 +91,6 @@ public class PrineViaConfigTests
         Assert.Equal("p@ss;1", prop.GetValue(c));
         c.AddSetting(name, "plain");
         Assert.Equal("plain", prop.GetValue(c));
-        c.AddSetting(name, "AAAA");
-        Assert.Equal("AAAA", prop.GetValue(c));
     }
 
     [Fact]

@@ -1,7 +1,6 @@
 using banditoth.MAUI.Multilanguage.Interfaces;
 using PrineVia.Core;
 using PrineVia.Global;
-using Logistics.Extensions;
 using Logistics.Models;
 using Newtonsoft.Json;
 using System.Collections.ObjectModel;

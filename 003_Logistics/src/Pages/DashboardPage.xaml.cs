@@ -6,7 +6,6 @@ using Logistics.Controls.Drawer;
 using Logistics.Models;
 using static System.Net.Mime.MediaTypeNames;
 using System.CodeDom.Compiler;
-using CommunityToolkit.Maui.Alerts;
 using Microsoft.Maui.Controls.Xaml;
 using Microsoft.Maui.Dispatching;
 using UraniumUI.Material.Controls;

@@ -1,4 +1,3 @@
-using Brabevo.Common.Messages.Public.Profile;
 using PrineVia.Core;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;

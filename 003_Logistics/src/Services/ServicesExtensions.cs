@@ -1,4 +1,3 @@
-using AndroidX.Lifecycle;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using BarcodeScanner.Mobile;
 using CommunityToolkit.Maui;
@@ -10,7 +9,6 @@ using Flurl.Http;
 using Logistics.Helpers;
 using Logistics.Models;
 using Logistics.Services;
-using Logistics.UserInterface;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;

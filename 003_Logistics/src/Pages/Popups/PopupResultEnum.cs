@@ -1,5 +1,3 @@
-using Mopups.Interfaces;
-using Mopups.Pages;
 
 namespace Logistics.Pages.Popups
 {

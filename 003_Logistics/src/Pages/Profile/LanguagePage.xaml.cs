@@ -1,6 +1,5 @@
 using banditoth.MAUI.Multilanguage;
 using Logistics.Controls;
-using Logistics.LorneDexs;
 
 namespace Logistics.Pages.Profile;
 

@@ -6,7 +6,6 @@ using banditoth.MAUI.Multilanguage.Interfaces;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Logistics.Controls;
-using Logistics.Dto;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Services;
@@ -15,7 +14,6 @@ using Flurl.Http;
 using IdentityModel.OidcClient;
 using IdentityModel.OidcClient.Browser;
 using Microsoft.Maui.Authentication;
-using NU.PrineVia.Global;
 using OtpNet;
 
 

@@ -1,10 +1,6 @@
-using Logistics.Controls.Drawer.Alert;
-using Logistics.Controls.Drawer.Filter;
-using Logistics.Manager;
 using Logistics.Models;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
-using static Logistics.Manager.ManagerBase;
 
 namespace Logistics.Controls.Drawer.Dashboard;
 

@@ -1,6 +1,0 @@
-using Microsoft.Maui.Controls;
-
-namespace App.Brabevo.Resources.Styles;
-
-public partial class SmallDeviceTheme : ResourceDictionary {
-}

@@ -1,0 +1,17 @@
+using banditoth.MAUI.Multilanguage.Interfaces;
+
+namespace Logistics.Models;
+
+public class ProfileDetailDtoExt(ITranslator translator) : BaseDtoExt(translator)
+{
+    public string PublicId { get; set; }
+    public string NikName { get; set; }
+    public string FirstName { get; set; }
+    public string LastName { get; set; }
+    public string Street1 { get; set; }
+    public string Street2 { get; set; }
+    public string Zip { get; set; }
+    public string City { get; set; }
+    public string Region { get; set; }
+    public string Country { get; set; }
+}
