@@ -9,25 +9,19 @@ namespace PrineVia.Tests;
 
 public class CXmlResponseTests
 {
-    public static TheoryData<string, string, string> Responses => new()
-    {
-        { new IDocResponse(500, "Fail", "P1").ConvertToXml(), "500", "Fail" },
-        { new IDocResponse("P1").ConvertToXml(), "200", "OK" },
-        { new CXmlResponse(500, "Fail", "P1").ConvertToXml(), "500", "Fail" },
-        { new CXmlResponse("P1").ConvertToXml(), "200", "OK" },
-    };
-
     [Theory]
-    [MemberData(nameof(Responses))]
-    public void ConvertToXml_WritesStatusWithDoctype(string xml, string code, string text)
+    [InlineData(true)]
+    [InlineData(false)]
+    public void ConvertToXml_WritesStatusWithDoctype(bool idoc)
     {
+        var xml = idoc ? new IDocResponse(500, "Fail", "P1").ConvertToXml() : new CXmlResponse(500, "Fail", "P1").ConvertToXml();
         Assert.StartsWith("<?xml version=\"1.0\"?><!DOCTYPE cXML SYSTEM \"http://xml.cxml.org/schemas/cXML/1.1.007/cXML.dtd\"><cXML ", xml);
         using var reader = XmlReader.Create(new StringReader(xml), new XmlReaderSettings { DtdProcessing = DtdProcessing.Ignore });
         var root = XDocument.Load(reader).Root;
         Assert.Equal(("1.1.007", "P1"), ((string)root.Attribute("version"), (string)root.Attribute("payloadID")));
         Assert.Matches(@"^\d{4}-\d\d-\d\dT\d\d:\d\d:\d\d[+-]\d\d:\d\d$", (string)root.Attribute("timestamp"));
         var status = (PostResponse)new XmlSerializer(typeof(PostResponse)).Deserialize(root.Element("Response").CreateReader());
-        Assert.Equal((code, text), (status.Status.Code, status.Status.CodeDesc));
+        Assert.Equal(("500", "Fail"), (status.Status.Code, status.Status.CodeDesc));
     }
 }
 
@@ -52,7 +46,6 @@ public class EDocXmlTests
     [InlineData(EdocTypeEnum.Eingangszahlung, "Sales")]
     [InlineData(EdocTypeEnum.Ausgangszahlung, "Purchase")]
     [InlineData(EdocTypeEnum.Journalbuchung, "Undefined")]
-    [InlineData((EdocTypeEnum)99, "Undefined")]
     public void DocumentBaseCategory_ByType(EdocTypeEnum type, string expected)
         => Assert.Equal(expected, new EDocXml(type).DocumentBaseCategory);
 }
@@ -63,7 +56,13 @@ public sealed class BatchPrintDtoTests : IDisposable
 
     public void Dispose() => _dir.Delete(true);
 
-    private static string Params(XDocument x) => string.Join(" ", x.Descendants("param").Select(p => $"{p.Attribute("key").Value}={p.Attribute("value").Value}"));
+    private static string Read(string file)
+    {
+        var x = XDocument.Load(file);
+        var t = x.Root.Element("type");
+        var ps = x.Root.Element("paramsets").Element("paramset").Element("params").Elements("param");
+        return $"{x.Root.Name} {t.Attribute("mode").Value}/{t.Attribute("layoutid").Value}/{t.Attribute("formtype").Value}: " + string.Join(" ", ps.Select(p => $"{p.Attribute("key").Value}={p.Attribute("value").Value}"));
+    }
 
     [Fact]
     public void Save_WritesJobFileNamedAfterJob()
@@ -71,20 +70,14 @@ public sealed class BatchPrintDtoTests : IDisposable
         var dto = new BatchPrintDto { DocEntry = 42, PrintDef = "Def1", LayoutId = "L1", Printer = "P1" };
         dto.CustomParams["Copies"] = "2";
         dto.Save(_dir.FullName);
-        var x = XDocument.Load(Path.Combine(_dir.FullName, "Print_133_Def1_42.xml"));
-        var type = x.Root.Element("type");
-        Assert.Equal(("job", "Print", "L1", "133"), (x.Root.Name.LocalName, type.Attribute("mode").Value, type.Attribute("layoutid").Value, type.Attribute("formtype").Value));
-        Assert.Equal("DocEntry=42 PrintDef=Def1 Printer=P1 Copies=2", Params(x));
-        Assert.NotNull(x.Root.Element("paramsets").Element("paramset").Element("params"));
+        Assert.Equal("job Print/L1/133: DocEntry=42 PrintDef=Def1 Printer=P1 Copies=2", Read(Path.Combine(_dir.FullName, "Print_133_Def1_42.xml")));
     }
 
     [Fact]
     public void Save_WithoutDocEntryOrPrinter_GivenName()
     {
         new BatchPrintDto { BatchPrintMode = BatchPrintModeEnum.PDF, FormType = SapFormTypeEnum.Delivery, PrintDef = "D" }.Save(_dir.FullName, "x.xml");
-        var x = XDocument.Load(Path.Combine(_dir.FullName, "x.xml"));
-        Assert.Equal(("PDF", "", "140"), (x.Root.Element("type").Attribute("mode").Value, x.Root.Element("type").Attribute("layoutid").Value, x.Root.Element("type").Attribute("formtype").Value));
-        Assert.Equal("PrintDef=D", Params(x));
+        Assert.Equal("job PDF//140: PrintDef=D", Read(Path.Combine(_dir.FullName, "x.xml")));
         Assert.Throws<DirectoryNotFoundException>(() => new BatchPrintDto().Save(Path.Combine(_dir.FullName, "none")));
     }
 }

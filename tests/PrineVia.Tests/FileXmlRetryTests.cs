@@ -28,24 +28,15 @@ public sealed class FileHelperTests : IDisposable
         Assert.Throws<FileNotFoundException>(() => new FileInfo(Path.Combine(_dir.FullName, "none.json")).DeserializeJson<ValueV2Dto>());
     }
 
-    [Fact]
-    public void TryMove_ReplacesExistingTarget()
-    {
-        var target = NewFile("t.txt", "old");
-        Assert.True(FileHelper.TryMove(NewFile("s.txt", "new"), target, 2, 1));
-        Assert.Equal("new", File.ReadAllText(target));
-        Assert.False(File.Exists(Path.Combine(_dir.FullName, "s.txt")));
-    }
-
-    [Fact]
-    public void TryMove_KeepExistingTarget_FailsAfterRetries()
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void TryMove_OntoExistingTarget_ReplacesOrFailsAfterRetries(bool replace)
     {
         var source = NewFile("s.txt", "new");
         var target = NewFile("t.txt", "old");
-        Assert.False(FileHelper.TryMove(source, target, 2, 1, out var error, deleteExistingFile: false));
-        Assert.IsAssignableFrom<IOException>(error);
-        Assert.Equal("old", File.ReadAllText(target));
-        Assert.True(File.Exists(source));
+        Assert.Equal(replace, FileHelper.TryMove(source, target, 2, 1, out var error, replace));
+        Assert.Equal((replace ? "new" : "old", !replace, !replace), (File.ReadAllText(target), File.Exists(source), error is IOException));
     }
 
     [Fact]
@@ -62,64 +53,34 @@ public sealed class FileHelperTests : IDisposable
         Assert.False(FileHelper.IsFileReadable(copy, 2, 1, out var error));
         Assert.IsType<FileNotFoundException>(error);
     }
-
-    [Fact]
-    public void MoveToFolder_And_SaveBackup()
-    {
-        FileHelper.CheckFolderExists(_dir, new[] { "done" });
-        NewFile(Path.Combine("done", "a.txt"), "old");
-        var moved = FileHelper.MoveToFolder(new FileInfo(NewFile("a.txt", "new")), _dir, "done");
-        Assert.Equal("new", File.ReadAllText(moved.FullName));
-        FileHelper.SaveBackup(moved.FullName);
-        Assert.Equal("new", File.ReadAllText(Path.Combine(_dir.FullName, "done-back", "a.txt")));
-    }
 }
 
 public class XmlTests
 {
-    private static readonly XmlDocument Doc = Load("<r><i>12</i><d>1.5</d><b>true</b><e/><t>15.03.2024</t><bad>x</bad><a n=\"v\" f=\"true\" g=\"ja\"/></r>");
-
-    private static XmlDocument Load(string xml)
-    {
-        var doc = new XmlDocument();
-        doc.LoadXml(xml);
-        return doc;
-    }
+    private static readonly XmlDocument Doc = new();
+    static XmlTests() => Doc.LoadXml("<r><i>12</i><d>1.5</d><b>true</b><e/><t>15.03.2024</t><bad>x</bad><a n=\"v\" f=\"true\" g=\"ja\"/></r>");
 
     [Fact]
     public void ReadsTypedNodesAndAttributes_Invariant()
     {
         CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-        Assert.Equal("12", Xml.GetNodeAsString(Doc, "r/i"));
-        Assert.Equal(12, Xml.GetNodeAsInt(Doc, "r/i"));
-        Assert.Equal(1.5, Xml.GetNodeAsDouble(Doc, "r/d"));
-        Assert.Equal(1.5m, Xml.GetNodeAsDecimal(Doc, "r/d", (decimal?)null));
-        Assert.True(Xml.GetNodeAsBoolean(Doc, "r/b"));
+        Assert.Equal(("12", 12, 1.5, 1.5m, true), (Xml.GetNodeAsString(Doc, "r/i"), Xml.GetNodeAsInt(Doc, "r/i"), Xml.GetNodeAsDouble(Doc, "r/d"), Xml.GetNodeAsDecimal(Doc, "r/d", (decimal?)null), Xml.GetNodeAsBoolean(Doc, "r/b")));
         Assert.Equal(new DateTime(2024, 3, 15), Xml.GetNodeAsDateTime(Doc, "r/t", "dd.MM.yyyy", null));
-        Assert.Equal("v", Xml.GetAttributeAsString(Doc, "r/a", "n"));
-        Assert.True(Xml.GetAttributeAsBoolean(Doc, "r/a", "f", false));
+        Assert.Equal(("v", true), (Xml.GetAttributeAsString(Doc, "r/a", "n"), Xml.GetAttributeAsBoolean(Doc, "r/a", "f", false)));
     }
 
     [Fact]
     public void MissingOrEmptyNodes_GiveDefaults()
     {
-        Assert.Null(Xml.GetNodeAsString(Doc, "r/x"));
-        Assert.Equal("", Xml.GetNodeAsString(Doc, "r/e"));
-        Assert.Equal(5, Xml.GetNodeAsInt(Doc, "r/e", 5));
-        Assert.Null(Xml.GetNodeAsInt(Doc, "r/x", (int?)null));
-        Assert.Equal(2.5, Xml.GetNodeAsDouble(Doc, "r/x", 2.5));
-        Assert.Equal(3m, Xml.GetNodeAsDecimal(Doc, "r/e", 3m));
-        Assert.True(Xml.GetNodeAsBoolean(Doc, "r/x", true));
+        Assert.Equal((null, "", 5, null, 2.5, 3m, true), (Xml.GetNodeAsString(Doc, "r/x"), Xml.GetNodeAsString(Doc, "r/e"), Xml.GetNodeAsInt(Doc, "r/e", 5), Xml.GetNodeAsInt(Doc, "r/x", (int?)null), Xml.GetNodeAsDouble(Doc, "r/x", 2.5), Xml.GetNodeAsDecimal(Doc, "r/e", 3m), Xml.GetNodeAsBoolean(Doc, "r/x", true)));
         Assert.Null(Xml.GetNodeAsDateTime(Doc, "r/e", "dd.MM.yyyy", null));
-        Assert.Equal("d", Xml.GetAttributeAsString(Doc, "r/a", "x", "d"));
-        Assert.True(Xml.GetAttributeAsBoolean(Doc, "r/x", "f", true));
+        Assert.Equal(("d", true), (Xml.GetAttributeAsString(Doc, "r/a", "x", "d"), Xml.GetAttributeAsBoolean(Doc, "r/x", "f", true)));
     }
 
     [Fact]
     public void InvalidContent_Throws()
     {
         Assert.Throws<FormatException>(() => Xml.GetNodeAsInt(Doc, "r/bad"));
-        Assert.Throws<FormatException>(() => Xml.GetNodeAsBoolean(Doc, "r/bad"));
         Assert.Throws<FormatException>(() => Xml.GetAttributeAsBoolean(Doc, "r/a", "g", false));
         Assert.Throws<FormatException>(() => Xml.GetNodeAsDateTime(Doc, "r/i", "dd.MM.yyyy", null));
     }

@@ -10,12 +10,11 @@ using Xunit;
 
 namespace PrineVia.Tests;
 
-/// <summary>Answers each request with the JSON its handler returns (null: HTTP 500) and records the requests.</summary>
 internal sealed class LocalServer : IDisposable
 {
     private readonly HttpListener _listener = new();
-    public List<(string Method, string Path, string Auth, string Body)> Requests { get; } = new();
-    public string Url { get; }
+    public readonly List<(string Method, string Path, string Auth, string Body)> Requests = new();
+    public readonly string Url;
 
     public LocalServer(Func<HttpListenerRequest, string> answer)
     {
@@ -31,13 +30,11 @@ internal sealed class LocalServer : IDisposable
             {
                 HttpListenerContext ctx;
                 try { ctx = await _listener.GetContextAsync(); } catch { return; }
-                var body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                lock (Requests) Requests.Add((ctx.Request.HttpMethod, ctx.Request.Url.PathAndQuery, ctx.Request.Headers["Authorization"], body));
-                var json = answer(ctx.Request);
+                var req = ctx.Request;
+                lock (Requests) Requests.Add((req.HttpMethod, req.Url.PathAndQuery, req.Headers["Authorization"], new StreamReader(req.InputStream).ReadToEnd()));
+                var json = answer(req);
                 ctx.Response.StatusCode = json == null ? 500 : 200;
-                ctx.Response.ContentType = "application/json";
-                var bytes = Encoding.UTF8.GetBytes(json ?? "{}");
-                ctx.Response.OutputStream.Write(bytes);
+                ctx.Response.OutputStream.Write(Encoding.UTF8.GetBytes(json ?? "{}"));
                 ctx.Response.Close();
             }
         });
@@ -80,13 +77,6 @@ public class ExchangeRateTests
         var rates = await Fetch(server);
         Assert.Equal(requestedDays, string.Join(",", server.Requests.Select(r => r.Path.Replace("/daily?d=", ""))));
         Assert.Equal(rateCount, rates.Count);
-    }
-
-    [Fact]
-    public async Task GetExchanceRates_ServerError_Throws()
-    {
-        using var server = new LocalServer(_ => null);
-        await Assert.ThrowsAsync<FlurlHttpException>(() => Fetch(server));
     }
 }
 

@@ -8,45 +8,29 @@ namespace PrineVia.Tests;
 public class ValueListTests
 {
     [Fact]
-    public void StringValue_SetReplacesGetFallsBack()
-    {
-        var data = new List<ValueV2Dto>();
-        data.SetStringValue("k", "a");
-        data.SetStringValue("k", "b");
-        Assert.Equal("b", Assert.Single(data).StringValue);
-        Assert.Equal("b", data.GetStringValue("k", "d"));
-        Assert.Equal("d", data.GetStringValue("K", "d"));
-        data.DelValue("k");
-        data.DelValue("k");
-        Assert.Empty(data);
-    }
-
-    [Fact]
-    public void TypedValues_RoundTripOrDefault()
+    public void Values_SetReplacesGetFallsBackToDefault()
     {
         var data = new List<ValueV2Dto>();
         var when = new DateTime(2024, 3, 15, 8, 0, 0);
-        data.SetDecimalValue("dec", 1.5m);
-        data.SetDateTimeValue("dt", when);
-        data.SetIntValue("int", 7);
-        data.SetLongValue("long", 1L << 40);
-        data.SetBoolValue("bool", true);
-        data.SetEnumValue("enum", DayOfWeek.Friday);
-        data.SetStringValue("str", "x");
-        Assert.Equal(1.5m, data.GetDecimalValue("dec", 0));
-        Assert.Equal(when, data.GetDateTimeValue("dt", null));
-        Assert.Equal(7, data.GetIntValue("int", 0));
-        Assert.Equal(1L << 40, data.GetLongValue("long", 0));
-        Assert.True(data.GetBooleanValue("bool", false));
-        Assert.Equal(DayOfWeek.Friday, data.GetEnumValue("enum", DayOfWeek.Monday));
+        foreach (var str in new[] { "a", "b" })
+        {
+            data.SetStringValue("str", str);
+            data.SetDecimalValue("dec", 1.5m);
+            data.SetDateTimeValue("dt", when);
+            data.SetIntValue("int", 7);
+            data.SetLongValue("long", 1L << 40);
+            data.SetBoolValue("bool", true);
+            data.SetEnumValue("enum", DayOfWeek.Friday);
+        }
+        Assert.Equal(7, data.Count);
+        Assert.Equal(("b", "d"), (data.GetStringValue("str", "d"), data.GetStringValue("STR", "d")));
+        Assert.Equal((1.5m, when, 7, 1L << 40, true, DayOfWeek.Friday), (data.GetDecimalValue("dec", 0), data.GetDateTimeValue("dt", null), data.GetIntValue("int", 0), data.GetLongValue("long", 0), data.GetBooleanValue("bool", false), data.GetEnumValue("enum", DayOfWeek.Monday)));
+        Assert.Equal((2m, (DateTime?)null, 3, 4L, false, DayOfWeek.Monday), (data.GetDecimalValue("none", 2m), data.GetDateTimeValue("none", null), data.GetIntValue("none", 3), data.GetLongValue("none", 4), data.GetBooleanValue("none", false), data.GetEnumValue("none", DayOfWeek.Monday)));
         Assert.True(data.GetBooleanValue("str", true));
-        Assert.Equal(2m, data.GetDecimalValue("none", 2m));
-        Assert.Null(data.GetDateTimeValue("none", null));
-        Assert.Equal(3, data.GetIntValue("none", 3));
-        Assert.Equal(4L, data.GetLongValue("none", 4));
-        Assert.Equal(DayOfWeek.Monday, data.GetEnumValue("none", DayOfWeek.Monday));
-        Assert.False(data.GetBooleanValue("none", false));
         Assert.Throws<InvalidOperationException>(() => data.GetIntValue("str", 0));
+        data.DelValue("str");
+        data.DelValue("str");
+        Assert.Equal(6, data.Count);
     }
 }
 
@@ -59,18 +43,13 @@ public class PrineViaConfigTests
     {
         CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         var c = new PrineViaConfig();
-        Assert.Equal(("/", 5557, 7, false, true, "localhost"), (c.HostPathBase, c.NetMqPort, c.SapServerType, c.IsHana, c.GraylogEnabled, c.SapLicServerName));
-        Assert.Equal(TimeSpan.FromSeconds(1), c.NetMqSenderTimeout);
+        Assert.Equal(("/", 5557, 7, false, true, "localhost", TimeSpan.FromSeconds(1)), (c.HostPathBase, c.NetMqPort, c.SapServerType, c.IsHana, c.GraylogEnabled, c.SapLicServerName, c.NetMqSenderTimeout));
         c.AddSetting("SAPSERVERTYPE", "9");
         c.AddSetting("sapServerType", "");
         c.AddSetting("usecors", "True");
         c.AddSetting("NetMqSenderTimeout", "2.5");
         c.AddSetting("SapServerName", "srv");
-        Assert.Equal("9", c.GetSetting("SapServerType", null));
-        Assert.True(c.IsHana);
-        Assert.True(c.UseCors);
-        Assert.Equal(TimeSpan.FromSeconds(2.5), c.NetMqSenderTimeout);
-        Assert.Equal("srv", c.SapLicServerName);
+        Assert.Equal(("9", true, true, TimeSpan.FromSeconds(2.5), "srv"), (c.GetSetting("SapServerType", null), c.IsHana, c.UseCors, c.NetMqSenderTimeout, c.SapLicServerName));
         c.HostUrl = "http://set";
         Assert.Equal("http://set", c.HostUrl);
         c.AddSetting("HostUrl", "http://cfg");

@@ -17,7 +17,12 @@ public class OidAuthState
 
     public ILookup<string, string>? Claims { get; private set; }
 
-    public static string Host => "https://api.vendor.example";
+    /// <summary>
+    /// The API and sign-in hosts. The setting LOGISTICS_SERVER, read once at start, points both at
+    /// another server (the host stand-in and the tests set it to the backend stand-in).
+    /// </summary>
+    public static string Host { get; } = Environment.GetEnvironmentVariable("LOGISTICS_SERVER") ?? "https://api.vendor.example";
+    public static string LoginHost { get; } = Environment.GetEnvironmentVariable("LOGISTICS_SERVER") ?? "https://login.vendor.example";
 
     public AccountStages Stage { get; internal set; } = AccountStages.None;
 

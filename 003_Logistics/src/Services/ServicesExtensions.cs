@@ -29,7 +29,7 @@ public static class ServicesExtensions
     public static void SetAuthority(this OidcClient client)
     {
         var realm = Preferences.Get("__realm", string.Empty);
-        client.Options.Authority = $"https://login.vendor.example/auth/realms/{realm}";
+        client.Options.Authority = $"{OidAuthState.LoginHost}/auth/realms/{realm}";
     }
 
     public static string EndSessionEndpoint(this OidcClient client)
@@ -150,7 +150,7 @@ public static class ServicesExtensions
         builder.Services.AddTransient(sp =>
         {
             var realm = Preferences.Get("__realm", "");
-            var authority = $"https://login.vendor.example/auth/realms/{realm}";
+            var authority = $"{OidAuthState.LoginHost}/auth/realms/{realm}";
             var options = new OidcClientOptions
             {
                 Authority = authority,
@@ -174,19 +174,19 @@ public static class ServicesExtensions
 
         builder.Services.AddHttpClient("BrabevoApi", client =>
         {
-            client.BaseAddress = new Uri("https://api.vendor.example");
+            client.BaseAddress = new Uri(OidAuthState.Host);
             client.DefaultRequestHeaders.Add("Accept", "application/json");
         }).AddHttpMessageHandler<HttpClientAuthorizationDelegatingHandler>();
 
         builder.Services.AddHttpClient("AnonymousBrabevoApi", client =>
         {
-            client.BaseAddress = new Uri("https://api.vendor.example");
+            client.BaseAddress = new Uri(OidAuthState.Host);
             client.DefaultRequestHeaders.Add("Accept", "application/json");
         }).AddHttpMessageHandler<HttpClientAnonymousDelegatingHandler>();
 
         builder.Services.AddHttpClient("SapApi", client =>
         {
-            client.BaseAddress = new Uri("https://api.vendor.example");
+            client.BaseAddress = new Uri(OidAuthState.Host);
             client.DefaultRequestHeaders.Add("Accept", "application/json");
         }).AddHttpMessageHandler<HttpClientSapDelegatingHandler>();
 

@@ -5,29 +5,12 @@ using UraniumUI.Material.Controls;
 
 namespace Logistics.Pages.Counting;
 
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Mode), "mode")]
-[QueryProperty(nameof(ItemBarcode), "itemBarcode")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
 {
-    public string DocEntry { get; set; }
+    private CountingItemPage This = null!;
+    private TextField fldQty = null!;
 
-    public string LineNum { get; set; }
-
-    public string Mode { get; set; }
-
-    public string ItemBarcode { get; set; }
-
-    public string Selection { get; set; }
-
-    public CountingItemPage(CountingItemPageModel model) : base(model)
-    {
-        InitializeComponent();
-    }
-
-    private void InitializeComponent()
+    private void InitializeLayout()
     {
         This = this;
 
@@ -180,7 +163,7 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
         {
             SelectionMode = SelectionMode.Single,
             VerticalOptions = LayoutOptions.FillAndExpand,
-            ItemTemplate = new DataTemplate(LoadBatchTemplate)
+            ItemTemplate = (DataTemplate)Resources["LoadDataTemplate"]
         };
         batchList.SetBinding(ItemsView.ItemsSourceProperty, "CountingBatchLines");
         batchList.SelectionChanged += OnBatchSelectionChanged;
@@ -193,7 +176,7 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
         {
             SelectionMode = SelectionMode.Single,
             VerticalOptions = LayoutOptions.FillAndExpand,
-            ItemTemplate = new DataTemplate(LoadSerialTemplate)
+            ItemTemplate = new DataTemplate(BuildCountTemplate)
         };
         serialList.SetBinding(ItemsView.ItemsSourceProperty, "CountingSerialLines");
         serialList.SelectionChanged += OnSerialSelectionChanged;
@@ -251,39 +234,4 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
 
     private static BindingBase Translate(string key) =>
         ((IMarkupExtension<BindingBase>)new TranslationExtension { Key = key }).ProvideValue(null);
-
-    protected override async void OnAppearing()
-    {
-        base.OnAppearing();
-
-        if (Mode == "Edit")
-        {
-            Model.Pallet = Selection == "R" ? Model.CountingLine.BinCode : Model.CountingLine.WhsCode;
-        }
-        else
-        {
-            Model.Pallet = Selection == "R" ? await Model.GetDefaultBin() : Model.CountingLine.WhsCode;
-            if (Model.Pallet is null)
-                Close();
-        }
-
-        Model.IsManagedByBatches = Model.CountingLine.ManageBatchNumbers == "Y";
-        Model.IsManagedBySerials = Model.CountingLine.ManageSerialNOs == "Y";
-
-        Model.OrderItem.MainBarcode = ItemBarcode;
-
-        await Model.LoadSelected();
-    }
-
-    public async void OnBatchSelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        var listView = (CollectionView)sender;
-        listView.SelectedItem = null;
-    }
-
-    public async void OnSerialSelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        var listView = (CollectionView)sender;
-        listView.SelectedItem = null;
-    }
 }

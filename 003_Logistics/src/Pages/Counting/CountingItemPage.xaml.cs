@@ -13,6 +13,7 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
     public CountingItemPage(CountingItemPageModel vm) : base(vm)
     {
         InitializeComponent();
+        InitializeLayout();
     }
 
     public string DocEntry

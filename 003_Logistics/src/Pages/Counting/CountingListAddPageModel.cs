@@ -47,8 +47,8 @@ namespace Logistics.Pages.Counting
             OriginEnum origin)
         {
             var req = await FlurlSapClient.Call<WarehouseResponse>(
-                startUrl: "api/Inventory/Warehouse",
-                request: WarehouseQuery.Create(false),
+                "api/Inventory/Warehouse",
+                WarehouseQuery.Create(false),
                 true,
                 true);
 

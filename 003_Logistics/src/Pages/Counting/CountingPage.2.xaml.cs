@@ -14,7 +14,7 @@ public partial class CountingPage : BaseContentPage<CountingPageModel>
     private CountingPage This = null!;
     private TabHostView TabHostButton = null!;
 
-    private void InitializeComponent()
+    private void InitializeLayout()
     {
         var nameScope = NameScope.GetNameScope(this) ?? new NameScope();
         NameScope.SetNameScope(this, nameScope);
@@ -116,8 +116,8 @@ public partial class CountingPage : BaseContentPage<CountingPageModel>
         countingLinesView.IsGrouped = true;
         countingLinesView.SelectionMode = SelectionMode.Single;
         countingLinesView.SelectionChanged += OnSelectionChanged;
-        countingLinesView.GroupHeaderTemplate = new DataTemplate(LoadGroupHeaderTemplate);
-        countingLinesView.ItemTemplate = new DataTemplate(LoadItemTemplate);
+        countingLinesView.GroupHeaderTemplate = (DataTemplate)Resources["LoadDataTemplate"];
+        countingLinesView.ItemTemplate = new DataTemplate(LoadDataTemplate);
 
         var listContainer = new Grid();
         listContainer.Add(countingLinesView);

@@ -4,8 +4,6 @@ using Microsoft.Maui.Controls;
 
 namespace Logistics.Pages.Counting
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [QueryProperty(nameof(DocEntry), "docEntry")]
     public partial class CountingPage : BaseContentPage<CountingPageModel>
     {
         private object LoadDataTemplate()

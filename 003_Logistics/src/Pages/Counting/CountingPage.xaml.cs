@@ -1,8 +1,5 @@
 using Logistics.Controls;
 using Microsoft.Maui.Controls.Xaml;
-using CommunityToolkit.Maui.Alerts;
-using CommunityToolkit.Maui.Core;
-using InputKit.Shared.Validations;
 using Microsoft.Maui.Devices;
 using System.Runtime.CompilerServices;
 using Logistics.Models;
@@ -16,6 +13,7 @@ namespace Logistics.Pages.Counting
         public CountingPage(CountingPageModel vm) : base(vm)
         {
             InitializeComponent();
+            InitializeLayout();
         }
 
         public int DocEntry { set { ViewModel.DocEntry = value; } }

@@ -57,8 +57,8 @@ public partial class CountingPageModel : BaseViewModel
         if (await FlurlSapClient.Call<InventoryCountingListDetailResponse>(
             "api/Inventory/CountingListDetail",
             query,
-            suppressNotFoundResponse: true,
-            convertToLegacyFormat: true) is not { } response) return true;
+            true,
+            true) is not { } response) return true;
 
         CountingListDetail = _mapper.Map(response.Value);
 
@@ -102,8 +102,8 @@ public partial class CountingPageModel : BaseViewModel
                 var itemSearchScanResponse = await FlurlSapClient.Call<ItemSearchScanResponse>(
                     "api/Item/ItemSearchScan",
                     itemSearchScanQuery,
-                    suppressNotFoundResponse: false,
-                    convertToLegacyFormat: true);
+                    true,
+                    true);
 
                 if (itemSearchScanResponse is not null && itemSearchScanResponse.Value.HasValue())
                 {
@@ -193,8 +193,8 @@ public partial class CountingPageModel : BaseViewModel
                 var moveResponse = await FlurlSapClient.Call<InventoryMoveCountingListItemResponse>(
                     "api/Inventory/MoveCountingListItem",
                     moveCommand,
-                    suppressNotFoundResponse: false,
-                    convertToLegacyFormat: true);
+                    false,
+                    true);
 
                 if (moveResponse?.ResponseStatus == System.Net.HttpStatusCode.OK)
                 {
@@ -208,8 +208,8 @@ public partial class CountingPageModel : BaseViewModel
         var addResponse = await FlurlSapClient.Call<InventoryCountingAddLineResponse>(
             "api/Inventory/CountingAddLine",
             addCommand,
-            suppressNotFoundResponse: false,
-            convertToLegacyFormat: true);
+            false,
+            true);
 
         if (addResponse?.ResponseStatus == System.Net.HttpStatusCode.OK)
         {
@@ -249,8 +249,8 @@ public partial class CountingPageModel : BaseViewModel
         if (await FlurlSapClient.Call<InventoryCountingLinesResponse>(
             "api/Inventory/CountingLines",
             query,
-            suppressNotFoundResponse: true,
-            convertToLegacyFormat: true) is not { } response) return;
+            true,
+            true) is not { } response) return;
         
         var idLines = Transform2CountingLineGroup(DocEntry, response.Values);
 
@@ -324,8 +324,8 @@ public partial class CountingPageModel : BaseViewModel
         var itemSearchResponse = await FlurlSapClient.Call<ItemSearchResponse>(
             "api/Item/ItemSearch",
             itemSearchQuery,
-            suppressNotFoundResponse: false,
-            convertToLegacyFormat: true);
+            true,
+            true);
 
         if (itemSearchResponse is null || itemSearchResponse.Items.Count <= 0)
             return (false, itemCode);
@@ -345,8 +345,8 @@ public partial class CountingPageModel : BaseViewModel
         var checkResponse = await FlurlSapClient.Call<InventoryCheckIfItemAlreadyInCountingListResponse>(
             "api/Inventory/CheckIfItemAlreadyInCountingList",
             checkQuery,
-            suppressNotFoundResponse: false,
-            convertToLegacyFormat: true);
+            true,
+            true);
 
         if (checkResponse is { ResponseStatus: System.Net.HttpStatusCode.OK, IsInCountingList: true })
         {

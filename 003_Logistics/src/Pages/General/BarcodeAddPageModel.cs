@@ -8,7 +8,6 @@ using Logistics.Services;
 using banditoth.MAUI.Multilanguage.Interfaces;
 using System.Collections.ObjectModel;
 using System.Net;
-using MonkeyCache.FileStore;
 
 namespace Logistics.Pages.General;
 

@@ -3,7 +3,6 @@ using CommunityToolkit.Mvvm.Input;
 using PrineVia.Core;
 using Logistics.Helpers;
 using Logistics.Interfaces;
-using Logistics.Messenger;
 using Logistics.Models;
 using Logistics.Services;
 using banditoth.MAUI.Multilanguage.Interfaces;

@@ -1,6 +1,5 @@
 using banditoth.MAUI.Multilanguage;
 using Logistics.Controls;
-using Logistics.ViewModelContracts;
 using Microsoft.Maui;
 using Microsoft.Maui.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -11,20 +10,10 @@ using System.Runtime.CompilerServices;
 namespace Logistics.Pages.General;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(ItemCode), "itemcode")]
-[QueryProperty(nameof(Code), "code")]
-[QueryProperty(nameof(Removeable), "removeable")]
-[QueryProperty(nameof(PosNumber), "pos")]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(SapObjectType), "objType")]
-[QueryProperty(nameof(DraftPosNumber), "draftPosNumber")]
-[QueryProperty(nameof(DraftEntry), "draftEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(PicklistEntry), "picklistEntry")]
-[QueryProperty(nameof(PackageNum), "packageNum")]
-[QueryProperty(nameof(IsReturn), "isReturn")]
 public partial class SerialNumberDetailPage : BaseContentPage<SerialNumberDetailPageModel>
 {
+    private SerialNumberDetailPage This;
+
     private void InitializeComponent()
     {
         INameScope nameScope = NameScope.GetNameScope(this) ?? new NameScope();

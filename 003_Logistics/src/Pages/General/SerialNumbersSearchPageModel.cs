@@ -55,10 +55,9 @@ public partial class SerialNumbersSearchPageModel : BaseViewModel
 		try
 		{
 			var queryParams = ItemSerialNumbersQuery.Create(
-				code: Code,
-				searchText: searchString ?? string.Empty,
+				itemCode: Code,
+				searchString: searchString ?? string.Empty,
 				warehouse: Warehouse,
-				filterByWarehouse: true,
 				posNumber: PosNumber,
 				docEntry: DocEntry,
 				sapObjectType: SapObjectType
@@ -67,8 +66,8 @@ public partial class SerialNumbersSearchPageModel : BaseViewModel
 			var response = await FlurlSapClient.Call<ItemSerialNumbersResponse>(
 				"api/Item/ItemSerialNumbers",
 				queryParams,
-				showLoadingIndicator: true,
-				showExceptions: true
+				true,
+				true
 			);
 
 			// On a null response or an exception the current list is kept and false is returned.

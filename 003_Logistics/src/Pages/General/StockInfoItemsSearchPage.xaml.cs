@@ -1,4 +1,3 @@
-using CommunityToolkit.Maui.Layouts;
 using Logistics.Controls;
 using Logistics.Models;
 

@@ -6,16 +6,6 @@ using UraniumUI.Material.Controls;
 namespace Logistics.Pages.GoodsReceipt;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(SapObjectType), "objType")]
-[QueryProperty(nameof(ItemCode), "itemcode")]
-[QueryProperty(nameof(PosNumber), "pos")]
-[QueryProperty(nameof(CountMode), "countMode")]
-[QueryProperty(nameof(BinAbs), "binAbs")]
-[QueryProperty(nameof(DraftPosNumber), "draftPosNumber")]
-[QueryProperty(nameof(DraftEntry), "draftEntry")]
-[QueryProperty(nameof(RawBarcode), "rawBarcode")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class GoodsReceiptDetailPage : BaseContentPage<GoodsReceiptDetailPageModel>
 {
     private GoodsReceiptDetailPage This;
@@ -242,7 +232,8 @@ public partial class GoodsReceiptDetailPage : BaseContentPage<GoodsReceiptDetail
         var batchList = new CollectionView
         {
             SelectionMode = SelectionMode.Single,
-            VerticalOptions = LayoutOptions.FillAndExpand
+            VerticalOptions = LayoutOptions.FillAndExpand,
+            ItemTemplate = new DataTemplate(new BatchNumberRowTemplate().LoadDataTemplate)
         };
         batchList.SetBinding(ItemsView.ItemsSourceProperty, "GoodsReceiptBatchLines");
         batchList.SelectionChanged += OnBatchSelectionChanged;
@@ -254,7 +245,8 @@ public partial class GoodsReceiptDetailPage : BaseContentPage<GoodsReceiptDetail
         var serialList = new CollectionView
         {
             SelectionMode = SelectionMode.Single,
-            VerticalOptions = LayoutOptions.FillAndExpand
+            VerticalOptions = LayoutOptions.FillAndExpand,
+            ItemTemplate = new DataTemplate(new SerialNumberTemplate().LoadDataTemplate)
         };
         serialList.SetBinding(ItemsView.ItemsSourceProperty, "GoodsReceiptSerialLines");
         serialList.SelectionChanged += OnSerialSelectionChanged;

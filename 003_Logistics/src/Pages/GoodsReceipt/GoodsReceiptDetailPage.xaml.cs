@@ -15,8 +15,13 @@ namespace Logistics.Pages.GoodsReceipt
     [QueryProperty(nameof(Selection), "selection")]
     public partial class GoodsReceiptDetailPage : BaseContentPage<GoodsReceiptDetailPageModel>
     {
+        /// <summary>
+        /// Shell builds the page first and sets the query values named above on its properties only
+        /// afterwards, so they are not yet available in this constructor.
+        /// </summary>
         public GoodsReceiptDetailPage(GoodsReceiptDetailPageModel vm) : base(vm)
         {
+            // Builds the layout; named elements exist only after this call.
             this.InitializeComponent();
         }
 

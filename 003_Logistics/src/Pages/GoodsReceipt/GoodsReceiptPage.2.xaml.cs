@@ -1,5 +1,4 @@
 using banditoth.MAUI.Multilanguage;
-using CommunityToolkit.Maui.Core;
 using CommunityToolkit.Maui.Views;
 using Logistics.Controls;
 using Microsoft.Maui.Controls.Internals;
@@ -8,35 +7,11 @@ using Sharpnado.Tabs;
 
 namespace Logistics.Pages.GoodsReceipt;
 
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(SapObjectType), "objType")]
 public partial class GoodsReceiptPage : BaseContentPage<GoodsReceiptPageModel>
 {
-	private int _selectedTagIndex = 0;
-
-	private string _docEntry = null!;
-
 	private GoodsReceiptPage This = null!;
 
 	private TabHostView TabHostButton = null!;
-
-	public string DocEntry
-	{
-		get => _docEntry;
-		set
-		{
-			_docEntry = value;
-			
-			InitView();
-		}
-	}
-
-	public string SapObjectType { get; set; } = null!;
-
-	public GoodsReceiptPage()
-	{
-		InitializeComponent();
-	}
 
 	private void InitializeComponent()
 	{
@@ -129,8 +104,8 @@ public partial class GoodsReceiptPage : BaseContentPage<GoodsReceiptPageModel>
 			VerticalOptions = LayoutOptions.FillAndExpand,
 			IsGrouped = true,
 			SelectionMode = SelectionMode.Single,
-			GroupHeaderTemplate = new DataTemplate(LoadGroupHeaderTemplate),
-			ItemTemplate = new DataTemplate(LoadItemTemplate)
+			GroupHeaderTemplate = new DataTemplate(new oh().LoadDataTemplate),
+			ItemTemplate = new DataTemplate(new oi().LoadDataTemplate)
 		};
 		itemsView.SetBinding(ItemsView.ItemsSourceProperty, new Binding("GoodsReceiptItems"));
 		itemsView.SelectionChanged += OnSelectionChanged;
@@ -256,60 +231,5 @@ public partial class GoodsReceiptPage : BaseContentPage<GoodsReceiptPageModel>
 		};
 		button.SetBinding(Button.CommandProperty, new Binding(commandPath));
 		return button;
-	}
-
-	private async void InitView()
-	{
-		_selectedTagIndex = 0;
-		TabHostButton.SelectedTabIndex = 0;
-		
-		await ViewModel.LoadGoodsReceipt(int.Parse(DocEntry), SapObjectType);
-	}
-
-	private async void OnSelectedTabIndexChanged(
-		object? sender,
-		SelectedPositionChangedEventArgs e)
-	{
-		await ViewModel.LoadLines(e.SelectedIndex);
-		
-		_selectedTagIndex = e.SelectedIndex;
-	}
-
-	private void OnSelectionChanged(object? sender, SelectionChangedEventArgs e)
-	{
-		if (sender is not CollectionView cv)
-		{
-			return;
-		}
-
-		if (cv.SelectedItems is not IEnumerable<object> selectedItems)
-		{
-			return;
-		}
-
-		foreach (var item in e.CurrentSelection.ToList())
-		{
-			if (item is not IGoodsReceiptItem goodsReceiptItem)
-			{
-				continue;
-			}
-
-			goodsReceiptItem.Selected = !goodsReceiptItem.Synced;
-		}
-		
-		foreach (var item in e.PreviousSelection.ToList())
-		{
-			if (item is not IGoodsReceiptItem goodsReceiptItem)
-			{
-				continue;
-			}
-
-			if (e.CurrentSelection.Contains(item))
-			{
-				continue;
-			}
-
-			goodsReceiptItem.Selected = !goodsReceiptItem.Synced;
-		}
 	}
 }

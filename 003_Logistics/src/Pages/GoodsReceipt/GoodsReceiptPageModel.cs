@@ -4,7 +4,6 @@ using CommunityToolkit.Mvvm.Input;
 using PrineVia.Core;
 using PrineVia.Global;
 using Logistics.Helpers;
-using Logistics.Helpers.Code128;
 using Logistics.Interfaces;
 using Logistics.Models;
 using Logistics.Services;

@@ -10,8 +10,6 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using PrineVia.Core;
 using Microsoft.Extensions.Caching.Memory;
-using Logistics.Models.SAP;
-using Logistics.Services.AuthenticationClients;
 
 namespace Logistics.Pages.GoodsReceipt;
 

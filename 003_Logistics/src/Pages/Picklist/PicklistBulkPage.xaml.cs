@@ -1,6 +1,5 @@
 using PrineVia.Core;
 using Logistics.Controls;
-using Logistics.Models.Picklist;
 using UraniumUI.Pages;
 
 namespace Logistics.Pages.Picklist;

@@ -16,7 +16,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using System;
 using System.Linq;
-using BarcodeScanner.Mobile.Maui;
 
 namespace Logistics.Pages.Picklist;
 

@@ -1,23 +1,101 @@
 using Logistics.Controls;
-using Logistics.Pages.FineLinea;
-using Logistics.Pages.Wave;
+using banditoth.MAUI.Multilanguage;
+using UraniumUI.Material.Controls;
 using Microsoft.Maui.Controls.Xaml;
 using Newtonsoft.Json;
 
 namespace Logistics.Pages.Picklist;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(SapObjectType), "objType")]
-[QueryProperty(nameof(ItemCode), "itemcode")]
-[QueryProperty(nameof(PosNumber), "pos")]
-[QueryProperty(nameof(PickMode), "pickMode")]
-[QueryProperty(nameof(RawBarcode), "rawBarcode")]
-[QueryProperty(nameof(MeasureUnitCode), "measureUnitCode")]
-[QueryProperty(nameof(PicklistEntry), "picklistEntry")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailReturnPageModel>
 {
+    private TextField fldQty;
+
+    /// <summary>
+    /// The page's view, built in code: item header, quantity entry with package choice, the booked
+    /// batch or serial lines, and the action button.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        var infoItem = new ToolbarItem { Order = ToolbarItemOrder.Primary, Priority = 0 };
+        infoItem.SetBinding(MenuItem.TextProperty, Translate("Item"));
+        infoItem.SetBinding(MenuItem.CommandProperty, "InfoCommand");
+        ToolbarItems.Add(infoItem);
+        var scanItem = new ToolbarItem { Order = ToolbarItemOrder.Primary, Priority = 1 };
+        scanItem.SetBinding(MenuItem.TextProperty, Translate("Barcode"));
+        scanItem.SetBinding(MenuItem.CommandProperty, "ScanCommand");
+        ToolbarItems.Add(scanItem);
+
+        var header = new Grid { ColumnDefinitions = { new(GridLength.Auto), new(GridLength.Star) }, RowDefinitions = { new(GridLength.Auto), new(GridLength.Auto), new(GridLength.Auto) }, ColumnSpacing = 20 };
+        header.Add(CreateLabel(Translate("NumberAbbr"), "BodySLabelStyle"), 0, 0);
+        header.Add(CreateLabel(new Binding("OrderItem.ItemCode"), "BodyMLabelStyle"), 1, 0);
+        header.Add(CreateLabel(Translate("Name"), "BodySLabelStyle"), 0, 1);
+        header.Add(CreateLabel(new Binding("OrderItem.ItemName"), "BodyMLabelStyle"), 1, 1);
+        header.Add(CreateLabel(Translate("Unit"), "BodySLabelStyle"), 0, 2);
+        header.Add(CreateLabel(new Binding("OrderItem.MeasureUnitCode"), "BodyMLabelStyle"), 1, 2);
+
+        var quantities = new Grid { ColumnDefinitions = { new(GridLength.Star), new(GridLength.Star) }, RowDefinitions = { new(GridLength.Auto), new(GridLength.Auto) } };
+        quantities.Add(CreateLabel(Translate("Ordered"), "BodySLabelStyle"), 0, 0);
+        quantities.Add(CreateLabel(Translate("Counted"), "BodySLabelStyle"), 1, 0);
+        var orderedLabel = CreateLabel(new Binding("OrderItem.OrderedQty", stringFormat: "{0:0.##}"), "BodyXLLabelStyle");
+        orderedLabel.SetBinding(IsVisibleProperty, "ShowQuantity");
+        quantities.Add(orderedLabel, 0, 1);
+        quantities.Add(CreateLabel(new Binding("OrderItem.CountedQty", stringFormat: "{0:0.##}"), "BodyXLLabelStyle"), 1, 1);
+
+        var entry = new Grid { ColumnDefinitions = { new(GridLength.Star), new(GridLength.Star) }, RowDefinitions = { new(GridLength.Auto), new(GridLength.Auto) }, ColumnSpacing = 10 };
+        fldQty = new TextField { Style = FindStyle("TextFieldStyle"), Keyboard = Keyboard.Numeric, MaxLength = 30 };
+        fldQty.SetBinding(InputField.TitleProperty, Translate("Quantity"));
+        fldQty.SetBinding(TextField.TextProperty, new Binding("Quantity", BindingMode.TwoWay));
+        fldQty.SetBinding(Grid.ColumnSpanProperty, "QuantityColSpan");
+        fldQty.SetBinding(IsVisibleProperty, "ItemClassic");
+        entry.Add(fldQty, 0, 0);
+        var packagePicker = new PickerField { Style = FindStyle("PickerFieldStyle"), AllowClear = false };
+        packagePicker.SetBinding(InputField.TitleProperty, Translate("AssignPackage"));
+        packagePicker.SetBinding(PickerField.ItemsSourceProperty, "Packages");
+        packagePicker.SetBinding(PickerField.SelectedItemProperty, "SelectedPackage");
+        packagePicker.SetBinding(IsVisibleProperty, "ShowPackagingAllocation");
+        packagePicker.SelectedValueChanged += OnPickerChanged;
+        entry.Add(packagePicker, 1, 0);
+        var increment = new Button { Text = "+", Style = FindStyle("ButtonSecondaryStyle") };
+        increment.Clicked += OnIncrement_Clicked;
+        increment.SetBinding(IsVisibleProperty, "ItemClassic");
+        entry.Add(increment, 0, 1);
+        var decrement = new Button { Text = "-", Style = FindStyle("ButtonSecondaryStyle") };
+        decrement.Clicked += OnDecrement_Clicked;
+        decrement.SetBinding(IsVisibleProperty, "ItemClassic");
+        entry.Add(decrement, 1, 1);
+
+        var batchList = new CollectionView { SelectionMode = SelectionMode.Single, ItemTemplate = CreateBatchItemTemplate(), Header = CreateLabel(Translate("SelectedBatch"), "BodyLLabelStyle") };
+        batchList.SetBinding(ItemsView.ItemsSourceProperty, "PicklistBatchLines");
+        batchList.SetBinding(IsVisibleProperty, "ItemBatch");
+        batchList.SelectionChanged += OnBatchSelectionChanged;
+        var serialList = new CollectionView { SelectionMode = SelectionMode.Single, ItemTemplate = CreateSerialNumberItemTemplate(), Header = CreateLabel(Translate("SelectedSerial"), "BodyLLabelStyle") };
+        serialList.SetBinding(ItemsView.ItemsSourceProperty, "PicklistSerialLines");
+        serialList.SetBinding(IsVisibleProperty, "ItemSerial");
+        serialList.SelectionChanged += OnSerialSelectionChanged;
+
+        var action = new Button { Margin = new Thickness(0, 0, 0, 10), BackgroundColor = Application.Current?.Resources.TryGetValue("LornedexBlue", out var blue) == true ? blue as Color : null };
+        action.SetBinding(Button.TextProperty, "ActionButtonDesc");
+        action.SetBinding(Button.CommandProperty, "ActionCommand");
+
+        var root = new Grid { RowDefinitions = { new(GridLength.Auto), new(GridLength.Auto), new(GridLength.Auto), new(GridLength.Star), new(GridLength.Auto) }, RowSpacing = 15 };
+        root.Add(header, 0, 0);
+        root.Add(quantities, 0, 1);
+        root.Add(entry, 0, 2);
+        root.Add(batchList, 0, 3);
+        root.Add(serialList, 0, 3);
+        root.Add(action, 0, 4);
+        Body = new Frame { Margin = new Thickness(0, 0, 0, -22), Content = root };
+    }
+
+    private static BindingBase Translate(string key) => new TranslationExtension { Key = key };
+
+    private Label CreateLabel(BindingBase text, string style)
+    {
+        var label = new Label { Style = FindStyle(style) };
+        label.SetBinding(Label.TextProperty, text);
+        return label;
+    }
+
     /// <summary>
     /// Called once per batch row, so each row gets its own views. The bindings are string paths
     /// resolved against the row's data, so a renamed property leaves the label blank without an

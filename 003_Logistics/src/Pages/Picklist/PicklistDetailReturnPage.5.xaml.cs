@@ -1,55 +1,10 @@
 using Logistics.Controls;
-using Logistics.Pages.Procurement;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace Logistics.Pages.Picklist;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(
-    nameof(DocEntry),
-    "docEntry")]
-[QueryProperty(
-    nameof(SapObjectType),
-    "objType")]
-[QueryProperty(
-    nameof(ItemCode),
-    "itemcode")]
-[QueryProperty(
-    nameof(PosNumber),
-    "pos")]
-[QueryProperty(
-    nameof(PickMode),
-    "pickMode")]
-[QueryProperty(
-    nameof(RawBarcode),
-    "rawBarcode")]
-[QueryProperty(
-    nameof(MeasureUnitCode),
-    "measureUnitCode")]
-[QueryProperty(
-    nameof(PicklistEntry),
-    "picklistEntry")]
-[QueryProperty(
-    nameof(Selection),
-    "selection")]
 public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailReturnPageModel>
 {
-    #region [SECTION - #CONSTRUCTORS]
-    public PicklistDetailReturnPage()
-    {
-        InitializeComponent();
-        BindingContext = new PicklistDetailReturnPageModel(Navigation, this);
-        CollectionViewHelper.SuppressScrollIfNotNeeded(this.PicklistDocumentLinesCollectionView);
-    }
-    #endregion [SECTION - #CONSTRUCTORS]
-
-    protected override void OnAppearing()
-    {
-        MenuBarItemExit.IsEnabled = true;
-        MenuBarItemMore.IsEnabled = true;
-        base.OnAppearing();
-    }
-
     private void DataTemplate_Loaded(object? sender, EventArgs e)
     {
         var cont = sender as Grid;
@@ -70,7 +25,7 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
         if (cont != null)
         {
 
-            var dc = cont.BindingContext as PicklistDocumentLinesDto;
+            var dc = cont.BindingContext as PicklistSerialLineDto;
 
 
             if (dc is not null)
@@ -85,7 +40,7 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
                 if (imgBarcode is not null)
                 {
                     // A serial number equal to the item code is shown without the barcode icon.
-                    if (dc.SerialNumber == dc.ItemCode)
+                    if (dc.SerialNumber == ViewModel.ItemCode)
                     {
                         imgBarcode.IsVisible = false;
                     }
@@ -113,12 +68,14 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
                 Margin = new Thickness(0d, 5d, 0d, 0d),
                 ColumnSpacing = 10d
             };
+            grid.Loaded += DataTemplate_Loaded;
 
             var imgBarcode = new Image
             {
                 Source = ImageSource.FromFile("ico_200_barcode"),
                 WidthRequest = 22d,
-                VerticalOptions = LayoutOptions.Start
+                VerticalOptions = LayoutOptions.Start,
+                BindingContext = "SerialNumberPlaceHolder"
             };
             Grid.SetColumn(imgBarcode, 0);
             grid.Children.Add(imgBarcode);
@@ -141,24 +98,5 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
 
             return grid;
         });
-    }
-
-    /// <summary>
-    /// A style in the page's resources takes precedence over an application style with the same
-    /// key. If neither exists, the label keeps its default style.
-    /// </summary>
-    private Style? FindStyle(string key)
-    {
-        if (Resources.TryGetValue(key, out var value) && value is Style style)
-        {
-            return style;
-        }
-
-        if (Application.Current?.Resources.TryGetValue(key, out value) == true && value is Style appStyle)
-        {
-            return appStyle;
-        }
-
-        return null;
     }
 }

@@ -10,6 +10,8 @@ using Logistics.Interfaces;
 using Logistics.Models;
 using Logistics.Pages.Popups;
 using Logistics.Services;
+using Logistics.Pages.General;
+using Logistics.Shells;
 using Microsoft.Extensions.Caching.Memory;
 using System.Collections.ObjectModel;
 using System.Net;
@@ -302,7 +304,7 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
                                         }
                                         else
                                         {
-                                            var command = PicklistLineCountCommand.Create(OrderItem.ItemCode, double.Parse(getQty), PickMode.Oversupply, OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, -1, -1, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, PicklistEntry: OrderItem.PicklistEntry);
+                                            var command = PicklistLineCountCommand.Create(OrderItem.ItemCode, double.Parse(getQty), PickMode.Oversupply, OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, -1, -1, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, picklistEntry: OrderItem.PicklistEntry);
                                             command.PackageNum = SelectedPackage == null ? 0 : SelectedPackage.PackageNum;
                                             command.SerialBatchNum = rawBarcode;
 
@@ -337,7 +339,7 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
 
                                 if (itemSerialResponse != null && !string.IsNullOrEmpty(itemSerialResponse.Value?.SerialNumber))
                                 {
-                                    var command = PicklistLineCountCommand.Create(OrderItem.ItemCode, 1, PickMode.Oversupply, OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, -1, -1, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, PicklistEntry: OrderItem.PicklistEntry);
+                                    var command = PicklistLineCountCommand.Create(OrderItem.ItemCode, 1, PickMode.Oversupply, OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, -1, -1, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, picklistEntry: OrderItem.PicklistEntry);
                                     command.PackageNum = SelectedPackage == null ? 0 : SelectedPackage.PackageNum;
                                     command.SerialBatchNum = rawBarcode;
                                     await FlurlSapClient.Call<PicklistLineCountResponse>("api/Picklist/LineCount", command);

@@ -2,7 +2,6 @@ using BarcodeScanner.Mobile;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using PrineVia.Core;
-using Logistics.Attributes;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Models;

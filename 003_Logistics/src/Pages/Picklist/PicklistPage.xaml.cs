@@ -1,7 +1,6 @@
 using PrineVia.Core;
 using Logistics.Controls;
 using Logistics.Models;
-using Logistics.Resources.Styles;
 using Microsoft.Maui.Controls;
 
 namespace Logistics.Pages.Picklist;

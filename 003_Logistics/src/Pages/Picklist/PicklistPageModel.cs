@@ -9,14 +9,13 @@ using Logistics.Models;
 using Logistics.Services;
 using Logistics.Pages.Picklist;
 using Logistics.Pages.Popups;
-using Logistics.Pages.Shell;
+using Logistics.Pages.General;
 using Application = Microsoft.Maui.Controls.Application;
 using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using BarcodeScanner.Mobile;
 using banditoth.MAUI.Multilanguage.Interfaces;
-using banditoth.MAUI.Multilanguage.Models;
 
 namespace Logistics.Pages.Picklist
 {

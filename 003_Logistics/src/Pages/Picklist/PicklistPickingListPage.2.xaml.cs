@@ -51,8 +51,7 @@ public partial class PicklistPickingListPageModel : BaseViewModel
                 PicklistPickingListQuery q = PicklistPickingListQuery.Create(Picklists.Count, PageSize, _filter ?? string.Empty);
                 
                 var result =
-                    await FlurlSapClient.Call<PicklistPickingListResponse>("api/Picklist/PickingList", q,
-                        throwException: true, customExceptionText: true);
+                    await FlurlSapClient.Call<PicklistPickingListResponse>("api/Picklist/PickingList", q, true, true);
                 
                 if (result == null)
                     return lists;
@@ -142,8 +141,7 @@ public partial class PicklistPickingListPageModel : BaseViewModel
         PicklistListQuery query = PicklistListQuery.Create(0, 2, string.Empty, false, true, line.PicklistEntry);
                 
         var result =
-            await FlurlSapClient.Call<PicklistListResponse>("api/Picklist/List", query,
-                throwException: true, customExceptionText: true);
+            await FlurlSapClient.Call<PicklistListResponse>("api/Picklist/List", query, true, true);
                 
         if (result is { Values.Count: 1 })
         {

@@ -20,8 +20,8 @@ public partial class PopupPage : Popup<PopupResultEnum>
 
     public bool CanCancel { get; set; } = true;
 
-    public PopupPage(string title, string firstLine, string secondLine, string mainButton, string secondaryButton,
-        ColorStyleEnum colorStyle)
+    public PopupPage(string title, string firstLine, string secondLine, string mainButton, string secondaryButton = null,
+        ColorStyleEnum colorStyle = ColorStyleEnum.LornedexBlue)
     {
         BindingContext = this;
         Title = title;

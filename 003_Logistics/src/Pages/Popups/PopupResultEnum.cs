@@ -6,5 +6,6 @@ namespace Logistics.Pages.Popups
         Abort,
         MainButton,
         SecondaryButton,
+        Cancel,
     }
 }

@@ -136,7 +136,7 @@ public partial class ProfilePageModel : BaseViewModel
 		var token = Preferences.Get("__identity_token", null);
 		try
 		{
-			var restRequestUri = _oidcClient.EndSessionEndpoint().SetQueryParam("id_token_hint", token, NullValueHandling.Remove);
+			var restRequestUri = _oidcClient.EndSessionEndpoint().SetQueryParam("id_token_hint", token, Flurl.NullValueHandling.Remove);
 			var result = await restRequestUri.AllowAnyHttpStatus().GetAsync();
 			FlurlBrabevoClient.AuthState.Logout();
 			Preferences.Set("__realm", null);

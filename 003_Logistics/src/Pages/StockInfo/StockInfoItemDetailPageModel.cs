@@ -6,13 +6,7 @@ using Logistics.Generated;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Models;
-using Logistics.Models.Declaration;
-using Logistics.Models.Declaration.Request;
-using Logistics.Models.Declaration.Response;
-using Logistics.Models.Docs.Item;
-using Logistics.Models.Docs.Item.Request;
 using Logistics.Services;
-using Logistics.Settings;
 
 namespace Logistics.Pages.StockInfo
 {

@@ -7,6 +7,7 @@ using PrineVia.Core;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Models;
+using Logistics.Pages.General;
 using Logistics.Services;
 
 namespace Logistics.Pages.StockInfo;

@@ -5,17 +5,9 @@ using UraniumUI.Material.Controls;
 namespace Logistics.Pages.StockTransfer;
 
 [XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPageModel>
 {
     private TextField fldQty;
-
-    public StockTransferItemPage()
-	{
-		InitializeComponent();
-	}
 
     private void InitializeComponent()
     {
@@ -97,7 +89,7 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
             HeightRequest = 15,
             Style = (Style)Resource("BodySLabelStyle")
         };
-        quantityUnit.SetBinding(Label.TextProperty, "Item.MeasureUnit", stringFormat: "{multilanguage:Translation Key=QuantityIn}");
+        quantityUnit.SetBinding(Label.TextProperty, "Item.MeasureUnit", stringFormat: Translator.Current.GetTranslation("QuantityIn") + " {0}");
         quantitySection.Add(quantityUnit, 0, 0);
 
         quantitySection.Add(CreateStepButton("+", OnIncrement_Clicked), 0, 1);
@@ -123,7 +115,7 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
         Grid.SetRow(batchList, 1);
         batchList.SetBinding(ItemsView.ItemsSourceProperty, "BatchLines");
         batchList.SelectionChanged += OnBatchSelectionChanged;
-        batchList.ItemTemplate = new DataTemplate(new BatchLineTemplate { root = this }.LoadDataTemplate);
+        batchList.ItemTemplate = CreateBatchTemplate();
 
         var batchSection = new Grid { Margin = new Thickness(0, -10, 0, 0) };
         Grid.SetRow(batchSection, 2);
@@ -134,7 +126,7 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
         Grid.SetRow(serialList, 1);
         serialList.SetBinding(ItemsView.ItemsSourceProperty, "SerialLines");
         serialList.SelectionChanged += OnSerialSelectionChanged;
-        serialList.ItemTemplate = new DataTemplate(new SerialLineTemplate { root = this }.LoadDataTemplate);
+        serialList.ItemTemplate = CreateSerialNumberTemplate();
 
         var serialSection = new Grid { Margin = new Thickness(0, -10, 0, 0) };
         Grid.SetRow(serialSection, 2);
@@ -232,22 +224,4 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
 
     private object Resource(string key) =>
         Resources.TryGetValue(key, out var value) || Application.Current.Resources.TryGetValue(key, out value) ? value : null;
-
-    private async void OnIncrement_Clicked(object sender, EventArgs e)
-    {
-        if (fldQty.IsReadOnly)
-            return;
-
-        decimal.TryParse(fldQty.Text, out var quantity);
-        fldQty.Text = (quantity + 1).ToString("#,0.##");
-    }
-
-    private async void OnDecrement_Clicked(object sender, EventArgs e)
-    {
-        if (fldQty.IsReadOnly)
-            return;
-
-        decimal.TryParse(fldQty.Text, out var quantity);
-        fldQty.Text = (quantity - 1).ToString("#,0.##");
-    }
 }

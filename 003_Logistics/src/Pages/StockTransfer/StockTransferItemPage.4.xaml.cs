@@ -3,18 +3,9 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Logistics.Pages.StockTransfer;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPageModel>
 {
 	private const string BodyLabelStyleKey = "BodySLabelStyle";
-
-	public StockTransferItemPage()
-	{
-		InitializeComponent();
-	}
 
 	private DataTemplate CreateBatchTemplate()
 	{

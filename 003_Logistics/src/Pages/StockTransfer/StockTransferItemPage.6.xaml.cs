@@ -5,10 +5,6 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Logistics.Pages.StockTransfer;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPageModel>
 {
     private DataTemplate CreateSerialNumberTemplate()
@@ -56,24 +52,5 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
 
             return grid;
         });
-    }
-
-    /// <summary>
-    /// Page resources are checked first, so a page style overrides an application style with the
-    /// same key.
-    /// </summary>
-    private Style FindStyle(string key)
-    {
-        if (Resources.TryGetValue(key, out var pageValue) && pageValue is Style pageStyle)
-            return pageStyle;
-
-        if (Application.Current != null
-            && Application.Current.Resources.TryGetValue(key, out var appValue)
-            && appValue is Style appStyle)
-            return appStyle;
-
-        // Returning null leaves the label with its default look when no Style exists under the
-        // key.
-        return null;
     }
 }

@@ -6,6 +6,8 @@ using PrineVia.Core;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Models;
+using Logistics.Pages.General;
+using Logistics.Pages.StockInfo;
 using Logistics.Services;
 
 

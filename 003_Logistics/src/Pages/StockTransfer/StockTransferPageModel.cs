@@ -60,7 +60,7 @@ namespace Logistics.Pages.StockTransfer
             {
                 var req = ItemQuery.Create(Selection, false, GoodsDistributionStrategyEnum.OriginOnly, "");
 
-                var dataRes = await FlurlSapClient.Call<ItemResponse>("api/Item/ItemByCode", req, loadingScreen: true);
+                var dataRes = await FlurlSapClient.Call<ItemResponse>("api/Item/ItemByCode", req);
 
                 if (dataRes == null)
                 {
@@ -183,7 +183,7 @@ namespace Logistics.Pages.StockTransfer
             if (Warehouses is null || Warehouses.Count == 0)
             {
                 var whsReq = WarehouseQuery.Create(false);
-                var whsRes = await FlurlSapClient.Call<WarehouseResponse>("api/Inventory/Warehouse", whsReq, loadingScreen: true);
+                var whsRes = await FlurlSapClient.Call<WarehouseResponse>("api/Inventory/Warehouse", whsReq);
 
                 if (whsRes != null)
                 {
@@ -201,7 +201,7 @@ namespace Logistics.Pages.StockTransfer
             // The lines shown always belong to the selected source and target pair.
             var req = StockTransactionLinesQuery.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, StockTransferEnum.Create);
 
-            var res = await FlurlSapClient.Call<StockTransactionLinesResponse>("api/StockTransaction/Lines", req, loadingScreen: true);
+            var res = await FlurlSapClient.Call<StockTransactionLinesResponse>("api/StockTransaction/Lines", req);
 
             // A missing response keeps the previous Items. IsLoading is cleared on both paths.
             if (res is null)

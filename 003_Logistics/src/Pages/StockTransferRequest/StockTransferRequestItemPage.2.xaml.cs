@@ -1,6 +1,5 @@
 using banditoth.MAUI.Multilanguage;
 using Logistics.Controls;
-using Logistics.ViewModels.StockTransferRequest;
 using Microsoft.Maui.Controls.Xaml;
 
 using UraniumUI.Material.Controls;
@@ -9,10 +8,6 @@ using UraniumUI.Material.Controls;
 namespace Logistics.Pages.StockTransferRequest;
 
 
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
-[XamlCompilation(XamlCompilationOptions.Compile)]
 public partial class StockTransferRequestItemPage : BaseContentPage<StockTransferRequestItemPageModel>
 {
     StockTransferRequestItemPage This;
@@ -129,7 +124,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
             HeightRequest = 15,
             Style = (Style)Resource("BodySLabelStyle"),
         };
-        quantityCaption.SetBinding(Label.TextProperty, new Binding("Item.MeasureUnit", stringFormat: "{multilanguage:Translation Key=QuantityIn}"));
+        quantityCaption.SetBinding(Label.TextProperty, new Binding("Item.MeasureUnit", stringFormat: Translator.Current.GetTranslation("QuantityIn") + " {0}"));
         quantityGrid.Add(quantityCaption, 0, 0);
 
         AddQuantityButton(quantityGrid, 0, "+", OnIncrement_Clicked);
@@ -167,11 +162,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
         batchList.SetBinding(ItemsView.ItemsSourceProperty, new Binding("BatchLines"));
         batchList.SelectionChanged += OnBatchSelectionChanged;
         var batchTemplate = new DataTemplate();
-        batchTemplate.LoadTemplate = new BatchLineTemplateLoader
-        {
-            parentValues = new object[] { batchTemplate, batchList, batchGrid, rootGrid, frame, this },
-            root = this,
-        }.LoadDataTemplate;
+        batchTemplate.LoadTemplate = () => LoadDataTemplate();
         batchList.ItemTemplate = batchTemplate;
         batchGrid.Add(batchList, 0, 1);
         rootGrid.Add(batchGrid, 0, 2);
@@ -186,12 +177,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
         };
         serialList.SetBinding(ItemsView.ItemsSourceProperty, new Binding("SerialLines"));
         serialList.SelectionChanged += OnSerialSelectionChanged;
-        var serialTemplate = new DataTemplate();
-        serialTemplate.LoadTemplate = new SerialLineTemplateLoader
-        {
-            parentValues = new object[] { serialTemplate, serialList, serialGrid, rootGrid, frame, this },
-            root = this,
-        }.LoadDataTemplate;
+        var serialTemplate = CreateSerialNumberItemTemplate();
         serialList.ItemTemplate = serialTemplate;
         serialGrid.Add(serialList);
         rootGrid.Add(serialGrid, 0, 2);
@@ -246,44 +232,4 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
         ((IMarkupExtension<BindingBase>)new TranslationExtension { Key = key }).ProvideValue(null);
 
     static object Resource(string key) => Application.Current.Resources[key];
-
-    async void OnBatchSelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        if (e.CurrentSelection != null && e.CurrentSelection.Count > 0)
-        {
-            if (!((StockTransferRequestItemPageModel)this.BindingContext).IsBusy)
-            {
-                BatchLineDisplay obj = e.CurrentSelection[0] as BatchLineDisplay;
-
-                ((CollectionView)sender).SelectedItem = null;
-
-                await ((StockTransferRequestItemPageModel)this.BindingContext).ChangeFieldByBatch(obj);
-            }
-        }
-    }
-
-    async void OnSerialSelectionChanged(object sender, SelectionChangedEventArgs e)
-    {
-        if (e.CurrentSelection != null && e.CurrentSelection.Count > 0)
-        {
-            if (!((StockTransferRequestItemPageModel)this.BindingContext).IsBusy)
-            {
-                SerialLineDisplay obj = e.CurrentSelection[0] as SerialLineDisplay;
-
-                ((CollectionView)sender).SelectedItem = null;
-
-                await ((StockTransferRequestItemPageModel)this.BindingContext).ChangeFieldBySerial(obj);
-            }
-        }
-    }
-
-    async void OnIncrement_Clicked(object sender, EventArgs e)
-    {
-        await ((StockTransferRequestItemPageModel)this.BindingContext).Increment();
-    }
-
-    async void OnDecrement_Clicked(object sender, EventArgs e)
-    {
-        await ((StockTransferRequestItemPageModel)this.BindingContext).Decrement();
-    }
 }

@@ -4,12 +4,12 @@ using Microsoft.Maui.Controls.Xaml;
 
 namespace Logistics.Pages.StockTransferRequest;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class StockTransferRequestItemPage : BaseContentPage<StockTransferRequestItemPageModel>
 {
+	Func<object> LoadDataTemplate;
+
+	partial void AfterGeneratedConstructor();
+
 	partial void AfterGeneratedConstructor()
 	{
 		LoadDataTemplate = () =>

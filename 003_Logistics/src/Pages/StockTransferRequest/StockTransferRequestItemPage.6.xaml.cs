@@ -1,14 +1,8 @@
-using banditoth.MAUI.Multilanguage.Base;
 using Logistics.Controls;
-using Logistics.Pages.ReceiveInventory;
 using Microsoft.Maui.Controls.Xaml;
 
 namespace Logistics.Pages.StockTransferRequest;
 
-[XamlCompilation(XamlCompilationOptions.Compile)]
-[QueryProperty(nameof(DocEntry), "docEntry")]
-[QueryProperty(nameof(LineNum), "lineNum")]
-[QueryProperty(nameof(Selection), "selection")]
 public partial class StockTransferRequestItemPage : BaseContentPage<StockTransferRequestItemPageModel>
 {
     private DataTemplate CreateSerialNumberItemTemplate()

@@ -14,6 +14,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
     public StockTransferRequestItemPage(StockTransferRequestItemPageModel vm) : base(vm)
     {
         InitializeComponent();
+        AfterGeneratedConstructor();
     }
 
     public string DocEntry

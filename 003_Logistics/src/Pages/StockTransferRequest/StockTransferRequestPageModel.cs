@@ -1,3 +1,9 @@
+using banditoth.MAUI.Multilanguage.Interfaces;
+using CommunityToolkit.Mvvm.Input;
+using Logistics.Pages.General;
+using PrineVia.Core;
+using UraniumUI.Dialogs;
+
 namespace Logistics.Pages.StockTransferRequest;
 
 public partial class StockTransferRequestPageModel : BaseViewModel

@@ -1,0 +1,177 @@
+// Stand-in: the in-memory warehouse of the backend stand-in, loaded from seed.json. Not the real ERP data model.
+using Newtonsoft.Json;
+using PrineVia.Core;
+using PrineVia.Global;
+
+namespace Backend;
+
+public class Store
+{
+    /// <summary>Login of the user the sign-in stand-in signs in (a login_hint wins); null: the first user.</summary>
+    public string SignInUser { get; set; }
+    public int TokenLifetime { get; set; } = 3600;
+    public List<User> Users { get; set; } = new();
+    public List<Tenant> Tenants { get; set; } = new();
+    public List<Translation> Translations { get; set; } = new();
+    public List<Warehouse> Warehouses { get; set; } = new();
+    public List<Item> Items { get; set; } = new();
+    /// <summary>Quantities of items managed by neither batch nor serial; those live in Batches and Serials.</summary>
+    public List<StockLine> Stock { get; set; } = new();
+    public List<Batch> Batches { get; set; } = new();
+    public List<Serial> Serials { get; set; } = new();
+    public List<Picklist> Picklists { get; set; } = new();
+    public List<PurchaseDocument> PurchaseDocuments { get; set; } = new();
+    public List<CountingList> CountingLists { get; set; } = new();
+    public List<Transfer> Transfers { get; set; } = new();
+    public List<Package> Packages { get; set; } = new();
+
+    public static Store Load(string path) => JsonConvert.DeserializeObject<Store>(File.ReadAllText(path));
+
+    public Item FindItem(string codeOrBarcode) =>
+        Items.Find(i => string.Equals(i.ItemCode, codeOrBarcode, StringComparison.OrdinalIgnoreCase))
+        ?? Items.Find(i => i.Barcodes.Exists(b => b.BcdCode == codeOrBarcode));
+
+    public double OnHand(string itemCode, string whsCode = null, string binCode = null)
+    {
+        bool At(string w, string b) => (whsCode == null || w == whsCode) && (binCode == null || b == binCode);
+        return FindItem(itemCode)?.ManagementMethod switch
+        {
+            ManagementMethodEnum.Batch => Batches.Where(b => b.ItemCode == itemCode && At(b.WhsCode, b.BinCode)).Sum(b => b.Quantity),
+            ManagementMethodEnum.Serial => Serials.Count(s => s.ItemCode == itemCode && At(s.WhsCode, s.BinCode)),
+            _ => Stock.Where(s => s.ItemCode == itemCode && At(s.WhsCode, s.BinCode)).Sum(s => s.Quantity)
+        };
+    }
+}
+
+public class User
+{
+    public string Id { get; set; }
+    public string Login { get; set; }
+    public string Name { get; set; }
+    public string GivenName { get; set; }
+    public string FamilyName { get; set; }
+    public string Email { get; set; }
+    public string Phone { get; set; }
+    public string AccountId { get; set; }
+    /// <summary>Permissions as the app reads them: "stock_counting|stock_info|...".</summary>
+    public string Subscription { get; set; }
+    public UiLanguages Language { get; set; }
+    /// <summary>The token endpoint refuses this user's sign-in (400 invalid_grant).</summary>
+    public bool Refused { get; set; }
+}
+
+public class Tenant
+{
+    public string UserId { get; set; }
+    public string SapPassword { get; set; }
+    public UserConfigurationDto Config { get; set; }
+}
+
+public class Translation
+{
+    public int Key { get; set; }
+    public UiLanguages Language { get; set; }
+    public string Text { get; set; }
+}
+
+public class Warehouse
+{
+    public string WhsCode { get; set; }
+    public string WhsName { get; set; }
+    public bool IsDefault { get; set; }
+    public bool Inactive { get; set; }
+    public List<Bin> Bins { get; set; } = new();
+}
+
+public class Bin
+{
+    public int AbsEntry { get; set; }
+    public string BinCode { get; set; }
+    public string Barcode { get; set; }
+    public string Description { get; set; }
+}
+
+public class Item
+{
+    public string ItemCode { get; set; }
+    public string ItemName { get; set; }
+    public string ItmsGrpNam { get; set; }
+    public ManagementMethodEnum ManagementMethod { get; set; }
+    /// <summary>Inventory unit code, one of Uoms.</summary>
+    public string Unit { get; set; }
+    public List<ItemUom> Uoms { get; set; } = new();
+    public List<ItemBarcode> Barcodes { get; set; } = new();
+}
+
+public class ItemUom
+{
+    public int UomEntry { get; set; }
+    public string UomCode { get; set; }
+    public string UomName { get; set; }
+    /// <summary>Inventory units per one of this unit.</summary>
+    public double Factor { get; set; } = 1;
+}
+
+public class ItemBarcode
+{
+    public string BcdCode { get; set; }
+    public int UomEntry { get; set; }
+}
+
+public class StockLine
+{
+    public string ItemCode { get; set; }
+    public string WhsCode { get; set; }
+    public string BinCode { get; set; }
+    public double Quantity { get; set; }
+}
+
+public class Batch
+{
+    public string ItemCode { get; set; }
+    public string BatchNumber { get; set; }
+    public string WhsCode { get; set; }
+    public string BinCode { get; set; }
+    public double Quantity { get; set; }
+    public DateTime? ExpirationDate { get; set; }
+    public DateTime? InDate { get; set; }
+}
+
+public class Serial
+{
+    public string ItemCode { get; set; }
+    public string SerialNumber { get; set; }
+    public string WhsCode { get; set; }
+    public string BinCode { get; set; }
+    public DateTime? InDate { get; set; }
+}
+
+// Documents: the feature routes add their fields and lines.
+public class Picklist
+{
+    public int AbsEntry { get; set; }
+    public bool Closed { get; set; }
+}
+
+public class PurchaseDocument
+{
+    public int DocEntry { get; set; }
+    public bool Closed { get; set; }
+}
+
+public class CountingList
+{
+    public int DocEntry { get; set; }
+    public bool Closed { get; set; }
+}
+
+public class Transfer
+{
+    public int DocEntry { get; set; }
+    public bool Closed { get; set; }
+}
+
+public class Package
+{
+    public int PackageNum { get; set; }
+}
