@@ -19,6 +19,16 @@ public sealed class FileHelperTests : IDisposable
     }
 
     [Fact]
+    public void ReorgFolder_DeletesLogsOlderThanTheirStamp()
+    {
+        var logs = Directory.CreateDirectory(Path.Combine(_dir.FullName, "logs")).FullName;
+        File.WriteAllText(Path.Combine(logs, "app-202001011530.log"), "");
+        File.WriteAllText(Path.Combine(logs, $"app-{DateTime.Now:yyyyMMddHHmm}.log"), "");
+        Assert.Equal(1, FileHelper.ReorgFolder(_dir.FullName, "logs", "*.log", 30));
+        Assert.Single(Directory.GetFiles(logs));
+    }
+
+    [Fact]
     public void Json_RoundTripsThroughFile()
     {
         var file = new FileInfo(Path.Combine(_dir.FullName, "v.json"));

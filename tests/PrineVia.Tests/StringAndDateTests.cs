@@ -108,6 +108,9 @@ public class DateTimeExtensionsTests
         Assert.Equal((55, 2400, 240000), (new TimeSpan(0, 55, 0).ToTimeInt(), TimeSpan.FromDays(1).ToTimeInt(), TimeSpan.FromDays(1).ToTimeExactInt()));
     }
 
+    [Fact]
+    public void RoundStep_RoundsToNearestStep() => Assert.Equal((15.0, 1.5m), (20.0.RoundStep(15), 1.3m.RoundStep(0.5m)));
+
     [Theory]
     [InlineData("2024-03-15", true)]
     [InlineData("2024/03/15", false)]

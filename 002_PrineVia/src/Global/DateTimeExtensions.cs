@@ -236,12 +236,12 @@ public static class DateTimeExtensions
     
     public static double RoundStep(this double d, double step)
     {
-        return (Math.Round(d / step + step)) * step;
+        return (Math.Round(d / step)) * step;
     }
     
     public static decimal RoundStep(this decimal d, decimal step)
     {
-        return (Math.Round(d / step + step)) * step;
+        return (Math.Round(d / step)) * step;
     }
     
     

@@ -122,7 +122,7 @@ namespace PrineVia.Global
 
     private static TimeSpan GetFileAge(FileInfo file)
     {
-      // Logfiles haben einen Suffix im Format -yyyyMMDDhhmm
+      // Logfiles haben einen Suffix im Format -yyyyMMddHHmm
       var filename = string.IsNullOrEmpty(file.Extension) ? file.Name : file.Name.Replace(file.Extension, string.Empty);
       var idx = filename.LastIndexOf("-");
       if (idx > -1)
@@ -130,7 +130,7 @@ namespace PrineVia.Global
         try
         {
           var fileDateStr = filename.Substring(idx + 1);
-          var fileDate = DateTime.ParseExact(fileDateStr, "yyyyMMddhhmm", CultureInfo.InvariantCulture);
+          var fileDate = DateTime.ParseExact(fileDateStr, "yyyyMMddHHmm", CultureInfo.InvariantCulture);
           return DateTime.Now - fileDate;
         }
         catch { }

@@ -344,6 +344,10 @@ public class LegacyMapper
                 dest.Add(new UserConfigurationDtoExt(_translator)
                 {
                      TenantId =res.TenantId, 
+                     AccountType =res.AccountType, 
+                     Stage =res.Stage, 
+                     Host =res.Host, 
+                     Access =res.Access, 
                      Active =res.Active, 
                      Locked =res.Locked, 
                      Name =res.Name, 

@@ -9,6 +9,7 @@ using Flurl.Http;
 using Logistics.Helpers;
 using Logistics.Interfaces;
 using Logistics.Models;
+using Logistics.Pages.General;
 using Logistics.Pages.Popups;
 using Logistics.Services;
 using Microsoft.Extensions.Caching.Memory;
@@ -407,7 +408,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
                 query.MeasureUnitCode = unitOfMeasureCode;
             }
             
-            var response = await FlurlSapClient.Call<GoodsReceiptItemDetailResponse>("api/GoodsReceipt/ItemDetail", query, cached: true);
+            var response = await FlurlSapClient.Call<GoodsReceiptItemDetailResponse>("api/GoodsReceipt/ItemDetail", query);
             if (response is null) 
                 return;
 
@@ -485,14 +486,14 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 
     private async Task LoadBatchLines()
     {
-        var response = await FlurlSapClient.Call<GoodsReceiptBatchLinesResponse>("api/GoodsReceipt/BatchLines", GoodsReceiptBatchLinesQuery.Create(PosNumber, DocEntry, SapObjectType, OrderItem.DraftPosNumber, OrderItem.DraftEntry), cached: true);
+        var response = await FlurlSapClient.Call<GoodsReceiptBatchLinesResponse>("api/GoodsReceipt/BatchLines", GoodsReceiptBatchLinesQuery.Create(PosNumber, DocEntry, SapObjectType, OrderItem.DraftPosNumber, OrderItem.DraftEntry));
 
         GoodsReceiptBatchLines = response is not null ? new ObservableCollection<GoodsReceiptBatchLineDto>(response.Values) : new ObservableCollection<GoodsReceiptBatchLineDto>();
     }
 
     private async Task LoadSerialLines()
     {
-        var response = await FlurlSapClient.Call<GoodsReceiptSerialLinesResponse>("api/GoodsReceipt/SerialLines", GoodsReceiptSerialLinesQuery.Create(PosNumber, DocEntry, SapObjectType, OrderItem.DraftPosNumber, OrderItem.DraftEntry), cached: true);
+        var response = await FlurlSapClient.Call<GoodsReceiptSerialLinesResponse>("api/GoodsReceipt/SerialLines", GoodsReceiptSerialLinesQuery.Create(PosNumber, DocEntry, SapObjectType, OrderItem.DraftPosNumber, OrderItem.DraftEntry));
 
         GoodsReceiptSerialLines = response is not null ? new ObservableCollection<GoodsReceiptSerialLineDto>(response.Values) : new ObservableCollection<GoodsReceiptSerialLineDto>() ;
     }

@@ -18,7 +18,7 @@ public partial class GoodsReceiptPage : BaseContentPage<GoodsReceiptPageModel>
 		This = this;
 		TabHostButton = new TabHostView();
 
-		var nameScope = new NameScope();
+		INameScope nameScope = new NameScope();
 		NameScope.SetNameScope(this, nameScope);
 		nameScope.RegisterName("This", this);
 		nameScope.RegisterName("TabHostButton", TabHostButton);

@@ -30,7 +30,7 @@ public partial class GoodsReceiptPage : BaseContentPage<GoodsReceiptPageModel>
             // Each item gets its own name scope, keeping it apart from the page's names.
             NameScope.SetNameScope(
                 bindable: view,
-                namescope: new NameScope()
+                value: new NameScope()
             );
             return view;
         }
