@@ -67,4 +67,5 @@ public enum ListButtonTypeEnum
     ico_179_wrench_maintanance = 179,
     ico_123_alert_white = 1767,
     ico_200_barcode = 200,
+    Select,
 }

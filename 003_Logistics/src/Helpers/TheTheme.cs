@@ -19,7 +19,7 @@ namespace Logistics.Helpers
             }
             // Subscribers to "ChangeWebTheme" are notified after UserAppTheme changes, so they
             // read the new theme.
-            Microsoft.Maui.Controls.MessagingCenter.Instance.Send(".NET Pods", "ChangeWebTheme");
+            CommunityToolkit.Mvvm.Messaging.WeakReferenceMessenger.Default.Send(new CommunityToolkit.Mvvm.Messaging.Messages.ValueChangedMessage<string>(".NET Pods"), "ChangeWebTheme");
         }
     }
 }

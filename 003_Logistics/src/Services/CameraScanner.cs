@@ -1,5 +1,6 @@
 using banditoth.MAUI.Multilanguage.Interfaces;
 using BarcodeScanner.Mobile;
+using CommunityToolkit.Maui.Extensions;
 using CommunityToolkit.Mvvm.Messaging;
 using Logistics.Pages.Popups;
 
@@ -16,7 +17,7 @@ public class CameraScanner(ITranslator translator) : IBarcodeService
         try
         {
             var popup = await Application.Current!.MainPage!.ShowPopupAsync<BarcodeResult>(new PopupCameraScannerPage(translator));
-            if (popup.Result is { } barcode)
+            if (popup is { } barcode)
                 WeakReferenceMessenger.Default.Send(new ScanningMessage(new ScannerPayload { Barcode = barcode, ScannerType = ScannerTypeEnum.Camera }));
         }
         catch (Exception e)

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Security.Claims;
 using System.Text.Json;
+using JsonSerializer = System.Text.Json.JsonSerializer;
 using PrineVia.Global;
 using IdentityModel.OidcClient;
 using Logistics.Helpers;

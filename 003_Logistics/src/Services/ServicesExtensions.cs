@@ -14,6 +14,8 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Platform;
 using Polly;
+using Policy = Polly.Policy;
+using NullValueHandling = Flurl.NullValueHandling;
 using System.Net.Http;
 using System.Timers;
 using Application = Microsoft.Maui.Controls.Application;

@@ -8,6 +8,7 @@ using CommunityToolkit.Mvvm.Input;
 using PrineVia.Core;
 using PrineVia.Global;
 using Flurl.Http;
+using Logistics.Pages.General;
 using Helpers;
 using Interfaces;
 using Microsoft.Maui.Controls;

@@ -1,3 +1,4 @@
+using PrineVia.Core;
 using Logistics.Controls;
 using Microsoft.Maui.Controls.Xaml;
 

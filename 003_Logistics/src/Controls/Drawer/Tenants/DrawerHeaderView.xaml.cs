@@ -13,7 +13,7 @@ public partial class DrawerHeaderView
 
     public static readonly BindableProperty OidAuthStateProperty = BindableProperty.Create(
         propertyName: nameof(OidAuthState),
-        propertyType: typeof(OidAuthState),
+        returnType: typeof(OidAuthState),
         declaringType: typeof(DrawerHeaderView),
         defaultValue: null,
         BindingMode.OneWay);
