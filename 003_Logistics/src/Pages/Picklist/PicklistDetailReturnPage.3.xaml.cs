@@ -45,9 +45,9 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
         fldQty = new TextField { Style = FindStyle("TextFieldStyle"), Keyboard = Keyboard.Numeric, MaxLength = 30 };
         fldQty.SetBinding(InputField.TitleProperty, Translate("Quantity"));
         fldQty.SetBinding(TextField.TextProperty, new Binding("Quantity", BindingMode.TwoWay));
-        fldQty.SetBinding(Grid.ColumnSpanProperty, "QuantityColSpan");
         fldQty.SetBinding(IsVisibleProperty, "ItemClassic");
         entry.Add(fldQty, 0, 0);
+        fldQty.SetBinding(Grid.ColumnSpanProperty, "QuantityColSpan");
         var packagePicker = new PickerField { Style = FindStyle("PickerFieldStyle"), AllowClear = false };
         packagePicker.SetBinding(InputField.TitleProperty, Translate("AssignPackage"));
         packagePicker.SetBinding(PickerField.ItemsSourceProperty, "Packages");
