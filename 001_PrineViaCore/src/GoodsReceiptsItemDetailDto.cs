@@ -1,28 +1,6 @@
 namespace PrineVia.Core;
-public class GoodsReceiptsItemDetailDto : ItemDetailShortDto
+public class GoodsReceiptsItemDetailDto : OrderItemDetailDto
 {
-    public SapObjectTypeEnum ObjType { get; set; }
-    public int DocEntry { get; set; }
-    public int DocNum { get; set; }
-    public int PosNumber { get; set; }
-    public double? Quantity { get; set; }
-    public double? CountedQty { get; set; }
-    public double? DeliveredQty { get; set; }
-    public double? OrderedQty { get; set; }
-    public string Warehouse { get; set; }
-    public string WarehouseName { get; set; }
-    public string BinCode { get; set; }
-    public int BinAbs { get; set; } = -1;
-    public string DistNumber { get; set; }
-    public string MeasureUnit { get; set; }
-    public string MeasureUnitCode { get; set; }
-    public int DraftEntry { get; set; }
-    public int DraftPosNumber { get; set; } = -1;
-    public int BinPosNumber { get; set; } = -1;
-    public string PickRemarks { get; set; }
-    public bool IsBaseUnit { get; set; }
-    public string ExtendedInfo { get; set; }
-    public string GS1Relevance { get; set; }
     public List<ItemTransactionDto> Transactions { get; set; }
     public List<ItemBatchNumberDetail> BatchNumbers { get; set; }
     public List<ItemSerialNumberDetail> SerialNumbers { get; set; }
