@@ -134,8 +134,8 @@ public static class ServicesExtensions
     {
         if (DeviceInfo.Manufacturer.Contains("Zebra", StringComparison.OrdinalIgnoreCase))
             builder.Services.AddSingleton<Interfaces.IBarcodeService, Logistics.Platforms.Android.Services.ZebraScannerService>();
-
-        builder.Services.AddSingleton<Interfaces.IBarcodeService, CameraScanner>();
+        else
+            builder.Services.AddSingleton<Interfaces.IBarcodeService, CameraScanner>();
         return builder;
     }
 
