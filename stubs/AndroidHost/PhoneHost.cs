@@ -58,6 +58,9 @@ public sealed class PhoneHost : IDisposable
     /// </summary>
     public List<Exception> Errors { get; } = [];
 
+    /// <summary>Every page that appeared, in order.</summary>
+    public List<Page> ShownPages { get; } = [];
+
     /// <summary>Raised on the UI loop when a page appears, and when a dialog is shown.</summary>
     public event Action<Page> PageShown;
     public event Action<Dialog> DialogShown;
@@ -120,6 +123,7 @@ public sealed class PhoneHost : IDisposable
         App.PageAppearing += (_, page) =>
         {
             page.IsPlatformEnabled = true; // lets its dialogs through
+            ShownPages.Add(page);
             PageShown?.Invoke(page);
         };
         App.Handler = new HeadlessHandler(context);
