@@ -24,6 +24,11 @@ public class Store
     public List<CountingList> CountingLists { get; set; } = new();
     public List<Transfer> Transfers { get; set; } = new();
     public List<Package> Packages { get; set; } = new();
+    /// <summary>Past stock movements per item (the item detail's transactions tab).</summary>
+    public List<ItemTransaction> Transactions { get; set; } = new();
+    /// <summary>Open incoming and outgoing quantities per item (available to promise).</summary>
+    public List<ItemPromise> AvailableToPromises { get; set; } = new();
+    public List<LabelPrint> LabelPrints { get; set; } = new();
 
     public static Store Load(string path) => JsonConvert.DeserializeObject<Store>(File.ReadAllText(path));
 
@@ -163,15 +168,80 @@ public class CountingList
 {
     public int DocEntry { get; set; }
     public bool Closed { get; set; }
+    public int DocNum { get; set; }
+    public DateTime CountDate { get; set; }
+    public string Warehouse { get; set; }
+    public bool IsAdHoc { get; set; }
+    public string Reference { get; set; }
+    public string Remarks { get; set; }
+    public string Taker { get; set; }
+    public List<CountingLine> Lines { get; set; } = new();
+}
+
+/// <summary>A counting list line: the item in one bin (BinAbs -1: a warehouse without bins) and what was counted.</summary>
+public class CountingLine
+{
+    public int LineNum { get; set; }
+    public string ItemCode { get; set; }
+    public int BinAbs { get; set; } = -1;
+    public double Qty { get; set; }
+    public bool Counted { get; set; }
+    public List<CountedBatch> Batches { get; set; } = new();
+    public List<string> Serials { get; set; } = new();
+}
+
+public class CountedBatch
+{
+    public string BatchNumber { get; set; }
+    public double Quantity { get; set; }
 }
 
 public class Transfer
 {
     public int DocEntry { get; set; }
     public bool Closed { get; set; }
+    /// <summary>Draft: a stock transfer (posting moves the stock); Request: a transfer request (posting records it).</summary>
+    public StockTransferEnum Type { get; set; }
+    public string FromWarehouse { get; set; }
+    public string ToWarehouse { get; set; }
+    public List<TransferLine> Lines { get; set; } = new();
+}
+
+public class TransferLine
+{
+    public int LineNum { get; set; }
+    public string ItemCode { get; set; }
+    /// <summary>In the line's unit; for batch and serial items the sum of SerialBatches once any are given.</summary>
+    public double Quantity { get; set; }
+    public int UomEntry { get; set; } = -1;
+    public List<TransferSerialBatch> SerialBatches { get; set; } = new();
+}
+
+public class TransferSerialBatch
+{
+    public int LineNum { get; set; }
+    public string Number { get; set; }
+    public double Quantity { get; set; }
 }
 
 public class Package
 {
     public int PackageNum { get; set; }
+}
+
+public class ItemTransaction : ItemTransactionDto
+{
+    public string ItemCode { get; set; }
+}
+
+public class ItemPromise : ItemAtrDto
+{
+    public string ItemCode { get; set; }
+}
+
+public class LabelPrint
+{
+    public string ItemCode { get; set; }
+    public int Amount { get; set; }
+    public string UserCode { get; set; }
 }
