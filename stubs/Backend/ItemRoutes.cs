@@ -30,11 +30,11 @@ public static class ItemRoutes
             : new() { ResponseStatus = HttpStatusCode.NotFound, ResponseMessage = $"no item {q.ItemCode}" });
 
         app.Post<ItemByBatchQuery, ItemBatchResponse>(ItemByBatchQuery.Route, (q, s) =>
-            Batches(s, q.ItemCode, Whs(q.Warehouse)).FirstOrDefault(b => b.BatchNumber == q.BatchNumber) is { } batch ? new() { Value = batch }
+            ((q.CheckDraft ? GoodsReceiptRoutes.DraftBatch(s, q.ItemCode, q.BatchNumber) : null) ?? Batches(s, q.ItemCode, Whs(q.Warehouse)).FirstOrDefault(b => b.BatchNumber == q.BatchNumber)) is { } batch ? new() { Value = batch }
             : NotFound<ItemBatchResponse>(q.SuppressNotFound, $"no batch {q.BatchNumber}", r => r.Value = new() { ItemCode = q.ItemCode, BatchNumber = "" }));
 
         app.Post<ItemBySerialQuery, ItemSerialResponse>(ItemBySerialQuery.Route, (q, s) =>
-            Serials(s, q.ItemCode, Whs(q.Warehouse)).FirstOrDefault(x => x.SerialNumber == q.SerialNumber) is { } serial ? new() { Value = serial }
+            ((q.CheckDraft ? GoodsReceiptRoutes.DraftSerial(s, q.ItemCode, q.SerialNumber) : null) ?? Serials(s, q.ItemCode, Whs(q.Warehouse)).FirstOrDefault(x => x.SerialNumber == q.SerialNumber)) is { } serial ? new() { Value = serial }
             : NotFound<ItemSerialResponse>(q.SuppressNotFound, $"no serial {q.SerialNumber}", r => r.Value = new() { ItemCode = q.ItemCode, SerialNumber = "" }));
 
         app.Post<ItemBatchQuery, ItemBatchNumbersResponse>(ItemBatchQuery.Route, (q, s) => new()

@@ -152,16 +152,98 @@ public class Serial
 }
 
 // Documents: the feature routes add their fields and lines.
+/// <summary>A document to pick (a sales order, or a return when lines are negative); AbsEntry: its picking list (wave), -1 none.</summary>
 public class Picklist
 {
-    public int AbsEntry { get; set; }
+    public int AbsEntry { get; set; } = -1;
     public bool Closed { get; set; }
+    public string PickListName { get; set; }
+    public DateTime PickDate { get; set; }
+    public int DocEntry { get; set; }
+    public int DocNum { get; set; }
+    public SapObjectTypeEnum ObjType { get; set; } = SapObjectTypeEnum.DocOfSalesOrder;
+    public DateTime DocDate { get; set; }
+    public DateTime DocDueDate { get; set; }
+    public string Reference { get; set; }
+    public string CardCode { get; set; }
+    public string CardName { get; set; }
+    public string Address { get; set; }
+    public string Comments { get; set; }
+    public List<PicklistLine> Lines { get; set; } = new();
+
+    /// <summary>Quantity: ordered, in inventory units (below 0: a return); Counted: picked so far, same sign.</summary>
+    public class PicklistLine
+    {
+        public int PosNumber { get; set; }
+        public string ItemCode { get; set; }
+        public string Warehouse { get; set; }
+        public double Quantity { get; set; }
+        public double Counted { get; set; }
+        public int PackageNum { get; set; } = -1;
+        public List<PickedBatch> Batches { get; set; } = new();
+        public List<PickedBatch> Serials { get; set; } = new();
+    }
+
+    /// <summary>A batch (Quantity) or serial number (Quantity ±1) booked on a line, and the package it went into (-1 none).</summary>
+    public class PickedBatch
+    {
+        public string Number { get; set; }
+        public double Quantity { get; set; }
+        public int PackageNum { get; set; } = -1;
+    }
 }
 
 public class PurchaseDocument
 {
     public int DocEntry { get; set; }
     public bool Closed { get; set; }
+    public SapObjectTypeEnum ObjType { get; set; } = SapObjectTypeEnum.DocOfPurchaseOrder;
+    public int DocNum { get; set; }
+    public DateTime DocDate { get; set; }
+    public DateTime DocDueDate { get; set; }
+    public string CardCode { get; set; }
+    public string CardName { get; set; }
+    public string Reference { get; set; }
+    public string Address { get; set; }
+    public string Comments { get; set; }
+    public List<PurchaseLine> Lines { get; set; } = new();
+    /// <summary>Goods receipts posted against this document.</summary>
+    public List<PurchaseReceipt> Receipts { get; set; } = new();
+
+    /// <summary>An ordered line; Counted, ReceiveWhs, Batches and Serials are the goods receipt being counted.</summary>
+    public class PurchaseLine
+    {
+        public int LineNum { get; set; }
+        public string ItemCode { get; set; }
+        /// <summary>Ordered, in the inventory unit.</summary>
+        public double Quantity { get; set; }
+        /// <summary>Received by earlier receipts, in the inventory unit.</summary>
+        public double Delivered { get; set; }
+        public string Warehouse { get; set; }
+        public bool Closed { get; set; }
+        public double Counted { get; set; }
+        public string ReceiveWhs { get; set; }
+        public List<ReceivedBatch> Batches { get; set; } = new();
+        public List<ReceivedSerial> Serials { get; set; } = new();
+    }
+
+    public class ReceivedBatch : ItemBatchNumberDetail
+    {
+        public int LineNum { get; set; }
+    }
+
+    public class ReceivedSerial : ItemSerialNumberDetail
+    {
+        public int LineNum { get; set; }
+    }
+
+    public class PurchaseReceipt
+    {
+        public int DocNum { get; set; }
+        public DateTime DocDate { get; set; }
+        public string UserCode { get; set; }
+        public List<StockLine> Lines { get; set; } = new();
+    }
 }
 
 public class CountingList
@@ -227,6 +309,25 @@ public class TransferSerialBatch
 public class Package
 {
     public int PackageNum { get; set; }
+    public int DocEntry { get; set; }
+    public int PackageType { get; set; }
+    public double Weight { get; set; }
+    public string WeightUnit { get; set; }
+    public string Express { get; set; } = "N";
+    public string DangerousGoods { get; set; } = "N";
+    public string BulkyGoods { get; set; } = "N";
+    public string Certified { get; set; } = "N";
+    public string TrackingNumber { get; set; }
+    /// <summary>What was packed: item, line, quantity and batch or serial number (null for plain items).</summary>
+    public List<PackageContent> Contents { get; set; } = new();
+
+    public class PackageContent
+    {
+        public string ItemCode { get; set; }
+        public int PosNumber { get; set; }
+        public double Quantity { get; set; }
+        public string Number { get; set; }
+    }
 }
 
 public class ItemTransaction : ItemTransactionDto
