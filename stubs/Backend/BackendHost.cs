@@ -104,4 +104,8 @@ public static class BackendExtensions
             }
             await BackendHost.Json(ctx, res, res is ResponseBase rb ? (int)rb.ResponseStatus : 200);
         });
+
+    /// <summary>A refused answer of a route.</summary>
+    public static T Fail<T>(HttpStatusCode status, string message) where T : ResponseBase, new() =>
+        new() { ResponseStatus = status, ResponseMessage = message };
 }

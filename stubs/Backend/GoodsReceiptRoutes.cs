@@ -2,6 +2,7 @@
 using System.Net;
 using PrineVia.Core;
 using Line = Backend.PurchaseDocument.PurchaseLine;
+using static Backend.BackendExtensions;
 
 namespace Backend;
 
@@ -225,9 +226,6 @@ public static class GoodsReceiptRoutes
                 LotNumber = x.LotNumber, Notes = x.Notes
             }
             : null;
-
-    private static T Fail<T>(HttpStatusCode status, string message) where T : ResponseBase, new() =>
-        new() { ResponseStatus = status, ResponseMessage = message };
 
     private static bool Matches(Store s, PurchaseDocument d, string q) =>
         q == "" || d.DocNum.ToString() == q || d.DocEntry.ToString() == q

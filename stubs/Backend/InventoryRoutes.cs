@@ -1,6 +1,7 @@
 // Stand-in routes of the backend: inventory counting lists (api/Inventory/*; Warehouse is in CommonRoutes). Not the real service.
 using System.Net;
 using PrineVia.Core;
+using static Backend.BackendExtensions;
 
 namespace Backend;
 
@@ -153,9 +154,6 @@ public static class InventoryRoutes
             return new();
         });
     }
-
-    private static T Fail<T>(HttpStatusCode status, string message) where T : ResponseBase, new() =>
-        new() { ResponseStatus = status, ResponseMessage = message };
 
     private static CountingList List(Store s, int docEntry) => s.CountingLists.Find(c => c.DocEntry == docEntry);
 

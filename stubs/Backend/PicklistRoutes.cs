@@ -1,6 +1,7 @@
 // Stand-in routes of the backend: picking (api/Picklist/*): documents to pick, picking lists, lines, batches, serials, packages, posting. Not the real service.
 using System.Net;
 using PrineVia.Core;
+using static Backend.BackendExtensions;
 
 namespace Backend;
 
@@ -263,9 +264,6 @@ public static class PicklistRoutes
             return new();
         });
     }
-
-    private static T Fail<T>(HttpStatusCode status, string message) where T : ResponseBase, new() =>
-        new() { ResponseStatus = status, ResponseMessage = message };
 
     private static IEnumerable<Picklist> Open(Store s) => s.Picklists.Where(d => !d.Closed);
 

@@ -1,6 +1,7 @@
 // Stand-in routes of the backend: stock transfers and transfer requests (api/StockTransaction/*). Not the real service.
 using System.Net;
 using PrineVia.Core;
+using static Backend.BackendExtensions;
 
 namespace Backend;
 
@@ -121,9 +122,6 @@ public static class StockTransactionRoutes
             return new();
         });
     }
-
-    private static T Fail<T>(HttpStatusCode status, string message) where T : ResponseBase, new() =>
-        new() { ResponseStatus = status, ResponseMessage = message };
 
     private static Transfer Open(Store s, string from, string to, StockTransferEnum type) =>
         s.Transfers.Find(t => !t.Closed && t.FromWarehouse == from && t.ToWarehouse == to && t.Type == type);
