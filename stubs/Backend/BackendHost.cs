@@ -86,9 +86,14 @@ public static class BackendExtensions
     /// ResponseStatus becomes the HTTP status. The handler runs under the store's lock.
     /// </summary>
     public static IEndpointConventionBuilder Post<TReq, TRes>(this WebApplication app, string route, Func<TReq, Store, TRes> handle) =>
+        app.Post<TReq, TRes>(route, (req, store, _) => handle(req, store));
+
+    /// <summary>A message route whose handler also gets the signed-in caller.</summary>
+    public static IEndpointConventionBuilder Post<TReq, TRes>(this WebApplication app, string route, Func<TReq, Store, User, TRes> handle) =>
         app.MapPost(route, async ctx =>
         {
-            if (await BackendHost.Authorize(ctx) == null)
+            var user = await BackendHost.Authorize(ctx);
+            if (user == null)
                 return;
             var store = ctx.RequestServices.GetRequiredService<Store>();
             object res;
@@ -96,7 +101,7 @@ public static class BackendExtensions
             {
                 var req = JsonConvert.DeserializeObject<TReq>(await new StreamReader(ctx.Request.Body).ReadToEndAsync());
                 lock (store)
-                    res = handle(req, store);
+                    res = handle(req, store, user);
             }
             catch (Exception e)
             {

@@ -70,10 +70,7 @@ public static class CommonRoutes
                 c.Access = Rijndael.Encrypt(t.SapPassword ?? "", DateTimeExtensions.Sequence(TimeSpan.Zero));
                 return (id, c.Name, (object)c, c.TenantId);
             }).ToList();
-        if (rows.Count == 0)
-            await BackendHost.Json(ctx, new { error = $"no tenant configuration of {name} for identification {id}" }, 500);
-        else
-            await BackendHost.Json(ctx, Settings(rows, name));
+        await BackendHost.Json(ctx, Settings(rows, name));
     }
 
     private static Task Translations(HttpContext ctx)

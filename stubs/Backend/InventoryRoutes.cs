@@ -14,7 +14,7 @@ public static class InventoryRoutes
             Values = s.CountingLists.Where(c => !c.Closed).Select(c => Header(c, new CountingListDto())).ToList()
         });
 
-        app.Post<InventoryCountingCreateCommand, InventoryCountingCreateResponse>(InventoryCountingCreateCommand.Route, (c, s) =>
+        app.Post<InventoryCountingCreateCommand, InventoryCountingCreateResponse>(InventoryCountingCreateCommand.Route, (c, s, user) =>
         {
             if (!s.Warehouses.Exists(w => w.WhsCode == c.Warehouse))
                 return Fail<InventoryCountingCreateResponse>(HttpStatusCode.NotFound, $"no warehouse {c.Warehouse}");
@@ -25,7 +25,7 @@ public static class InventoryRoutes
                 DocEntry = s.CountingLists.Select(x => x.DocEntry).DefaultIfEmpty(0).Max() + 1,
                 DocNum = s.CountingLists.Select(x => x.DocNum).DefaultIfEmpty(5000).Max() + 1,
                 CountDate = DateTime.Now, Warehouse = c.Warehouse, IsAdHoc = true, Remarks = c.Comment,
-                Taker = s.Users.Find(u => u.Login == s.SignInUser)?.Name
+                Taker = user.Name
             };
             s.CountingLists.Add(list);
             return new() { DocEntry = list.DocEntry, DocNum = list.DocNum };

@@ -147,7 +147,7 @@ public static class ItemRoutes
 
     private static ItemDetailDto Detail(Store s, Item item, string whs, bool onlyAvailable)
     {
-        var promises = s.AvailableToPromises.Where(p => p.ItemCode == item.ItemCode).ToList();
+        var promises = Promises(s, item.ItemCode).ToList();
         var defaultWhs = whs ?? s.Warehouses.Find(w => w.IsDefault)?.WhsCode;
         var defaultBin = s.Warehouses.Find(w => w.WhsCode == defaultWhs)?.Bins.Find(b => s.OnHand(item.ItemCode, defaultWhs, b.BinCode) > 0);
         var onHand = s.OnHand(item.ItemCode, whs);
@@ -163,7 +163,19 @@ public static class ItemRoutes
             Transactions = s.Transactions.Where(t => t.ItemCode == item.ItemCode).OrderByDescending(t => t.DocDate).Cast<ItemTransactionDto>().ToList(),
             BatchNumbers = Batches(s, item.ItemCode, whs).Where(b => !onlyAvailable || b.AvailableQuantity > 0).ToList(),
             SerialNumbers = Serials(s, item.ItemCode, whs),
-            AvailableToPromises = promises.OrderBy(p => p.DocDueDate).Cast<ItemAtrDto>().ToList()
+            AvailableToPromises = promises.OrderBy(p => p.DocDueDate).ToList()
         };
     }
+
+    /// <summary>Open incoming (purchase order lines) and outgoing (picking document lines, returns aside) quantities of an item.</summary>
+    private static IEnumerable<ItemAtrDto> Promises(Store s, string itemCode) =>
+        s.PurchaseDocuments.Where(d => !d.Closed).SelectMany(d => d.Lines.Where(l => !l.Closed && l.ItemCode == itemCode).Select(l => new ItemAtrDto
+        {
+            AvailableToPromiseType = AvailableToPromiseTypeEnum.Inbound, DocDueDate = d.DocDueDate, CardCode = d.CardCode, CardName = d.CardName,
+            Quantity = Math.Max(0, l.Quantity - l.Delivered)
+        })).Concat(s.Picklists.Where(d => !d.Closed).SelectMany(d => d.Lines.Where(l => l.Quantity > 0 && l.ItemCode == itemCode).Select(l => new ItemAtrDto
+        {
+            AvailableToPromiseType = AvailableToPromiseTypeEnum.Outbound, DocDueDate = d.DocDueDate, CardCode = d.CardCode, CardName = d.CardName,
+            Quantity = l.Quantity
+        })));
 }

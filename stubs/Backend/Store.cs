@@ -26,8 +26,6 @@ public class Store
     public List<Package> Packages { get; set; } = new();
     /// <summary>Past stock movements per item (the item detail's transactions tab).</summary>
     public List<ItemTransaction> Transactions { get; set; } = new();
-    /// <summary>Open incoming and outgoing quantities per item (available to promise).</summary>
-    public List<ItemPromise> AvailableToPromises { get; set; } = new();
     public List<LabelPrint> LabelPrints { get; set; } = new();
 
     public static Store Load(string path) => JsonConvert.DeserializeObject<Store>(File.ReadAllText(path));
@@ -331,11 +329,6 @@ public class Package
 }
 
 public class ItemTransaction : ItemTransactionDto
-{
-    public string ItemCode { get; set; }
-}
-
-public class ItemPromise : ItemAtrDto
 {
     public string ItemCode { get; set; }
 }

@@ -59,17 +59,16 @@ public class StartAndSignInTests(BackendFixture fixture) : AppTest(fixture)
     }
 
     [Fact]
-    public async Task TenantListTheServerCannotGive_ShowsTheErrorAlert()
+    public async Task UserWithoutTenants_SeesAnEmptyTenantList()
     {
         await StartAtLogin();
         Backend.Store.SignInUser = "nora";
         await Phone.Run("LoginCommand");
         Assert.True(await Phone.WaitForPage<TenantsPage>(), await Phone.Show());
-        Assert.True(await Phone.WaitFor(p => p.Dialogs.Count > 0), await Phone.Show());
-        var alert = Phone.Dialogs[0];
-        Assert.Equal("alert", alert.Kind);
-        Assert.Equal(Translate("ErrorOccured"), alert.Title);
+        await Phone.WaitIdle();
         Assert.Empty(((TenantsPageModel)Phone.CurrentModel).MainMenu);
+        Assert.Empty(Phone.Dialogs);
+        Assert.Empty(Phone.Errors);
     }
 
     private string Translate(string key) =>

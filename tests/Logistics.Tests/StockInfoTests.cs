@@ -64,7 +64,7 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         Assert.Contains("Hex bolt M8x40", await Phone.Show());
         await Tab("On hand", Backend.Store.OnHand("A1000").ToString(), "01-A-01");
         await Tab("Booked", "Goods receipt PO (4711)", "Delivery (5120)");
-        await Tab("Open orders", "Fastener Supply Ltd", "Build Corp");
+        await Tab("Open orders", "Nordbolt Fasteners", "Hartmann Bau GmbH");
         await Tab("General", "Fasteners");
         await BackTo<StockInfoItemsPage>();
 
