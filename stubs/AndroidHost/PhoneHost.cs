@@ -231,7 +231,10 @@ public sealed class PhoneHost : IDisposable
         return Task.CompletedTask;
     });
 
-    /// <summary>Enters a value into a property of the current page model (a dotted path reaches into nested objects).</summary>
+    /// <summary>
+    /// Enters a value into a property of the current page model (a dotted path reaches into nested objects); a text that
+    /// the property's type can't take picks the item a picker on the page shows with that text.
+    /// </summary>
     public Task Set(string property, object value) => Act(() =>
     {
         object target = CurrentModel ?? throw new InvalidOperationException("the current page has no model");
@@ -239,7 +242,7 @@ public sealed class PhoneHost : IDisposable
         foreach (var part in path[..^1])
             target = Property(target, part).GetValue(target);
         var info = Property(target, path[^1]);
-        info.SetValue(target, value is string text ? Convert(text, info.PropertyType) : value);
+        info.SetValue(target, value is string text ? Convert(text, info.PropertyType, CurrentPage) : value);
         return Task.CompletedTask;
     });
 
@@ -247,19 +250,33 @@ public sealed class PhoneHost : IDisposable
         target?.GetType().GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)
         ?? throw new ArgumentException($"{target?.GetType().Name ?? "null"} has no property {name}");
 
-    private static object Convert(string text, Type type)
+    private static object Convert(string text, Type type, Page page = null)
     {
         if (text == "null") return null;
         var plain = Nullable.GetUnderlyingType(type) ?? type;
         if (plain.IsEnum) return Enum.Parse(plain, text, true);
         var converter = TypeDescriptor.GetConverter(plain);
-        return converter.CanConvertFrom(typeof(string)) ? converter.ConvertFromInvariantString(text) : throw new ArgumentException($"cannot enter text into a {type.Name}");
+        if (converter.CanConvertFrom(typeof(string))) return converter.ConvertFromInvariantString(text);
+        var choice = Pickers(page).Select(p => (picker: p, index: Choice(p, text)))
+            .FirstOrDefault(c => c.index >= 0 && type.IsInstanceOfType(c.picker.ItemsSource[c.index]));
+        return choice.picker?.ItemsSource[choice.index] ?? throw new ArgumentException($"cannot enter text into a {type.Name}");
+    }
+
+    private static IEnumerable<Picker> Pickers(Page page) => page == null ? [] : Elements(page).OfType<Picker>().Where(p => p.ItemsSource != null);
+
+    /// <summary>The index of the picker's choice shown as <paramref name="text"/>, else of the one it begins ("02" for "02 - Main"); -1 none.</summary>
+    private static int Choice(Picker picker, string text)
+    {
+        var shown = picker.Items.ToList();
+        var index = shown.FindIndex(s => string.Equals(s, text, StringComparison.OrdinalIgnoreCase));
+        return index >= 0 ? index : shown.FindIndex(s => s.StartsWith(text + " ", StringComparison.OrdinalIgnoreCase));
     }
 
     /// <summary>
     /// Taps a row of a list on the page: "3" (the first list with a row 3) or "1.3" (list 1 as <see cref="Show()"/>
-    /// numbers them). Else, by its text: a toolbar item, a button, switch or tappable view, or a list row showing that
-    /// text (a text-less button or toolbar item goes by its image's file name).
+    /// numbers them; a grouped list numbers the rows of all its groups in turn). Else, by its text: a toolbar item, a
+    /// button, a switch or check box (or its label beside it), a tappable view, a picker's choice, or a list row showing
+    /// that text (a text-less button or toolbar item goes by its image's file name).
     /// </summary>
     public Task Tap(string target) => Act(() =>
     {
@@ -276,8 +293,10 @@ public sealed class PhoneHost : IDisposable
         }
         else if (page.ToolbarItems.FirstOrDefault(t => Caption(t) == target) is IMenuItemController toolbarItem)
             toolbarItem.Activate();
-        else if (Tappable(page).FirstOrDefault(e => Elements(e).Any(x => Caption(x) == target)) is { } element)
+        else if (Tappable(page).FirstOrDefault(e => Elements(e).Any(x => Caption(x) == target) || Labelled(e, target)) is { } element)
             TapOn(element);
+        else if (Pickers(page).Select(p => (picker: p, index: Choice(p, target))).FirstOrDefault(c => c.index >= 0) is { picker: not null } choice)
+            choice.picker.SelectedIndex = choice.index;
         else if (lists.SelectMany(l => Items(l).Cast<object>().Select((item, i) => (list: l, i, row: RowView(l, item))))
                      .FirstOrDefault(r => r.row != null && Elements(r.row).Any(x => Caption(x) == target)) is { list: not null } hit)
             TapRow(hit.list, hit.i);
@@ -286,7 +305,7 @@ public sealed class PhoneHost : IDisposable
         return Task.CompletedTask;
     });
 
-    /// <summary>A row's tap gesture, else its selection, else its button.</summary>
+    /// <summary>A row's tap gesture, else its selection (toggled in a multi-select list), else its button.</summary>
     private static void TapRow(Element list, int index)
     {
         var item = Items(list)[index];
@@ -294,6 +313,11 @@ public sealed class PhoneHost : IDisposable
         var rowElements = row == null ? [] : Elements(row).ToList();
         if (rowElements.FirstOrDefault(e => e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any()) is { } gesture)
             TapOn(gesture);
+        else if (list is SelectableItemsView { SelectionMode: SelectionMode.Multiple } multiple)
+        {
+            if (!multiple.SelectedItems.Remove(item))
+                multiple.SelectedItems.Add(item);
+        }
         else if (list is SelectableItemsView { SelectionMode: not SelectionMode.None } selectable)
             selectable.SelectedItem = item;
         else if (rowElements.OfType<Button>().FirstOrDefault(b => b.Command != null || !string.IsNullOrEmpty(Caption(b))) is { } button)
@@ -303,6 +327,10 @@ public sealed class PhoneHost : IDisposable
         else
             throw new ArgumentException("the row has nothing to tap");
     }
+
+    /// <summary>A switch or check box with a label beside it (in its layout; in a grid, in its row) that shows the text.</summary>
+    private static bool Labelled(Element e, string text) => e is Switch or CheckBox && e.Parent is Layout layout
+        && layout.Children.OfType<Label>().Any(l => Caption(l) == text && (layout is not Grid || Grid.GetRow(l) == Grid.GetRow((BindableObject)e)));
 
     private static IEnumerable<Element> Tappable(Element root) => Elements(root).Where(e =>
         e is Button or RadioButton or Switch or CheckBox || e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
@@ -319,6 +347,19 @@ public sealed class PhoneHost : IDisposable
         foreach (var tap in ((View)element).GestureRecognizers.OfType<TapGestureRecognizer>())
             typeof(TapGestureRecognizer).GetMethod("SendTapped", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(tap, [element, null]);
     }
+
+    /// <summary>
+    /// Types the text into the page's search bar (its TextChanged runs) and presses its search button, which sends its
+    /// SearchCommand with its SearchCommandParameter; no text: an empty bar's search.
+    /// </summary>
+    public Task Search(string text) => Act(() =>
+    {
+        var bar = Elements(CurrentPage).OfType<SearchBar>().FirstOrDefault() ?? throw new InvalidOperationException($"{CurrentPage.GetType().Name} has no search bar");
+        if (!string.IsNullOrEmpty(text) || !string.IsNullOrEmpty(bar.Text))
+            bar.Text = text ?? "";
+        ((ISearchBarController)bar).OnSearchButtonPressed();
+        return Task.CompletedTask;
+    });
 
     /// <summary>
     /// A barcode scan: into the camera view when the camera scanner is open, else as the hardware scanner sends it.
@@ -406,12 +447,15 @@ public sealed class PhoneHost : IDisposable
         if (element is VisualElement { IsVisible: false }) return;
         if (element is ItemsView or ListView)
         {
-            var items = Items(element);
-            sb.AppendLine($"   list {lists++} ({items.Count}):");
-            for (var i = 0; i < items.Count && i < 50; i++)
+            sb.AppendLine($"   list {lists++} ({Items(element).Count}):");
+            var i = 0;
+            foreach (var group in Grouped(element) ? Source(element).Cast<object>() : [null])
             {
-                var row = RowView(element, items[i]);
-                sb.AppendLine($"     [{i}] {(row == null ? items[i]?.ToString() : string.Join(" | ", Elements(row).SelectMany(Texts)))}");
+                if (group != null)
+                    sb.AppendLine($"     -- {Header(element, group)}");
+                foreach (var item in ((IEnumerable)group ?? Source(element)).Cast<object>())
+                    if (i < 50)
+                        sb.AppendLine($"     [{i++}] {Text(RowView(element, item)) ?? item?.ToString()}");
             }
             return;
         }
@@ -446,7 +490,7 @@ public sealed class PhoneHost : IDisposable
             Switch s => $"switch {(s.IsToggled ? "on" : "off")}",
             CheckBox c => $"[{(c.IsChecked ? "x" : " ")}]",
             RadioButton r => $"({(r.IsChecked ? "o" : " ")}) {Caption(r)}",
-            Picker p => $"picker [{p.SelectedItem}]",
+            Picker p => $"picker [{(p.SelectedIndex >= 0 ? p.Items[p.SelectedIndex] : "")}] ({string.Join(" | ", p.Items)})",
             DatePicker d => $"date [{d.Date:d}]",
             _ => null
         };
@@ -462,19 +506,34 @@ public sealed class PhoneHost : IDisposable
                 yield return e;
     }
 
-    private static IList Items(Element list) =>
+    private static bool Grouped(Element list) => list is GroupableItemsView { IsGrouped: true };
+
+    /// <summary>What the list is given: its items, or for a grouped list its groups.</summary>
+    private static IList Source(Element list) =>
         ((list as ItemsView)?.ItemsSource ?? (list as ListView)?.ItemsSource)?.Cast<object>().ToList() ?? [];
 
+    /// <summary>The rows of a list: its items, or the items of each of its groups in turn.</summary>
+    private static IList Items(Element list) =>
+        Grouped(list) ? Source(list).Cast<object>().SelectMany(g => ((IEnumerable)g).Cast<object>()).ToList() : Source(list);
+
+    /// <summary>A group's header: drawn with the list's group header template, else the group's key.</summary>
+    private static string Header(Element list, object group) =>
+        Text(Build(((GroupableItemsView)list).GroupHeaderTemplate, list, group))
+        ?? (group.GetType().GetProperty("Key")?.GetValue(group) ?? group).ToString();
+
+    private static string Text(View view) => view == null ? null : string.Join(" | ", Elements(view).SelectMany(Texts));
+
     /// <summary>The row a list would show for <paramref name="item"/>, built from its item template.</summary>
-    private static View RowView(Element list, object item)
+    private static View RowView(Element list, object item) => Build((list as ItemsView)?.ItemTemplate ?? (list as ListView)?.ItemTemplate, list, item);
+
+    private static View Build(DataTemplate template, Element list, object context)
     {
-        var template = (list as ItemsView)?.ItemTemplate ?? (list as ListView)?.ItemTemplate;
-        if (template is DataTemplateSelector selector) template = selector.SelectTemplate(item, list);
+        if (template is DataTemplateSelector selector) template = selector.SelectTemplate(context, list);
         var content = template?.CreateContent();
         var view = content as View ?? (content as ViewCell)?.View;
         if (view == null) return null;
         if (content is Cell cell) cell.Parent = list; else view.Parent = list;
-        ((BindableObject)content).BindingContext = item;
+        ((BindableObject)content).BindingContext = context;
         return view;
     }
 

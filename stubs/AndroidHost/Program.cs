@@ -6,9 +6,11 @@ using AndroidHost;
 
 const string Help = """
     go <route>              Shell navigation (ProfilePage, .., //home)
-    set <property> <value>  enter a value into the page model's property ("null" for none)
+    set <property> <value>  enter a value into the page model's property ("null" for none; a picker's choice by its text)
     run <command> [arg]     run the page model's command (LoginCommand or Login), with its argument
-    tap <row|list.row|text> tap a list row by index, or a button, switch, toolbar item or row by its text
+    tap <row|list.row|text> tap a list row by index (a grouped list counts the rows of all its groups), or by its
+                            text a button, switch or check box, toolbar item, picker choice or list row
+    search [text]           type into the page's search bar and press its search button
     answer [text]           answer the open dialog (alert: its accept text or yes, else no; list: text or index)
     scan <code>             scan a barcode (into the camera view when it is open)
     back                    the back button
@@ -66,6 +68,7 @@ while (Console.ReadLine() is { } line)
             case "back": await host.Back(); break;
             case "tap": await host.Tap(rest); break;
             case "scan": await host.Scan(rest); break;
+            case "search": await host.Search(rest); break;
             case "answer": await host.Answer(rest ?? ""); break;
             case "set":
                 var kv = rest?.Split(' ', 2) ?? [];

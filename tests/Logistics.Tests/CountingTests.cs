@@ -38,7 +38,7 @@ public class CountingTests : AppTest
 
     private async Task<CountingItemPageModel> OpenLine(CountingPageModel list, string itemCode)
     {
-        await Phone.Run("ButtonPressed", list.CountingLines.SelectMany(g => g).Single(l => l.ItemCode == itemCode));
+        await Phone.Tap(itemCode);
         Assert.True(await Phone.WaitFor(p => (p.CurrentModel as CountingItemPageModel)?.CountingLine?.ItemCode == itemCode), await Phone.Show());
         return (CountingItemPageModel)Phone.CurrentModel;
     }
@@ -93,7 +93,7 @@ public class CountingTests : AppTest
         Assert.True(await Phone.WaitFor(p => (p.CurrentModel as CountingListAddPageModel)?.SelectedTargetWarehouse != null), await Phone.Show());
         var add = (CountingListAddPageModel)Phone.CurrentModel;
         Assert.Equal("01", add.SelectedTargetWarehouse.WhsCode);
-        await Phone.Set("SelectedTargetWarehouse", add.Warehouses.Single(w => w.WhsCode == "02"));
+        await Phone.Set("SelectedTargetWarehouse", "02");
         await Phone.Set("Remark", remark);
         await Phone.Run("Save");
         var created = Backend.Store.CountingLists.Last();
@@ -108,7 +108,7 @@ public class CountingTests : AppTest
         var (_, created) = await CreateAdHocList("Spot check shipping");
         Assert.True(created.IsAdHoc);
         Assert.Equal("02", created.Warehouse);
-        Assert.Equal("Spot check shipping", created.Remarks);
+        Assert.Equal(("Spot check shipping", "Anna Berger"), (created.Remarks, created.Taker));
         Assert.Empty(created.Lines);
         Assert.Contains("Spot check shipping", await Phone.Show());
         Assert.Empty(Phone.Errors);

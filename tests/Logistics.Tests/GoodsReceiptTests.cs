@@ -46,7 +46,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
     private async Task<GoodsReceiptPageModel> OpenBySearch(string search, int docEntry)
     {
         var list = await OnReceipts();
-        await Phone.Run("PerformSearch", search);
+        await Phone.Search(search);
         await Until(() => list.GoodsReceipts.Count == 1);
         await Phone.Run("ButtonPressed", list.GoodsReceipts.Single());
         return await Opened(docEntry);
@@ -56,7 +56,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
 
     private async Task<GoodsReceiptDetailPageModel> OpenLine(GoodsReceiptPageModel doc, string itemCode)
     {
-        await Phone.Run("ButtonPressed", doc.GoodsReceiptItems.SelectMany(g => g).Single(l => l.ItemCode == itemCode));
+        await Phone.Tap(itemCode);
         return await On<GoodsReceiptDetailPageModel>(m => m.OrderItem?.ItemCode == itemCode && m.SelectedSourceWarehouse != null);
     }
 
@@ -79,9 +79,9 @@ public class GoodsReceiptTests : AppTest, IDisposable
         Assert.Equal(["01", "02"], doc.GoodsReceiptItems.Select(g => g.First().Warehouse));
 
         await Phone.Go("..");
-        await Phone.Run("PerformSearch", "nordbolt");
+        await Phone.Search("nordbolt");
         await Until(() => list.GoodsReceipts.Count == 2);
-        await Phone.Run("PerformSearch", "4001");
+        await Phone.Search("4001");
         await Until(() => list.GoodsReceipts.Count == 1);
         await Phone.Run("ButtonPressed", list.GoodsReceipts.Single());
         doc = await Opened(301);
@@ -105,7 +105,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
         Phone.QueueAnswer("Box of 50");
         await Phone.Run("MeasureUnitChangePressed");
         await Until(() => line.OrderItem.MeasureUnitCode == "BOX" && line.Quantity == 2);
-        await Phone.Set("SelectedSourceWarehouse", line.Warehouses.Single(w => w.WhsCode == "02"));
+        await Phone.Set("SelectedSourceWarehouse", "02");
         await Phone.Set("Quantity", "1");
         await Phone.Run("Action");
         await Until(() => Phone.CurrentModel == doc);
@@ -261,7 +261,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
 
         await Phone.Go("../..");
         var list = await On<GoodsReceiptsPageModel>(_ => true);
-        await Phone.Run("PerformSearch", "4003");
+        await Phone.Search("4003");
         await Until(() => list.GoodsReceipts.Count == 1);
         await Phone.Run("ButtonPressed", list.GoodsReceipts.Single());
         doc = await Opened(303);
@@ -277,6 +277,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
     {
         var doc = await OpenBySearch("4003", 303);
         Phone.QueueAnswer("yes");
+        Phone.QueueAnswer(""); // the refusal's alert
         await Phone.Run("Save");
         Assert.Same(doc, Phone.CurrentModel);
         Assert.Empty(Doc(303).Receipts);
@@ -295,7 +296,7 @@ public class GoodsReceiptTests : AppTest, IDisposable
         await On<GoodsReceiptsPageModel>(_ => true);
         Assert.True(Doc(303).Closed);
         Assert.Equal([150d, 250], Doc(303).Receipts.Select(r => r.Lines.Single().Quantity));
-        await Phone.Run("PerformSearch", "");
+        await Phone.Search("");
         await Until(() => list.GoodsReceipts.Select(r => r.DocNum).SequenceEqual([4001, 4002]));
     }
 
@@ -307,6 +308,9 @@ public class GoodsReceiptTests : AppTest, IDisposable
         Assert.Equal([0d, 50, 0], Doc(302).Lines.Select(l => l.Counted));
         var line = await OpenLine(doc, "S3000");
         await Phone.Scan("SN-0001");
+        var refusal = Assert.Single(Phone.PendingDialogs);
+        Assert.Equal(("alert", "Error", "serial SN-0001 of S3000 exists already"), (refusal.Kind, refusal.Title, refusal.Message));
+        await Phone.Answer("");
         await Phone.Scan("SN-2001");
         await Until(() => line.GoodsReceiptSerialLines?.Count == 1);
         Assert.Equal(["SN-2001"], Line(302, 0).Serials.Select(x => x.SerialNumber));

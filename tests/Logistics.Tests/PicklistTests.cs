@@ -71,10 +71,10 @@ public class PicklistTests : AppTest, IDisposable
         return await Press<T>(itemCode);
     }
 
-    /// <summary>Taps the line of the item on the open document (grouped rows: the command the row's handler calls).</summary>
+    /// <summary>Taps the line of the item on the open document.</summary>
     private async Task<T> Press<T>(string itemCode) where T : class
     {
-        await Phone.Run("ButtonPressed", Model<PicklistPageModel>().PicklistItems.SelectMany(g => g).First(l => l.ItemCode == itemCode));
+        await Phone.Tap(itemCode);
         await Expect(() => Phone.CurrentModel is T && ((dynamic)Phone.CurrentModel).OrderItem?.ItemCode == itemCode);
         return Model<T>();
     }
@@ -83,7 +83,7 @@ public class PicklistTests : AppTest, IDisposable
     public async Task FindPicklist_BySearchAndByScan_OpensIt()
     {
         var list = await OnPicklists();
-        await Phone.Run("PerformSearch", "hartmann");
+        await Phone.Search("hartmann");
         await Expect(() => list.Picklists.Count == 1);
         await Phone.Run("ButtonPressed", list.Picklists[0]);
         var doc = await DocPage(101);
@@ -368,7 +368,7 @@ public class PicklistTests : AppTest, IDisposable
         Assert.Same(doc, Phone.CurrentModel);
         Phone.Preferences.Set("__itemScanningPicklistOnly", true);
         Phone.QueueAnswer("OK");
-        await Phone.Run("ButtonPressed", doc.PicklistItems.SelectMany(g => g).First());
+        await Phone.Tap("0");
         Assert.Contains(Phone.Dialogs, d => d.Message == "Please scan the item.");
         Assert.Same(doc, Phone.CurrentModel);
         await Phone.Scan("4012345000017");

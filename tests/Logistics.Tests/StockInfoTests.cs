@@ -21,17 +21,6 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         return (StockInfoItemsPageModel)Phone.CurrentModel;
     }
 
-    /// <summary>Taps an item of the grouped result list (the host's Tap reaches only the groups).</summary>
-    private async Task TapItem(string itemCode)
-    {
-        await Phone.Loop.Invoke(() =>
-        {
-            var list = Phone.CurrentPage.GetVisualTreeDescendants().OfType<CollectionView>().First();
-            list.SelectedItem = ((StockInfoItemsPageModel)Phone.CurrentModel).Items.SelectMany(g => g).First(i => i.ItemCode == itemCode);
-        });
-        await Phone.WaitIdle();
-    }
-
     private async Task Detail(string itemCode) =>
         Assert.True(await Phone.WaitFor(p => p.CurrentModel is StockInfoItemDetailPageModel { ItemDetail: { } d } && d.ItemCode == itemCode), await Phone.Show());
 
@@ -55,11 +44,11 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
     public async Task SearchByText_GroupsByItemGroup_DetailTabsAndBatchAndSerialDetails()
     {
         var model = await OpenStockInfo();
-        await Phone.Run("PerformSearch", "4012345");
+        await Phone.Search("4012345");
         Assert.Equal(["100 - Chemicals", "101 - Fasteners", "102 - Tools"], model.Items.Select(g => g.Name));
         Assert.Equal(["A1000", "A1001"], model.Items[1].Select(i => i.ItemCode));
 
-        await TapItem("A1000");
+        await Phone.Tap("A1000");
         await Detail("A1000");
         Assert.Contains("Hex bolt M8x40", await Phone.Show());
         await Tab("On hand", Backend.Store.OnHand("A1000").ToString(), "01-A-01");
@@ -68,7 +57,7 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         await Tab("General", "Fasteners");
         await BackTo<StockInfoItemsPage>();
 
-        await TapItem("B2000");
+        await Phone.Tap("B2000");
         await Detail("B2000");
         await Tab("Batch numbers", "LOT-2401", "LOT-2402", "LOT-2403");
         await Phone.Tap("LOT-2402");
@@ -77,7 +66,7 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         await BackTo<StockInfoItemDetailPage>();
         await BackTo<StockInfoItemsPage>();
 
-        await TapItem("S3000");
+        await Phone.Tap("S3000");
         await Detail("S3000");
         await Tab("Batch numbers", "SN-0001", "SN-0003");
         await Phone.Tap("SN-0003");
@@ -113,7 +102,7 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         await Phone.Scan(code);
         await Phone.Answer("");
         Assert.True(await Phone.WaitForPage<BarcodeAddPage>(), await Phone.Show());
-        await Phone.Run("PerformSearch", search);
+        await Phone.Search(search);
         await Phone.Tap(itemCode);
         await Phone.Answer("");
         await Phone.Answer(unit);
@@ -133,8 +122,8 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
         await OpenStockInfo();
         foreach (var (item, amount) in new[] { ("A1000", 3), ("B2000", 12) })
         {
-            await Phone.Run("PerformSearch", item);
-            await TapItem(item);
+            await Phone.Search(item);
+            await Phone.Tap(item);
             await Detail(item);
             Phone.QueueAnswer(amount.ToString());
             await Phone.Tap("Barcodes");
@@ -180,6 +169,8 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
 
         var taken = ItemUpdateBarcodeCommand.Create();
         (taken.ItemCode, taken.Barcode) = ("A1001", "4012345000017");
+        Phone.QueueAnswer(""); // the client's alert of each refusal but a not-found
+        Phone.QueueAnswer("");
         Assert.Equal(HttpStatusCode.Conflict, (await api.Call<ItemUpdateBarcodeResponse>(ItemUpdateBarcodeCommand.Route, taken)).ResponseStatus);
         Assert.Equal("A1000", Backend.Store.FindItem("4012345000017").ItemCode);
 

@@ -81,7 +81,7 @@ public class StockTransferTests : AppTest, IDisposable
     {
         await Phone.Run("AddCommand");
         await Expect<StockInfoItemsSearchPage>();
-        await Phone.Run("PerformSearchCommand", search);
+        await Phone.Search(search);
         Assert.True(await Phone.WaitFor(p => ((StockInfoItemsSearchPageModel)p.CurrentModel).Items?.Count > 0), await Phone.Show());
         foreach (var answer in answers) Phone.QueueAnswer(answer);
         // the host does not yet show a grouped list's rows: run what the row's selection runs
@@ -176,8 +176,8 @@ public class StockTransferTests : AppTest, IDisposable
     public async Task Transfer_DiscardAnotherDraft_ClearsItWithoutMovingStock()
     {
         var model = await OpenTransfer(4);
-        await Phone.Set("SelectedSourceWarehouse", model.Warehouses.Single(w => w.WhsCode == "02"));
-        await Phone.Set("SelectedTargetWarehouse", model.Warehouses.Single(w => w.WhsCode == "01"));
+        await Phone.Set("SelectedSourceWarehouse", "02");
+        await Phone.Set("SelectedTargetWarehouse", "01");
         await Lines(() => model.Items?.Count, 1);
         var bolts = Store.OnHand("A1000", "02");
 

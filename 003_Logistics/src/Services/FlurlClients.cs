@@ -1,4 +1,5 @@
 using System.Text;
+using banditoth.MAUI.Multilanguage.Interfaces;
 using Flurl.Http;
 using IdentityModel.OidcClient;
 using PrineVia.Core;
@@ -24,6 +25,7 @@ public abstract class FlurlApiClient(string name, IServiceProvider sp)
         catch (FlurlHttpException e)
         {
             Console.Error.WriteLine(e);
+            await ShowError(e.Message);
             return default;
         }
 
@@ -37,7 +39,19 @@ public abstract class FlurlApiClient(string name, IServiceProvider sp)
             result = Activator.CreateInstance<TRes>();
         if (result is ResponseBase rb)
             rb.ResponseStatus = (HttpStatusCode)response.StatusCode;
+        // A not-found reply is the pages' to answer with their own texts.
+        if (response.StatusCode != (int)HttpStatusCode.NotFound)
+            await ShowError((result as ResponseBase)?.ResponseMessage is { Length: > 0 } message
+                ? message
+                : $"{response.StatusCode} {response.ResponseMessage.ReasonPhrase}");
         return result;
+    }
+
+    private async Task ShowError(string message)
+    {
+        var translator = sp.GetRequiredService<ITranslator>();
+        await MainThread.InvokeOnMainThreadAsync(() => Application.Current.MainPage.DisplayAlert(translator.GetTranslation("Error"),
+            message, translator.GetTranslation("OK")));
     }
 }
 
