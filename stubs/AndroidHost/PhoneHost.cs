@@ -455,7 +455,8 @@ public sealed class PhoneHost : IDisposable
                     sb.AppendLine($"     -- {Header(element, group)}");
                 foreach (var item in ((IEnumerable)group ?? Source(element)).Cast<object>())
                     if (i < 50)
-                        sb.AppendLine($"     [{i++}] {Text(RowView(element, item)) ?? item?.ToString()}");
+                        sb.AppendLine($"     [{i++}] {Text(RowView(element, item)) ?? item?.ToString()}"
+                            + (element is SelectableItemsView { SelectionMode: SelectionMode.Multiple } multiple && multiple.SelectedItems.Contains(item) ? "  (selected)" : ""));
             }
             return;
         }

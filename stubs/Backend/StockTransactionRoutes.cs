@@ -99,7 +99,7 @@ public static class StockTransactionRoutes
             if (quantity <= 0)
                 return Fail<StockTransactionLineSerialBatchAddResponse>(HttpStatusCode.BadRequest, "the quantity must be above 0");
             if (available == 0)
-                return Fail<StockTransactionLineSerialBatchAddResponse>(HttpStatusCode.NotFound, $"{c.SerialBatchNum} of {line.ItemCode} is not in {t.FromWarehouse}");
+                return Fail<StockTransactionLineSerialBatchAddResponse>(HttpStatusCode.Conflict, $"{c.SerialBatchNum} of {line.ItemCode} is not in {t.FromWarehouse}");
             if ((serial && given != null) || (given?.Quantity ?? 0) + quantity > available)
                 return Fail<StockTransactionLineSerialBatchAddResponse>(HttpStatusCode.Conflict, $"{c.SerialBatchNum}: only {available} in {t.FromWarehouse}");
             if (given == null)
