@@ -257,12 +257,13 @@ public sealed class PhoneHost : IDisposable
         if (plain.IsEnum) return Enum.Parse(plain, text, true);
         var converter = TypeDescriptor.GetConverter(plain);
         if (converter.CanConvertFrom(typeof(string))) return converter.ConvertFromInvariantString(text);
-        var choice = Pickers(page).Select(p => (picker: p, index: Choice(p, text)))
-            .FirstOrDefault(c => c.index >= 0 && type.IsInstanceOfType(c.picker.ItemsSource[c.index]));
+        var choice = Choices(page, text).FirstOrDefault(c => type.IsInstanceOfType(c.picker.ItemsSource[c.index]));
         return choice.picker?.ItemsSource[choice.index] ?? throw new ArgumentException($"cannot enter text into a {type.Name}");
     }
 
-    private static IEnumerable<Picker> Pickers(Page page) => page == null ? [] : Elements(page).OfType<Picker>().Where(p => p.ItemsSource != null);
+    /// <summary>Each picker on the page that shows a choice with the text, and that choice's index.</summary>
+    private static IEnumerable<(Picker picker, int index)> Choices(Page page, string text) => page == null ? [] :
+        Elements(page).OfType<Picker>().Where(p => p.ItemsSource != null).Select(p => (p, Choice(p, text))).Where(c => c.Item2 >= 0);
 
     /// <summary>The index of the picker's choice shown as <paramref name="text"/>, else of the one it begins ("02" for "02 - Main"); -1 none.</summary>
     private static int Choice(Picker picker, string text)
@@ -295,7 +296,7 @@ public sealed class PhoneHost : IDisposable
             toolbarItem.Activate();
         else if (Tappable(page).FirstOrDefault(e => Elements(e).Any(x => Caption(x) == target) || Labelled(e, target)) is { } element)
             TapOn(element);
-        else if (Pickers(page).Select(p => (picker: p, index: Choice(p, target))).FirstOrDefault(c => c.index >= 0) is { picker: not null } choice)
+        else if (Choices(page, target).FirstOrDefault() is { picker: not null } choice)
             choice.picker.SelectedIndex = choice.index;
         else if (lists.SelectMany(l => Items(l).Cast<object>().Select((item, i) => (list: l, i, row: RowView(l, item))))
                      .FirstOrDefault(r => r.row != null && Elements(r.row).Any(x => Caption(x) == target)) is { list: not null } hit)
