@@ -15,7 +15,7 @@ namespace PrineVia.Core
 
         public override string ToString()
         {
-            return string.Format($"{this.BatchPrintMode} -> {this.FormType} / {this.PrintDef} / {this.LayoutId} / {this.DocEntry}");
+            return $"{this.BatchPrintMode} -> {this.FormType} / {this.PrintDef} / {this.LayoutId} / {this.DocEntry}";
         }
 
         private XmlDocument Render()
