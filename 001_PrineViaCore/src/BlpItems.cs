@@ -44,6 +44,7 @@ namespace PrineVia.Core
         {
             return articleCodes.Count > 0;
         }
+        [JsonProperty(ObjectCreationHandling = ObjectCreationHandling.Replace)]
         public List<string> articleCodes { get; set; } = new List<string>();
 
         [DefaultValue("")]
