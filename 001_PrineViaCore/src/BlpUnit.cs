@@ -38,7 +38,7 @@ namespace PrineVia.Core
                     { "kilogramm", "KG" },
                     { "t","T" },
                     { "tonne","T" }
-                }.TryGetValue(value.ToLower(), out string blpU) ? blpU : "UNKNOWN_UNIT";
+                }.TryGetValue((value ?? string.Empty).ToLower(), out string blpU) ? blpU : "UNKNOWN_UNIT";
 
                 if (!string.IsNullOrEmpty(blpUnit) && !blpUnits.Contains(blpUnit))
                 {
