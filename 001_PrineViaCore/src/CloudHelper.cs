@@ -351,7 +351,13 @@ namespace PrineVia.Core
                 }
 
                 relativePath = relativePath.Replace("/", "\\");
+                var rootPath = Path.GetFullPath(message.RootFolder!).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
                 file = new FileInfo(Path.Combine(message.RootFolder!, relativePath, fileName));
+                if (!file.FullName.StartsWith(rootPath, StringComparison.OrdinalIgnoreCase))
+                {
+                    _logger.LogError($"Download target '{file.FullName}' is outside of root folder '{message.RootFolder}'");
+                    return false;
+                }
                 if (file.Exists)
                 {
                     file.TryDelete();
