@@ -32,7 +32,7 @@ public static class HttpExtensions
         try
         {
             fileStream = new FileStream(pathname, FileMode.Create, FileAccess.Write, FileShare.None);
-            return content.CopyToAsync(fileStream).ContinueWith(_ => { fileStream.Close(); });
+            return content.CopyToAsync(fileStream).ContinueWith(t => { fileStream.Close(); t.GetAwaiter().GetResult(); });
         }
         catch
         {
