@@ -20,8 +20,8 @@ namespace PrineVia.Global
 
         public static DTMPeriod_Dto Parse(string text)
         {
-            var from = text?.Substring(0, 12);
-            var to = text?.Substring(12, 12);
+            var from = text?.Substring(0, 8);
+            var to = text?.Substring(8, 8);
             return new DTMPeriod_Dto(from.ParseEdiDate("yyyyMMdd", null), to.ParseEdiDate("yyyyMMdd", null));
         }
 
