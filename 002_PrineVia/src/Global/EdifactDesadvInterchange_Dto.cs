@@ -426,6 +426,7 @@ namespace PrineVia.Global
             {
                 // Later calls hang every package under packing "1".
                 parentPacking = ConsignmentPackings.Find(p => p.Identifier == "1");
+                if (parentPacking.Packages == null) parentPacking.Packages = new List<Package_Dto>();
             }
 
 
