@@ -1,5 +1,6 @@
 using Flurl;
 using Flurl.Http;
+using System.Globalization;
 
 namespace PrineVia.Global
 {
@@ -41,12 +42,12 @@ namespace PrineVia.Global
         var code = ex.currencyCode.ToUpper();
         if (codes.Contains(code))
         {
-          if (!double.TryParse(ex.currencyValue.Replace(" " + code, ""), out var itemValue)) { itemValue = 1; }
+          if (!double.TryParse(ex.currencyValue.Replace(" " + code, ""), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var itemValue)) { itemValue = 1; }
           rates.Add(new ExchangeRateDto
           {
             Base = "CHF",
             Market = code,
-            Value = double.Parse(ex.rate) / itemValue
+            Value = double.Parse(ex.rate, CultureInfo.InvariantCulture) / itemValue
           });
         }
       }
