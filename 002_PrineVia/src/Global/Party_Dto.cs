@@ -51,9 +51,11 @@ namespace PrineVia.Global
                 if (string.IsNullOrEmpty(Identifier) || !Identifier.Contains(">") || !Identifier.Contains("+")) return decimal.Zero;
 
                 // Takes ten characters from index 2 of the text before '>', as whole units of one
-                // hundredth. For example, "0000012550" gives 125.50. Non-digits or a text shorter
-                // than 12 characters throw, and parsing follows the current culture.
-                var value = decimal.Parse(Identifier.Split('>')[0].Substring(2, 10));
+                // hundredth. For example, "0000012550" gives 125.50. Non-digits throw, a text shorter
+                // than 12 characters gives zero, and parsing follows the current culture.
+                var prefix = Identifier.Split('>')[0];
+                if (prefix.Length < 12) return decimal.Zero;
+                var value = decimal.Parse(prefix.Substring(2, 10));
                 return value / 100;
             }
         }
