@@ -175,7 +175,7 @@ namespace PrineVia.Global
         /// </summary>
         public static string[] AppendArgument(this string[] sourceArray, string key, string value = null, bool skipIfExist = false)
         {
-            if (skipIfExist && sourceArray.Contains(key))
+            if (skipIfExist && sourceArray.Value(key) != null)
                 return sourceArray;
 
             string[] newArray = new string[sourceArray.Length + 1];
@@ -196,7 +196,7 @@ namespace PrineVia.Global
             var item = new List<string>();
             foreach (string itemString in sourceArray)
             {
-                if (itemString.IndexOf(key) <= -1)
+                if (itemString != key && !itemString.StartsWith(key + "=", StringComparison.Ordinal))
                 {
                     item.Add(itemString);
                 }
@@ -210,11 +210,11 @@ namespace PrineVia.Global
         {
             foreach (string itemString in sourceArray)
             {
-                if (itemString.IndexOf(key) > -1)
+                if (itemString == key || itemString.StartsWith(key + "=", StringComparison.Ordinal))
                 {
                     if (itemString.IndexOf("=") > -1)
                     {
-                        string[] token = itemString.Split('=');
+                        string[] token = itemString.Split(new[] { '=' }, 2);
                         return token[1];
                     }
                     else
@@ -282,7 +282,7 @@ namespace PrineVia.Global
             string Tester = s.Substring(0, pos).Trim();
             string[] validTokens = validList.Split(',');
 
-            return validTokens.Contains(Tester);
+            return validTokens.Any(t => t.Trim() == Tester);
 
         }
 
@@ -298,7 +298,7 @@ namespace PrineVia.Global
 
             string[] validTokens = (validList ?? "").ToUpper().Split(',');
 
-            return validTokens.Contains(s.ToUpper());
+            return validTokens.Any(t => t.Trim() == s.ToUpper());
         }
 
         public static string GetCode(this string s, string defaultValue = "")
@@ -344,6 +344,9 @@ namespace PrineVia.Global
             if (Boolean.TryParse(s, out bool target))
                 return target;
 
+            if (s == null)
+                return defaultValue;
+
             if (s.StartsWith("Y-", StringComparison.OrdinalIgnoreCase))
                 return true;
 
@@ -360,6 +363,9 @@ namespace PrineVia.Global
         {
             if (Boolean.TryParse(s, out bool target))
                 return target;
+
+            if (s == null)
+                return null;
 
             if (s.StartsWith("Y-", StringComparison.OrdinalIgnoreCase))
                 return true;
@@ -787,7 +793,8 @@ namespace PrineVia.Global
                 fullPath = Path.IsPathFullyQualified(path) ? fullPath : Path.GetFullPath(Path.Combine(fullBasePath, path));
 
                 // Stelle sicher, dass der resultierende Pfad innerhalb des Basisordners bleibt
-                if (!fullPath.StartsWith(fullBasePath, StringComparison.OrdinalIgnoreCase))
+                if (!fullPath.Equals(fullBasePath, StringComparison.OrdinalIgnoreCase)
+                    && !fullPath.StartsWith(fullBasePath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                 {
                     throw new ArgumentException("The resolved path does not start with the specified base path.");
                 }
