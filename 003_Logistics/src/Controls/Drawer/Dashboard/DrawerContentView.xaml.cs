@@ -40,9 +40,9 @@ public partial class DrawerContentView : ContentView
             _isNavigating = true;
             await Shell.Current.GoToAsync(item.Route, item.RouteParameters ?? null);
         }
-        catch
+        catch (System.Exception ex)
         {
-            //nothing :)
+            System.Diagnostics.Debug.WriteLine($"Navigation to '{item.Route}' failed: {ex}");
         }
         finally
         {
