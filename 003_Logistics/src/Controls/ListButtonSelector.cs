@@ -32,7 +32,7 @@ namespace Logistics.Controls
                 case ListButtonTemplateTypeEnum.CallToAction: return ListButtonCallToActionTemplate;
                 case ListButtonTemplateTypeEnum.CopyLine: return ListButtonCopyLineTemplate;
                 case ListButtonTemplateTypeEnum.MultiLine: return ListButtonMultiLineTemplate;
-                case ListButtonTemplateTypeEnum.LabelLine: return ListButtonMultiLineTemplate;
+                case ListButtonTemplateTypeEnum.LabelLine: return ListButtonLabelLineTemplate ?? ListButtonMultiLineTemplate;
             }
             return ListButtonMultiLineTemplate;
         }
