@@ -8,7 +8,7 @@ public partial class ListButtonSingleLineCell : ViewCell
     }
 
     public static readonly BindableProperty ListButtonTypeProperty =
-        BindableProperty.Create(nameof(ListButtonType), typeof(ListButtonTypeEnum), typeof(ListButtonSingleLineCell), ListButtonTypeEnum.None);
+        BindableProperty.Create(nameof(ListButtonType), typeof(string), typeof(ListButtonSingleLineCell), ListButtonTypeEnum.None.ToString());
     public string ListButtonType
     {
         get { return (string)GetValue(ListButtonTypeProperty); }
