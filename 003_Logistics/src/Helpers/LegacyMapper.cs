@@ -119,7 +119,7 @@ public class LegacyMapper
      internal  ItemBatchNumberDetailExtDto Map(ItemBatchNumberDetail src)
     {
         var dest = new ItemBatchNumberDetailExtDto(_translator) { ItemCode = src.ItemCode, ItemName = src.ItemName, BatchNumber = src.BatchNumber, Quantity = src.Quantity, CommittedQuantity = src.CommittedQuantity, ExpirationDate = src.ExpirationDate, Warehouse = src.Warehouse, Status = src.Status, ManufacturerSerial = src.ManufacturerSerial, LotNumber = src.LotNumber, 
-            ManufacturDate = src.ManufacturDate, InDate = src.InDate, Notes = src.Notes };
+            ManufacturDate = src.ManufacturDate, InDate = src.InDate, Notes = src.Notes, AvailableQuantity = src.AvailableQuantity };
         return dest;
     }
 
@@ -413,7 +413,9 @@ public class LegacyMapper
                      PackagingItemAllocation =item.CompanyPolicies.PackagingItemAllocation,
                      ItemScanningCountingEnabled =item.CompanyPolicies.ItemScanningCountingEnabled, 
                      ItemScanningPicklistEnabled = item.CompanyPolicies.ItemScanningPicklistEnabled, 
-                     ItemScanningGoodsReceiptEnabled = item.CompanyPolicies.ItemScanningGoodsReceiptEnabled
+                     ItemScanningGoodsReceiptEnabled = item.CompanyPolicies.ItemScanningGoodsReceiptEnabled,
+                     BulkScanEnabled =item.CompanyPolicies.BulkScanEnabled, AdHocInventurEnabled = item.CompanyPolicies.AdHocInventurEnabled, AdHocInventurAddArticleEnabled = item.CompanyPolicies.AdHocInventurAddArticleEnabled,
+                     SwitchUnitOfMeasureEnabled =item.CompanyPolicies.SwitchUnitOfMeasureEnabled, ShowTrackingNumber =item.CompanyPolicies.ShowTrackingNumber
                  }
              });
          }
