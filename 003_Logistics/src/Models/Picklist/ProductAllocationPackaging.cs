@@ -7,7 +7,16 @@ public class ProductAllocationPackaging(ProductAllocationPackagingApi apiModel) 
     public int PackagingEntry => apiModel.PackagingEntry;
     public int ProductAllocationId => apiModel.ProductAllocationId;
     public int ProductBarcodeId => apiModel.ProductBarcodeId;
-    public int PickQuantity { get; set; } = apiModel.PickQuantity;
+    private int pickQuantity = apiModel.PickQuantity;
+    public int PickQuantity
+    {
+        get => pickQuantity;
+        set
+        {
+            pickQuantity = value;
+            OnPropertyChanged(nameof(PickQuantity));
+        }
+    }
     public DateTime PickDate => apiModel.PickDate;
     public int UserId => apiModel.UserId;
     
