@@ -128,7 +128,8 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
 			// In read-only mode the submit button only navigates back, so it never validates or
 			// sends ItemCountSaved.
 			submitButton.Clicked -= SubmitButtonClicked;
-			submitButton.Clicked += async (sender, e) => await Shell.Current.GoToAsync("..");
+			submitButton.Clicked -= NavigateBackClicked;
+			submitButton.Clicked += NavigateBackClicked;
 		}
         else
 		{
@@ -172,6 +173,11 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
 		IMessageHub messageHub = Resolve<IMessageHub>();
 		messageHub.Send(new ItemCountSaved());
 		
+		await Shell.Current.GoToAsync("..");
+	}
+
+	async void NavigateBackClicked(object sender, EventArgs e)
+	{
 		await Shell.Current.GoToAsync("..");
 	}
 
