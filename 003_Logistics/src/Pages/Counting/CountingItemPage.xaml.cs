@@ -108,7 +108,7 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
     private void Increment()
     {
         fldQty.Focus();
-        double x = (String.IsNullOrWhiteSpace(fldQty.Text)) ? 0 : Convert.ToDouble(fldQty.Text);
+        double x = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
         x += 1;
         fldQty.Text = x.ToString();
     }
@@ -116,7 +116,7 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
     private void Decrement()
     {
         fldQty.Focus();
-        double x = (String.IsNullOrWhiteSpace(fldQty.Text)) ? 0 : Convert.ToDouble(fldQty.Text);
+        double x = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
         x -= 1;
         fldQty.Text = (x <= 0) ? "0" : x.ToString();
     }
