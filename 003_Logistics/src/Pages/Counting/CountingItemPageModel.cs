@@ -65,6 +65,9 @@ public partial class CountingItemPageModel : BaseViewModel
         {
             await LoadHeaderData();
 
+            if (CountingLine == null)
+                return false;
+
             switch (CountingLine.ManagementMethod)
             {
                 case ManagementMethodEnum.ByBatches:
@@ -378,7 +381,10 @@ public partial class CountingItemPageModel : BaseViewModel
                 return;
             }
 
-            var newQty = int.Parse(qty);
+            if (!int.TryParse(qty, out var newQty))
+            {
+                return;
+            }
             var oldQty = CountingBatchLines?.FirstOrDefault(b => b.BatchNumber == batchNumber)?.Quantity ?? 0.0;
             var command = InventoryCountingAddCommand.Create(DocEntry, CountingLine.ItemCode,
                 -1.0 * (oldQty - newQty), CountingLine.BinAbs);
