@@ -91,7 +91,12 @@ namespace Logistics.Pages.Counting
 
         private bool CanSave()
         {
-            return !string.IsNullOrWhiteSpace(Remark);
+            return SelectedTargetWarehouse != null && !string.IsNullOrWhiteSpace(Remark);
+        }
+
+        partial void OnSelectedTargetWarehouseChanged(WarehouseExtDto value)
+        {
+            SaveCommand.NotifyCanExecuteChanged();
         }
 
         partial void OnRemarkChanged(string value)
