@@ -278,9 +278,9 @@ public partial class CountingPageModel : BaseViewModel
         foreach (var line in countingLine)
         {
             line.CountingListId = countingListId;
-            if (line.BinCode != binCode)
+            if (group == null || line.BinCode != binCode)
             {
-                if (binCode != string.Empty)
+                if (group != null)
                     ret.Add(group);
                 group = new CountingLineGroupExtDto()
                 {
@@ -292,7 +292,7 @@ public partial class CountingPageModel : BaseViewModel
             group.Add(line);
         }
 
-        if (binCode != string.Empty)
+        if (group != null)
             ret.Add(group);
 
         return new ObservableCollection<CountingLineGroupExtDto>(ret);
