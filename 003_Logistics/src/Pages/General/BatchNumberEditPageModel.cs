@@ -122,7 +122,7 @@ namespace Logistics.Pages.General
                     // The batch number is set before the prompt, so it is kept even if the prompt
                     // is cancelled.
                     ItemDetail.BatchNumber = newValue;
-                    var input = await Shell.Current.DisplayPromptAsync($"Charge '{newValue}'", Translator.GetTranslation("HowManyLots"), "OK", "Cancel", maxLength: 4, keyboard: Keyboard.Numeric, initialValue: Quantity.ToString(CultureInfo.InvariantCulture));
+                    var input = await Shell.Current.DisplayPromptAsync($"Charge '{newValue}'", Translator.GetTranslation("HowManyLots"), "OK", "Cancel", maxLength: 4, keyboard: Keyboard.Numeric, initialValue: Quantity.ToString(CultureInfo.CurrentCulture));
                     if (string.IsNullOrEmpty(input))
                         return;
                     // Non-numeric input throws here and is reported by the catch below, leaving
