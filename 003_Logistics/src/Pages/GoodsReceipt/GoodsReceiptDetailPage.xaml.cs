@@ -69,7 +69,13 @@ namespace Logistics.Pages.GoodsReceipt
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            this.fldQty.Loaded += (b, c) => this.fldQty.Focus();
+            this.fldQty.Loaded -= this.OnQtyLoaded;
+            this.fldQty.Loaded += this.OnQtyLoaded;
+        }
+
+        private void OnQtyLoaded(object sender, EventArgs e)
+        {
+            this.fldQty.Focus();
         }
 
         public override void OnKeyHandled(string key)
@@ -99,7 +105,7 @@ namespace Logistics.Pages.GoodsReceipt
         {
             this.fldQty.Focus();
 
-            double parsedQty = string.IsNullOrWhiteSpace(this.fldQty.Text) ? 0 : Convert.ToDouble(this.fldQty.Text);
+            double parsedQty = double.TryParse(this.fldQty.Text, out double currentQty) ? currentQty : 0;
             parsedQty++;
 
             this.fldQty.Text = parsedQty.ToString();
@@ -108,7 +114,7 @@ namespace Logistics.Pages.GoodsReceipt
         {
             this.fldQty.Focus();
 
-            double parsedQty = string.IsNullOrWhiteSpace(this.fldQty.Text) ? 0 : Convert.ToDouble(this.fldQty.Text);
+            double parsedQty = double.TryParse(this.fldQty.Text, out double currentQty) ? currentQty : 0;
             parsedQty--;
 
             this.fldQty.Text = parsedQty <= 0 ? "0" : parsedQty.ToString();
