@@ -156,6 +156,9 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 		{
 			await LoadHeaderData();
 
+			if (OrderItem is null)
+				return false;
+
 			switch (OrderItem.ManagementMethod)
 			{
 				case ManagementMethodEnum.BatchNumber:
@@ -220,6 +223,9 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 						return;
 					}
 				}
+
+				if (SelectedSourceWarehouse is null)
+					return;
 
 				var command = GoodsReceiptLineCountCommand.Create(OrderItem.ItemCode!, Quantity.GetValueOrDefault(), OrderItem.CountMode, OrderItem.PosNumber, 
                     OrderItem.DocEntry, OrderItem.ObjType, Convert.ToInt32(OrderItem.BinAbs), OrderItem.BinPosNumber, 
