@@ -177,7 +177,10 @@ namespace Logistics.Pages.GoodsReceipt
                     result.Add(g);
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
+            }
             return new(result);
         }
         internal async Task OnTabChanged(object selectedPosition)
