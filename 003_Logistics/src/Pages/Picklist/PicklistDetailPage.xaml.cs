@@ -33,10 +33,13 @@ public partial class PicklistDetailPage : BaseContentPage<PicklistDetailPageMode
     {
         base.OnAppearing();
 
-        fldQty.Loaded += (b, c) =>
-        {
-            fldQty.Focus();
-        };
+        fldQty.Loaded -= OnQtyLoaded;
+        fldQty.Loaded += OnQtyLoaded;
+    }
+
+    private void OnQtyLoaded(object? sender, EventArgs e)
+    {
+        fldQty.Focus();
     }
 
     public override void OnKeyHandled(string key)
@@ -67,14 +70,14 @@ public partial class PicklistDetailPage : BaseContentPage<PicklistDetailPageMode
     private void Increment()
     {
         fldQty.Focus();
-        var qty = String.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        double.TryParse(fldQty.Text, out var qty);
         ++qty;
         fldQty.Text = qty.ToString();
     }
     private void Decrement()
     {
         fldQty.Focus();
-        var qty = String.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        double.TryParse(fldQty.Text, out var qty);
         --qty;
         fldQty.Text = qty <= 0 ? "0" : qty.ToString();
     }
