@@ -82,6 +82,10 @@ public partial class PicklistDetailPageModel : BaseViewModel
         if (string.IsNullOrEmpty(Selection))
         {
             await LoadHeaderData();
+            if (OrderItem == null)
+            {
+                return;
+            }
             switch (OrderItem.ManagementMethod)
             {
                 case ManagementMethodEnum.Batch:
@@ -235,13 +239,13 @@ public partial class PicklistDetailPageModel : BaseViewModel
                             await FlurlSapClient.Call<ItemSearchScanResponse>(
                                 "api/Item/ItemSearchScan", request);
 
-                        if (response.Value.HasValue())
+                        if ((response?.Value).HasValue())
                         {
-                            if (!response.Value.Equals(OrderItem.itemCode)) return;
+                            if (!response.Value.Equals(OrderItem.itemCode)) break;
 
                             Quantity = (Quantity ?? 0) + 1;
 
-                            return;
+                            break;
                         }
 
                         // If a different parsed barcode exists, update scan and loop again
@@ -254,7 +258,7 @@ public partial class PicklistDetailPageModel : BaseViewModel
                         break;
                     }
 
-                    return;
+                    break;
 
 
                     case ManagementMethodEnum.Batch:
@@ -271,7 +275,7 @@ public partial class PicklistDetailPageModel : BaseViewModel
                             SapObjectType);
                         var batchResponse = await FlurlSapClient.Call<ItemBatchResponse?>("api/Item/ItemByBatch", batchQuery, true);
 
-                        if (batchResponse.Value.BatchNumber.HasNoValue())
+                        if ((batchResponse?.Value?.BatchNumber).HasNoValue())
                         {
                             if (parsedBarcode.HasNoValue() || parsedBarcode == scan)
                             {
@@ -382,7 +386,10 @@ public partial class PicklistDetailPageModel : BaseViewModel
             {
                 await LoadSerialLines();
             }
-            await LoadHeaderData();
+            if (OrderItem.ManagementMethod != ManagementMethodEnum.Classic)
+            {
+                await LoadHeaderData();
+            }
             // Clear selection after processing.
             Selection = null;
         }
@@ -436,12 +443,12 @@ public partial class PicklistDetailPageModel : BaseViewModel
                 if (OrderItem.OnHand < OrderItem.Quantity && OrderItem.InvntItem == "Y")
                 {
                     // If user has less stock on hand than required quantity, use those
-                    Quantity = OrderItem.OnHand - OrderItem.CountedQty ?? 0;
+                    Quantity = OrderItem.OnHand - (OrderItem.CountedQty ?? 0);
                 }
                 else
                 {
                     // Else use the required quantity
-                    Quantity = OrderItem.Quantity - OrderItem.CountedQty ?? 0;
+                    Quantity = OrderItem.Quantity - (OrderItem.CountedQty ?? 0);
                 }
             }
             else
