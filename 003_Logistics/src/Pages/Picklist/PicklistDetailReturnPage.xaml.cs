@@ -105,7 +105,15 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
     protected override void OnAppearing()
     {
         base.OnAppearing();
-        fldQty.Loaded += (b, c) => { fldQty.Focus(); };
+        fldQty.Loaded -= OnQtyLoaded;
+        fldQty.Loaded += OnQtyLoaded;
+        if (fldQty.IsLoaded)
+            fldQty.Focus();
+    }
+
+    private void OnQtyLoaded(object sender, EventArgs e)
+    {
+        fldQty.Focus();
     }
 
     public override void OnKeyHandled(string key)
@@ -142,7 +150,7 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
     private void Increment()
     {
         fldQty.Focus();
-        double amount = String.IsNullOrWhiteSpace(fldQty.Text) ? 0.0d : Convert.ToDouble(fldQty.Text);
+        double amount = String.IsNullOrWhiteSpace(fldQty.Text) || !Double.TryParse(fldQty.Text, out double parsed) ? 0.0d : parsed;
         amount++;
         fldQty.Text = amount < 0 ? "0" : amount.ToString();
     }
@@ -150,7 +158,7 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
     private void Decrement()
     {
         fldQty.Focus();
-        double amount = String.IsNullOrWhiteSpace(fldQty.Text) ? 0.0d : Convert.ToDouble(fldQty.Text);
+        double amount = String.IsNullOrWhiteSpace(fldQty.Text) || !Double.TryParse(fldQty.Text, out double parsed) ? 0.0d : parsed;
         amount--;
         fldQty.Text = amount.ToString();
     }
