@@ -98,6 +98,11 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
         {
             await LoadHeaderData();
 
+            if (OrderItem == null)
+            {
+                return;
+            }
+
             switch (OrderItem.ManagementMethod)
             {
                 case ManagementMethodEnum.Batch:
@@ -254,9 +259,9 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
                                 {
                                     if (searchItems.Value.Equals(OrderItem.itemCode))
                                     {
-                                        Quantity = Quantity + 1;
+                                        Quantity = (Quantity ?? 0) - 1;
                                     }
-                                    return;
+                                    break;
                                 }
 
                                 // Try the parsed barcode
@@ -266,9 +271,10 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
                                     continue;
                                 }
 
-                                return;
+                                break;
                             }
                         }
+                        break;
                     case ManagementMethodEnum.Batch:
                         {
                             // Barcodes with GS1 logic should always be parsed to find the batch number
@@ -373,7 +379,10 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
                 await LoadSerialLines();
             }
 
-            await LoadHeaderData();
+            if (OrderItem.ManagementMethod != ManagementMethodEnum.None)
+            {
+                await LoadHeaderData();
+            }
 
             Selection = null;
         }
