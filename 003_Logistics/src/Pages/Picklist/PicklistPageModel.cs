@@ -149,7 +149,7 @@ namespace Logistics.Pages.Picklist
                         var parts2 = scan.RawValue.Split('|');
                         var index = parts2.GetUpperBound(0) > 0 ? int.Parse(parts2[1]) : -1;
 
-                        var query2 = PicklistItemDetailQuery.Create(response.Value, index, DocEntry, GoodsReceiptsMode.Cancel, SapObjectType, rawBarcode, PicklistEntry);
+                        var query2 = PicklistItemDetailQuery.Create(response.Value, index, DocEntry, PickMode == PickMode.Ship ? GoodsReceiptsMode.Cancel : GoodsReceiptsMode.Add, SapObjectType, rawBarcode, PicklistEntry);
                         var response2 = await FlurlSapClient.Call<PicklistItemDetailResponse>("api/Picklist/ItemDetail", query2, true, true);
                         // If the item exists but has no matching line in this document, the scan
                         // ends here and adding a new item is not offered.
@@ -245,8 +245,9 @@ namespace Logistics.Pages.Picklist
                 }
                 if (lastWarehouse != string.Empty) picklistItems.Add(currentGroup);
             }
-            catch
+            catch (Exception ex)
             {
+                await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
             }
             return new ObservableCollection<PicklistItemGroupExtDto>(picklistItems);
         }
