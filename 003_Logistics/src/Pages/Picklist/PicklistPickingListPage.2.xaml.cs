@@ -45,6 +45,8 @@ public partial class PicklistPickingListPageModel : BaseViewModel
             OnLoadMore = async () =>
             {
                 IsBusy = true;
+                try
+                {
 
                 var lists = new InfiniteScrollCollection<PickingListExtDto>();
                 
@@ -61,8 +63,12 @@ public partial class PicklistPickingListPageModel : BaseViewModel
                     ? new InfiniteScrollCollection<PickingListExtDto>()
                     : new InfiniteScrollCollection<PickingListExtDto>(_mapper.Map(result.Values));
                 
-                IsBusy = false;
                 return lists;
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
             },
             // Given to the LoadMoreAsync only if we can Load more. If we false, the OnLoadMore is not called.
             OnCanLoadMore = () => !_allLoaded
@@ -104,8 +110,8 @@ public partial class PicklistPickingListPageModel : BaseViewModel
             var displayValues = scan.DisplayValue.Split('|');
             string expression = displayValues[0];
             
-            await PerformSearch(expression);
             _filter = string.Empty;
+            await PerformSearch(expression);
             
             var line = Picklists.FirstOrDefault();
             
