@@ -34,6 +34,9 @@ public partial class SplashPage : ContentPage
       catch (Exception ex)
       {
          Console.Error.WriteLine(ex);
+         await DisplayAlert("Error", ex.Message, "Retry");
+         IsBusy = true;
+         await NavigateAsync();
       }
       finally
       {
