@@ -136,9 +136,9 @@ public partial class StockInfoItemsPageModel : BaseViewModel
         ItemListGroupExtDto itemsGroup = null;
         foreach (ItemListExtDto item in mappedItems)
         {
-            if(item.ItmsGrpCod != itemsGroupCode)
+            if(itemsGroup == null || item.ItmsGrpCod != itemsGroupCode)
             {
-                if (itemsGroupCode != string.Empty)
+                if (itemsGroup != null)
                 {
                     transformedItems.Add(itemsGroup);
                 }
@@ -150,7 +150,7 @@ public partial class StockInfoItemsPageModel : BaseViewModel
             itemsGroup.Add(item);
         }
 
-        if(itemsGroupCode != string.Empty)
+        if(itemsGroup != null)
         {
             transformedItems.Add(itemsGroup);
         }
