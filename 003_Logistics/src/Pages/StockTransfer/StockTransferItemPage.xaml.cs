@@ -31,7 +31,13 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
     protected override void OnAppearing()
     {
         base.OnAppearing();
-        fldQty.Loaded += (_, _) => fldQty.Focus();
+        fldQty.Loaded -= OnQtyLoaded;
+        fldQty.Loaded += OnQtyLoaded;
+    }
+
+    private void OnQtyLoaded(object? sender, EventArgs e)
+    {
+        fldQty.Focus();
     }
 
     public override void OnKeyHandled(string key)
@@ -67,7 +73,7 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
     private void Increment()
     {
         fldQty.Focus();
-        var num = string.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        var num = double.TryParse(fldQty.Text, out var parsed) ? parsed : 0;
         num++;
         fldQty.Text = num.ToString();
     }
@@ -75,7 +81,7 @@ public partial class StockTransferItemPage : BaseContentPage<StockTransferItemPa
     private void Decrement()
     {
         fldQty.Focus();
-        var num = string.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        var num = double.TryParse(fldQty.Text, out var parsed) ? parsed : 0;
         num--;
         fldQty.Text = num <= 0 ? "0" : num.ToString();
     }
