@@ -50,6 +50,9 @@ public partial class StockTransferItemPageModel : BaseViewModel
         {
             await LoadHeaderData();
 
+            if (Item == null)
+                return false;
+
             switch (Item.ManagementMethod)
             {
                 case ManagementMethodEnum.Batch:
@@ -157,7 +160,7 @@ public partial class StockTransferItemPageModel : BaseViewModel
                             continue;
                         }
 
-                        if (result == "0")
+                        if (result == "0" || !int.TryParse(result, out _))
                         {
                             await Shell.Current.DisplayAlert(Translator.GetTranslation("InvalidQuantity"), Translator.GetTranslation("InvalidQuantityDesc"), Translator.GetTranslation("OK"));
                             continue;
@@ -251,6 +254,9 @@ public partial class StockTransferItemPageModel : BaseViewModel
         var query = StockTransactionBatchLinesQuery.Create(DocEntry, StockTransferEnum.StockTransferDraft, LineNum, false);
         var response = await FlurlSapClient.Call<StockTransactionBatchLinesResponse>("api/StockTransaction/BatchLines", query, true, true);
 
+        if (response == null)
+            return;
+
         BatchLines = new ObservableCollection<StockTransferBatchLineDto>(response.Values);
     }
 
@@ -258,6 +264,9 @@ public partial class StockTransferItemPageModel : BaseViewModel
     {
         var query = StockTransactionSerialLinesQuery.Create(DocEntry, StockTransferEnum.StockTransferDraft, LineNum);
         var response = await FlurlSapClient.Call<StockTransactionSerialLinesResponse>("api/StockTransaction/SerialLines", query, true, true);
+
+        if (response == null)
+            return;
 
         SerialLines = new ObservableCollection<StockTransferSerialLineDto>(response.Values);
     }
