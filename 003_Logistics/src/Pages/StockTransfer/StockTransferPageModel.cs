@@ -189,6 +189,11 @@ namespace Logistics.Pages.StockTransfer
                 {
                     Warehouses = new ObservableCollection<WarehouseExtDto>(_mapper.Map(whsRes.Values));
                 }
+                else
+                {
+                    IsLoading = false;
+                    return;
+                }
 
                 await Task.Delay(250);
 
@@ -231,10 +236,10 @@ namespace Logistics.Pages.StockTransfer
                 return null;
             }
 
-            // Zero is rejected explicitly. The prompt allows four characters, so the largest
+            // Zero and negative quantities are rejected. The prompt allows four characters, so the largest
             // quantity is 9999. Cancel or empty input returns null without an alert, and other
             // unparsable input shows one.
-            if (result != "0" && int.TryParse(result, out var quantity))
+            if (int.TryParse(result, out var quantity) && quantity > 0)
             {
                 return quantity;
             }
