@@ -44,10 +44,13 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
     protected override void OnAppearing()
     {
         base.OnAppearing();
-        fldQty.Loaded += (b, c) =>
-        {
-            fldQty.Focus();
-        };
+        fldQty.Loaded -= OnQtyLoaded;
+        fldQty.Loaded += OnQtyLoaded;
+    }
+
+    private void OnQtyLoaded(object sender, EventArgs e)
+    {
+        fldQty.Focus();
     }
 
     public override void OnKeyHandled(string key)
@@ -81,14 +84,14 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
     void Increment()
     {
         fldQty.Focus();
-        double qty = String.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        double.TryParse(fldQty.Text, out double qty);
         qty++;
         fldQty.Text = qty.ToString();
     }
     void Decrement()
     {
         fldQty.Focus();
-        double qty = String.IsNullOrWhiteSpace(fldQty.Text) ? 0 : Convert.ToDouble(fldQty.Text);
+        double.TryParse(fldQty.Text, out double qty);
         qty--;
         fldQty.Text = qty >= 0 ? qty.ToString() : "0";
     }
