@@ -63,6 +63,8 @@ public partial class StockTransferRequestItemPageModel : BaseViewModel
 
             await LoadHeaderData();
 
+            if (Item is null) return false;
+
             switch (Item.ManagementMethod)
             {
                 case ManagementMethodEnum.Batch:
@@ -171,7 +173,7 @@ public partial class StockTransferRequestItemPageModel : BaseViewModel
                                 await Shell.Current.DisplayAlert(Translator.GetTranslation("SaveCancelled"), string.Format(Translator.GetTranslation("EntryExceedsStock"), batchresponse.Value.Quantity), Translator.GetTranslation("Cancel"));
                                 suggestQty = batchresponse.Value.Quantity;
                             }
-                            else if (result == "0")
+                            else if (Convert.ToDouble(result) <= 0 || !int.TryParse(result, out _))
                             {
                                 await Shell.Current.DisplayAlert(Translator.GetTranslation("InvalidQuantity"), Translator.GetTranslation("InvalidQuantityDesc"), Translator.GetTranslation("OK"));
                             }
@@ -265,6 +267,7 @@ public partial class StockTransferRequestItemPageModel : BaseViewModel
     {
         var query = StockTransactionBatchLinesQuery.Create(DocEntry, StockTransferEnum.StockTransferRequest, LineNum, false); // RemainingQuantity -> irrelevant wenn noPick
         var response = await FlurlSapClient.Call<StockTransactionBatchLinesResponse>("api/StockTransaction/BatchLines", query, true);
+        if (response is null) return;
         BatchLines = new ObservableCollection<StockTransferBatchLineDto>(response.Values);
     }
 
@@ -272,6 +275,7 @@ public partial class StockTransferRequestItemPageModel : BaseViewModel
     {
         var query = StockTransactionSerialLinesQuery.Create(DocEntry, StockTransferEnum.StockTransferRequest, LineNum);
         var response = await FlurlSapClient.Call<StockTransactionSerialLinesResponse>("api/StockTransaction/SerialLines", query, true);
+        if (response is null) return;
         SerialLines = new ObservableCollection<StockTransferSerialLineDto>(response.Values);
     }
 
