@@ -153,8 +153,14 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 			await Task.Delay(250);
 			// The source becomes the first warehouse flagged IsDefault "Y", and the target the
 			// first flagged "N".
-			SelectedSourceWarehouse = Warehouses.FirstOrDefault(w => w.IsDefault == "Y");
-			SelectedTargetWarehouse = Warehouses.FirstOrDefault(w => w.IsDefault == "N");
+			SelectedSourceWarehouse = Warehouses?.FirstOrDefault(w => w.IsDefault == "Y");
+			SelectedTargetWarehouse = Warehouses?.FirstOrDefault(w => w.IsDefault == "N");
+		}
+
+		if (SelectedSourceWarehouse == null || SelectedTargetWarehouse == null)
+		{
+			IsLoading = false;
+			return;
 		}
 
 		var transactionData = StockTransactionLinesQuery.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, StockTransferEnum.StockTransferParameterRequest);
@@ -183,7 +189,7 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 
 		// "0" is rejected explicitly. A cancelled or empty prompt returns null without an alert,
 		// while invalid text shows an alert first.
-		if (result != "0" && int.TryParse(result, out var quantity))
+		if (result != "0" && int.TryParse(result, out var quantity) && quantity > 0)
 		{
 			return quantity;
 		}
