@@ -24,16 +24,15 @@ public partial class TenantsPage : BaseContentPage<TenantsPageModel>
     {
         InitializeComponent();
 
-        Accelerometer.ShakeDetected += async (s, e) => { await Shell.Current.Navigation.PopToRootAsync(); };
+        Accelerometer.ShakeDetected -= OnShakeDetected;
+        Accelerometer.ShakeDetected += OnShakeDetected;
         try
         {
             // Default speed!
             var speed = SensorSpeed.Default;
 
-            // Toggle the monitoring on or off!
-            if (Accelerometer.IsMonitoring)
-                Accelerometer.Stop();
-            else
+            // Turn the monitoring on if it is off!
+            if (!Accelerometer.IsMonitoring)
                 Accelerometer.Start(speed);
         }
         catch (FeatureNotSupportedException)
@@ -54,6 +53,11 @@ public partial class TenantsPage : BaseContentPage<TenantsPageModel>
         Dispatcher.DispatchAsync(async () => { await ViewModel.ButtonPressed(item); });
     }
 
+
+    private static async void OnShakeDetected(object? sender, EventArgs e)
+    {
+        await Shell.Current.Navigation.PopToRootAsync();
+    }
 
     private void OnBurgerMenu_OnClicked(object sender, EventArgs e) => ToggleDrawer();
 
@@ -164,7 +168,8 @@ public partial class TenantsPageModel : BaseViewModel
     {
         var xamarinCulture = Translator.CurrentCulture.TwoLetterISOLanguageName.ToUpperInvariant();
         var activeCulture = Preferences.Get("__languageCollected", xamarinCulture);
-        var language = Enum.Parse<UiLanguages>(activeCulture);
+        if (!Enum.TryParse<UiLanguages>(activeCulture, out var language))
+            language = UiLanguages.EN;
         switch (language)
         {
             case UiLanguages.DE: /*deutsch*/
@@ -174,7 +179,8 @@ public partial class TenantsPageModel : BaseViewModel
                 Translator.SetCurrentCulture(new CultureInfo("en"));
                 break;
             default:
-                throw new ArgumentOutOfRangeException();
+                Translator.SetCurrentCulture(new CultureInfo("en"));
+                break;
         }
     }
 
