@@ -21,6 +21,8 @@ public class ZebraScannerService : Java.Lang.Object, IZebraScanner, EMDKManager.
             return;
         }
 
+        DeInitScanner();
+
         if (_barcodeManager != null)
         {
             _barcodeManager.Connection -= barcodeManager_Connection;
