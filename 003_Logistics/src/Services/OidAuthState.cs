@@ -201,6 +201,7 @@ public class OidAuthState
                     {
                         // er kann keinen neuen Token abrufen -> Login verlangen
                         Preferences.Remove("__oidauthstate");
+                        SecureStorage.Default.Remove("__oidauthstate");
                         var interactiveLogin = await oidcClient.LoginAsync(new LoginRequest());
                         if (interactiveLogin.IsError)
                         {
@@ -237,7 +238,12 @@ public class OidAuthState
         if (_initialized)
             return;
 
-        var data = Preferences.Get("__oidauthstate", null);
+        var data = await SecureStorage.Default.GetAsync("__oidauthstate");
+        if (string.IsNullOrEmpty(data))
+        {
+            data = Preferences.Get("__oidauthstate", null);
+            Preferences.Remove("__oidauthstate");
+        }
         if (string.IsNullOrEmpty(data))
         {
             AccessTokenExpiration = DateTime.MinValue;
@@ -265,6 +271,7 @@ public class OidAuthState
         Preferences.Remove("__access_token");
         Preferences.Remove("__refresh_token");
         Preferences.Remove("__oidauthstate");
+        SecureStorage.Default.Remove("__oidauthstate");
         AccessTokenExpiration = DateTime.MinValue;
         Claims = null;
         Subscriptions = null;
@@ -282,7 +289,7 @@ public class OidAuthState
         var token = handler.ReadJwtToken(AccessToken);
         AccessTokenExpiration = token.ValidTo;
         ExtractClaims();
-        Preferences.Set("__oidauthstate", JsonSerializer.Serialize(this));
+        await SecureStorage.Default.SetAsync("__oidauthstate", JsonSerializer.Serialize(this));
     }
 
     internal async Task Persist(IdentityModel.OidcClient.Results.RefreshTokenResult refresh)
@@ -294,13 +301,13 @@ public class OidAuthState
         var token = handler.ReadJwtToken(AccessToken);
         AccessTokenExpiration = token.ValidTo;
         ExtractClaims();
-        Preferences.Set("__oidauthstate", JsonSerializer.Serialize(this));
+        await SecureStorage.Default.SetAsync("__oidauthstate", JsonSerializer.Serialize(this));
     }
 
     internal async Task Persist()
     {
         ExtractClaims();
-        Preferences.Set("__oidauthstate", JsonSerializer.Serialize(this));
+        await SecureStorage.Default.SetAsync("__oidauthstate", JsonSerializer.Serialize(this));
     }
 
     private void ExtractClaims()
