@@ -59,7 +59,8 @@ public static class ServicesExtensions
         }
 
         var apiTranslation = await FetchTranslationFromApi(key, translator);
-        memoryCache.Set(key, apiTranslation);
+        if (!string.IsNullOrEmpty(apiTranslation))
+            memoryCache.Set(key, apiTranslation);
         return apiTranslation;
     }
 
@@ -89,7 +90,7 @@ public static class ServicesExtensions
         string translationTemplate,
         Dictionary<string, string>? args)
     {
-        if (args is null)
+        if (args is null && !string.IsNullOrEmpty(translationTemplate))
         {
             return translationTemplate;
         }
