@@ -216,6 +216,24 @@ public class PicklistTests : AppTest, IDisposable
     }
 
     [Fact]
+    public async Task ScansWithHiddenQuantities_CountEachPiece_UpOnPickLinesAndDownOnReturnLines()
+    {
+        await OpenDoc(103);
+        Phone.Preferences.Set("__hideQuantities", true);
+        var line = await Press<PicklistDetailPageModel>("A1000");
+        await Phone.Scan("4012345000017|4012345000017");
+        await Expect(() => line.Quantity == 2);
+        await Phone.Go("PicklistDetailReturnPage?docEntry=102&objType=Orders&itemcode=A1000&pos=1&pickMode=Pick&picklistEntry=1");
+        await Expect(() => Phone.CurrentModel is PicklistDetailReturnPageModel { OrderItem.ItemCode: "A1000" });
+        await Phone.Scan("4012345000017");
+        await Phone.Scan("4012345000017");
+        await Expect(() => Model<PicklistDetailReturnPageModel>().Quantity == -2);
+        await Phone.Run("Action");
+        await Expect(() => Line(102, 1).Counted == -2);
+        Assert.Empty(Phone.Errors);
+    }
+
+    [Fact]
     public async Task EditScreens_SaveBatchAndSerialOnReturnLines()
     {
         var line = await OpenLine<PicklistDetailReturnPageModel>(102, "B2000");

@@ -44,6 +44,12 @@ public class StockInfoTests(BackendFixture fixture) : AppTest(fixture)
     public async Task SearchByText_GroupsByItemGroup_DetailTabsAndBatchAndSerialDetails()
     {
         var model = await OpenStockInfo();
+        lock (Backend.Store)
+            Backend.Store.Items.Add(new() { ItemCode = "Z9000", ItemName = "Spacer M8", Unit = "PC" });
+        await Phone.Search("M8");
+        lock (Backend.Store)
+            Backend.Store.Items.RemoveAll(i => i.ItemCode == "Z9000");
+        Assert.Equal(["Keine Artikelgruppe definiert", "101 - Fasteners"], model.Items.Select(g => g.Name));
         await Phone.Search("4012345");
         Assert.Equal(["100 - Chemicals", "101 - Fasteners", "102 - Tools"], model.Items.Select(g => g.Name));
         Assert.Equal(["A1000", "A1001"], model.Items[1].Select(i => i.ItemCode));
