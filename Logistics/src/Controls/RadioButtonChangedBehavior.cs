@@ -10,19 +10,19 @@ namespace Logistics.Controls
             "Command",
             typeof(ICommand),
             typeof(RadioButtonChangedBehavior),
-            (object)null);
+            null);
 
         public static readonly BindableProperty CommandParameterProperty = BindableProperty.Create(
             "CommandParameter",
             typeof(string),
             typeof(RadioButtonChangedBehavior),
-            (object)null);
+            null);
 
         public static readonly BindableProperty InputConverterProperty = BindableProperty.Create(
             "Converter",
             typeof(IValueConverter),
             typeof(RadioButtonChangedBehavior),
-            (object)null);
+            null);
 
         public ICommand Command
         {

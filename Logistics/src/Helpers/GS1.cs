@@ -85,15 +85,15 @@ public static class GS1
     /// </summary>
     public static T? GetScan<T>(string ais, T? def) where T : struct
     {
-        var v = Find(ais, out _);
-        if (typeof(T) != typeof(DateTime) || v == null || v.Length != 6 || !IsDigits(v, 0, 6))
+        var value = Find(ais, out _);
+        if (typeof(T) != typeof(DateTime) || value == null || value.Length != 6 || !IsDigits(value, 0, 6))
             return def;
-        int yy = int.Parse(v[..2]), month = int.Parse(v[2..4]), day = int.Parse(v[4..]);
-        var now = DateTime.Today.Year;
-        var year = now / 100 * 100 + yy;
-        if (year - now >= 51)
+        int yy = int.Parse(value[..2]), month = int.Parse(value[2..4]), day = int.Parse(value[4..]);
+        var currentYear = DateTime.Today.Year;
+        var year = currentYear / 100 * 100 + yy;
+        if (year - currentYear >= 51)
             year -= 100;
-        else if (year - now <= -50)
+        else if (year - currentYear <= -50)
             year += 100;
         if (month is < 1 or > 12 || day > DateTime.DaysInMonth(year, month))
             return def;

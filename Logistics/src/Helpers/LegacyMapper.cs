@@ -22,7 +22,7 @@ public class LegacyMapper
 
     
      internal  ProfileDetailDtoExt Map(ProfileDetailDto src) {
-        ProfileDetailDtoExt dest =new(_translator) {
+        return new ProfileDetailDtoExt(_translator) {
             PublicId =src.PublicId,
             NikName =src.NikName,
             FirstName =src.FirstName,
@@ -34,8 +34,6 @@ public class LegacyMapper
             Region =src.Region,
             Country =src.Country
         };
-
-        return dest;
     }
 
      internal  ObservableCollection<ItemListExtDto> Map(List<ItemListDto> src) {
@@ -118,9 +116,8 @@ public class LegacyMapper
 
      internal  ItemBatchNumberDetailExtDto Map(ItemBatchNumberDetail src)
     {
-        var dest = new ItemBatchNumberDetailExtDto(_translator) { ItemCode = src.ItemCode, ItemName = src.ItemName, BatchNumber = src.BatchNumber, Quantity = src.Quantity, CommittedQuantity = src.CommittedQuantity, ExpirationDate = src.ExpirationDate, Warehouse = src.Warehouse, Status = src.Status, ManufacturerSerial = src.ManufacturerSerial, LotNumber = src.LotNumber, 
+        return new ItemBatchNumberDetailExtDto(_translator) { ItemCode = src.ItemCode, ItemName = src.ItemName, BatchNumber = src.BatchNumber, Quantity = src.Quantity, CommittedQuantity = src.CommittedQuantity, ExpirationDate = src.ExpirationDate, Warehouse = src.Warehouse, Status = src.Status, ManufacturerSerial = src.ManufacturerSerial, LotNumber = src.LotNumber, 
             ManufacturDate = src.ManufacturDate, InDate = src.InDate, Notes = src.Notes, AvailableQuantity = src.AvailableQuantity };
-        return dest;
     }
 
     public List<ItemSerialNumberExtDto> Map(List<ItemSerialNumberDetail> src)
@@ -136,10 +133,9 @@ public class LegacyMapper
     }
     
     internal ItemSerialNumberDetailExtDto Map(ItemSerialNumberDetail src) {
-        ItemSerialNumberDetailExtDto dest =new(_translator) { ItemCode = src.ItemCode, ItemName = src.ItemName, 
+        return new ItemSerialNumberDetailExtDto(_translator) { ItemCode = src.ItemCode, ItemName = src.ItemName, 
             SerialNumber = src.SerialNumber, ManufacturerSerialNumber = src.ManufacturerSerialNumber, ManufacturDate = src.ManufacturDate, Warehouse = src.Warehouse, Status = src.Status, 
             LotNumber = src.LotNumber, InDate = src.InDate, ExpirationDate = src.ExpirationDate, GuaranteeStart = src.GuaranteeStart, GuaranteeEnd = src.GuaranteeEnd, Notes = src.Notes };
-        return dest;
     }
 
      internal List<PicklistExtDto> Map(List<PicklistDto> src)
@@ -170,10 +166,9 @@ public class LegacyMapper
     }
 
      internal  PicklistDetailExtDto Map(PicklistDetailDto src) {
-        PicklistDetailExtDto dest = new (_translator){ ObjType = src.ObjType, DocEntry = src.DocEntry, DocNum = src.DocNum, DocDate = src.DocDate, DocDueDate = src.DocDueDate, Reference = src.Reference, CardCode = src.CardCode, CardName = src.CardName, DocTotal = src.DocTotal, PartialDelivery = src.PartialDelivery, 
+        return new PicklistDetailExtDto(_translator){ ObjType = src.ObjType, DocEntry = src.DocEntry, DocNum = src.DocNum, DocDate = src.DocDate, DocDueDate = src.DocDueDate, Reference = src.Reference, CardCode = src.CardCode, CardName = src.CardName, DocTotal = src.DocTotal, PartialDelivery = src.PartialDelivery, 
             PartialDeliveryAllowed = src.PartialDeliveryAllowed ?? "Y", IsComplete = src.IsComplete, Address2 = src.Address2, ShipToCode = src.ShipToCode, DraftEntry = src.DraftEntry, PicklistEntry = src.PicklistEntry, Address = src.Address, TransportCode = src.TransportCode, 
             TransportName = src.TransportName, Comments = src.Comments, OwnerName = src.OwnerName, DefaultPackageType = src.DefaultPackageType, AdditionalComment = src.AdditionalComment };
-        return dest;
     }
 
      internal List<PicklistItemExtDto> Map2Picklist(List<OrderItemDto> src) {
@@ -194,11 +189,10 @@ public class LegacyMapper
 
      internal  PicklistItemDetailExtDto Map(PicklistItemDetailDto src)
     {
-        var res = new PicklistItemDetailExtDto(_translator)
+        return new PicklistItemDetailExtDto(_translator)
         {
             ObjType = src.ObjType, DocEntry = src.DocEntry, DocNum = src.DocNum, PosNumber = src.PosNumber, Quantity = src.Quantity.GetValueOrDefault(), DeliveredQty = src.DeliveredQty.GetValueOrDefault(),CountedQty = src.CountedQty.GetValueOrDefault(), OrderedQty = src.OrderedQty.GetValueOrDefault(), Warehouse = src.Warehouse, WarehouseName = src.WarehouseName, BinCode = src.BinCode, BinAbs = src.BinAbs, DistNumber = src.DistNumber, MeasureUnit = src.MeasureUnit, MeasureUnitCode = src.MeasureUnitCode, DraftEntry = src.DraftEntry, DraftPosNumber = src.DraftPosNumber, BinPosNumber = src.BinPosNumber, PickRemarks = src.PickRemarks, IsBaseUnit = src.IsBaseUnit, MeGroup = src.MeGroup, MeGroupName = src.MeGroupName, InvntItem = src.InvntItem, SellItem = src.SellItem, PrchseItem = src.PrchseItem, VatCode = src.VatCode, VatRate = src.VatRate, HasBinLocation = src.HasBinLocation, MinOrderQuantity = src.MinOrderQuantity, PrefSupplier = src.PrefSupplier, OnHand = src.OnHand, IsCommited = src.IsCommited, OnOrder = src.OnOrder, IsAvailable = src.IsAvailable, MinStock = src.MinStock, MaxStock = src.MaxStock, LeadTime = src.LeadTime, ToleranDay = src.ToleranDay, Inventories = src.Inventories, Unit = src.Unit, CountingUnit = src.CountingUnit, UserText = src.UserText, ItemCode = src.ItemCode, ItemName = src.ItemName, ExtendedInfo = src.ExtendedInfo, Barcode = src.Barcode, ItmsGrpCod = src.ItmsGrpCod, ItmsGrpNam = src.ItmsGrpNam, Sww = src.SWW, FirmCode = src.FirmCode, FirmName = src.FirmName, InventoryItem = src.InventoryItem, Ordinal = src.Ordinal, PackageNum = src.PackageNum, ManagementMethod = src.ManagementMethod, PicklistEntry = src.PicklistEntry, GS1Relevance = src.GS1Relevance, ItemImageUrl = src.ItemImageUrl    
         };
-        return res;
     }
 
      internal List<GoodsReceiptExtDto> Map(List<GoodsReceiptDto> src)
@@ -215,9 +209,7 @@ public class LegacyMapper
     }
 
      internal  GoodsReceiptDetailExtDto Map(GoodsReceiptsDetailDto src) {
-        GoodsReceiptDetailExtDto dest =new(_translator){ ObjType = src.ObjType, DocEntry =src.DocEntry, DocNum =src.DocNum, DocDate =src.DocDate, DocDueDate =src.DocDueDate, Reference =src.Reference, CardCode =src.CardCode, CardName =src.CardName, DocTotal =src.DocTotal, PartialDelivery =src.PartialDelivery, DraftEntry =src.DraftEntry, ShipToAdress =src.ShipToAdress, TransportCode =src.TransportCode, TransportName =src.TransportName, Comments =src.Comments };
-
-        return dest;
+        return new GoodsReceiptDetailExtDto(_translator){ ObjType = src.ObjType, DocEntry =src.DocEntry, DocNum =src.DocNum, DocDate =src.DocDate, DocDueDate =src.DocDueDate, Reference =src.Reference, CardCode =src.CardCode, CardName =src.CardName, DocTotal =src.DocTotal, PartialDelivery =src.PartialDelivery, DraftEntry =src.DraftEntry, ShipToAdress =src.ShipToAdress, TransportCode =src.TransportCode, TransportName =src.TransportName, Comments =src.Comments };
     }
 
      internal List<OrderItemExtDto> Map(List<OrderItemDto> src) {
@@ -296,13 +288,12 @@ public class LegacyMapper
 
      public CountingListDetailExtDto Map(CountingListDetailDto src)
      {
-         var res = new CountingListDetailExtDto(_translator)
+         return new CountingListDetailExtDto(_translator)
          {
              Id = src.Id, DocNum = src.DocNum, CountDate = src.CountDate, CountTime = src.CountTime, CountType = src.CountType, UpdateTS = src.UpdateTS, IsAdHoc = src.IsAdHoc, 
                      Status = src.Status, Reference = src.Reference, Remarks = src.Remarks, TeamCount = src.TeamCount, IndvCount = src.IndvCount, DiffQty = src.DiffQty, DiffPercen = src.DiffPercen, Taker1Id = src.Taker1Id, 
                      Taker1Type = src.Taker1Type, Taker1 = src.Taker1, IndividualCountees = src.IndividualCountees, TeamCountees = src.TeamCountees, Warehouse = src.Warehouse, WarehouseName = src.WarehouseName
          };
-         return res;
      }
 
      public List<CountingLineExtDto> Map(IEnumerable<CountingLineDto>? src)
@@ -315,8 +306,7 @@ public class LegacyMapper
      
      public CountingLineExtDto Map(CountingLineDto item)
      {
-         var res = new CountingLineExtDto(_translator){CounterId = item.CounterId, LineNum = item.LineNum, BinCode = item.BinCode, BinAbs = item.BinAbs, Qty = item.Qty, Counted = item.Counted, ItemCode = item.ItemCode, ItemDesc = item.ItemDesc, ItmsGrpCod = item.ItmsGrpCod, ItmsGrpNam = item.ItmsGrpNam, Treated = item.Treated, Unit = item.Unit, CountingUnit = item.CountingUnit, ConversionFactor = item.ConversionFactor, Warehouse = item.Warehouse, WarehouseName = item.WarehouseName,   BarCodes = item.BarCodes, ManagementMethod = item.ManagementMethod, IsBaseUnit = item.IsBaseUnit, GS1Relevance = item.GS1Relevance};
-         return res;
+         return new CountingLineExtDto(_translator){CounterId = item.CounterId, LineNum = item.LineNum, BinCode = item.BinCode, BinAbs = item.BinAbs, Qty = item.Qty, Counted = item.Counted, ItemCode = item.ItemCode, ItemDesc = item.ItemDesc, ItmsGrpCod = item.ItmsGrpCod, ItmsGrpNam = item.ItmsGrpNam, Treated = item.Treated, Unit = item.Unit, CountingUnit = item.CountingUnit, ConversionFactor = item.ConversionFactor, Warehouse = item.Warehouse, WarehouseName = item.WarehouseName,   BarCodes = item.BarCodes, ManagementMethod = item.ManagementMethod, IsBaseUnit = item.IsBaseUnit, GS1Relevance = item.GS1Relevance};
      }
 
      public IEnumerable<WarehouseExtDto> Map(List<WarehouseDto> src)
@@ -426,13 +416,12 @@ public class LegacyMapper
 
      public OrderPackageExtDto Map(OrderPackageDto item)
      {
-         var res = new OrderPackageExtDto(_translator){Code = item.Code, DocEntry = item.DocEntry, DraftDocEntry = item.DraftDocEntry, PackageNum = item.PackageNum, PackageType = item.PackageType, PackageTypeName = item.PackageTypeName, ItemCode = item.ItemCode, LineNum = item.LineNum, Weight = item.Weight, WeightUnit = item.WeightUnit, WeightUnitCode = item.WeightUnitCode, Express = item.Express, DangerousGoods = item.DangerousGoods, BulkyGoods = item.BulkyGoods, Certified = item.Certified, TrackingNumber = item.TrackingNumber,
+         return new OrderPackageExtDto(_translator){Code = item.Code, DocEntry = item.DocEntry, DraftDocEntry = item.DraftDocEntry, PackageNum = item.PackageNum, PackageType = item.PackageType, PackageTypeName = item.PackageTypeName, ItemCode = item.ItemCode, LineNum = item.LineNum, Weight = item.Weight, WeightUnit = item.WeightUnit, WeightUnitCode = item.WeightUnitCode, Express = item.Express, DangerousGoods = item.DangerousGoods, BulkyGoods = item.BulkyGoods, Certified = item.Certified, TrackingNumber = item.TrackingNumber,
              IsExpress = item.Express.Equals("Y", StringComparison.InvariantCultureIgnoreCase), 
              IsDangerousGoods = item.DangerousGoods.Equals("Y", StringComparison.InvariantCultureIgnoreCase),
              IsBulkyGoods = item.BulkyGoods.Equals("Y", StringComparison.InvariantCultureIgnoreCase),
              IsCertified = item.Certified.Equals("Y", StringComparison.InvariantCultureIgnoreCase)
          };
-         return res;
      }
 
      public IEnumerable<OrderPackageExtDto> Map(List<OrderPackageDto> src)
@@ -459,10 +448,9 @@ public class LegacyMapper
 
      public StockTransferItemLineExtDto Map(StockTransferItemLine item)
      {
-         StockTransferItemLineExtDto dest = new(_translator){DocEntry=item.DocEntry, LineNum = item.LineNum, ItemCode = item.ItemCode, ItemName = item.ItemName, Quantity = item.Quantity, ManagementMethod = item.ManagementMethod, MeasureUnit= item.MeasureUnit, IsBaseUnit= item.IsBaseUnit, OnHand = item.OnHand, 
+         return new StockTransferItemLineExtDto(_translator){DocEntry=item.DocEntry, LineNum = item.LineNum, ItemCode = item.ItemCode, ItemName = item.ItemName, Quantity = item.Quantity, ManagementMethod = item.ManagementMethod, MeasureUnit= item.MeasureUnit, IsBaseUnit= item.IsBaseUnit, OnHand = item.OnHand, 
                  HasBinLocation = item.HasBinLocation,  FromWarehouse = item.FromWarehouse, ToWarehouse = item.ToWarehouse
          };
-         return dest;
      }
 
      public List<ItemBatchNumberDetailExtDto> Map(List<ItemBatchNumberDetail> src)=>  src.Select(batch =>new  ItemBatchNumberDetailExtDto(_translator) { BatchNumber = batch.BatchNumber, Quantity =batch.Quantity,  CommittedQuantity = batch.CommittedQuantity,  AvailableQuantity = batch.AvailableQuantity,  ExpirationDate = batch.ExpirationDate,  ManufacturDate= batch.ManufacturDate,  Warehouse= batch.Warehouse,  Status= batch.Status, 

@@ -13,7 +13,7 @@ namespace Logistics.Helpers
         /// <summary>
         /// Default theme name returned when no theme has been stored yet.
         /// </summary>
-        const Microsoft.Maui.ApplicationModel.AppTheme theme = Microsoft.Maui.ApplicationModel.AppTheme.Light;
+        const Microsoft.Maui.ApplicationModel.AppTheme DefaultTheme = Microsoft.Maui.ApplicationModel.AppTheme.Light;
 
         public static Microsoft.Maui.ApplicationModel.AppTheme Theme
         {
@@ -22,7 +22,7 @@ namespace Logistics.Helpers
             get => Enum.Parse<Microsoft.Maui.ApplicationModel.AppTheme>(
                 Preferences.Get(
                     nameof(Theme),
-                    Enum.GetName(theme)));
+                    Enum.GetName(DefaultTheme)));
             set => Preferences.Set(nameof(Theme), value.ToString());
         }
     
@@ -64,15 +64,15 @@ namespace Logistics.Helpers
 
                 // Only the part before the comma is checked for whole families. Specific models
                 // are matched on both parts.
-                var screens = model.Split(',');
+                var modelParts = model.Split(',');
                 // These model families are treated as not full-screen.
-                if (screens[0] == "iPhone7" || screens[0] == "iPhone8" || screens[0] == "iPhone9" || screens[0] == "iPod9")
+                if (modelParts[0] == "iPhone7" || modelParts[0] == "iPhone8" || modelParts[0] == "iPhone9" || modelParts[0] == "iPod9")
                     fullscreen = false;
 
-                if (screens[0] == "iPhone10" && (screens[1] == "1" || screens[1] == "2" || screens[1] == "4" || screens[1] == "5"))
+                if (modelParts[0] == "iPhone10" && (modelParts[1] == "1" || modelParts[1] == "2" || modelParts[1] == "4" || modelParts[1] == "5"))
                     fullscreen = false;
 
-                if (screens[0] == "iPhone12" && screens[1]=="8")
+                if (modelParts[0] == "iPhone12" && modelParts[1]=="8")
                     fullscreen = false;
 
                 var main = DeviceDisplay.MainDisplayInfo;

@@ -88,12 +88,12 @@ public partial class BaseViewModel(
     /// <summary>
     /// Handles logic for when a data refresh is triggered, setting busy and refreshing flags appropriately while updating data based on the provided origin.
     /// </summary>
-    /// <param name="parameter">Indicates the source or context of the refresh request, such as a pull-to-refresh gesture or initial data load.</param>
+    /// <param name="origin">Indicates the source or context of the refresh request, such as a pull-to-refresh gesture or initial data load.</param>
     /// <remarks>
     /// It sets both <see cref="IsBusy"/> and <see cref="IsRefreshing"/> to <c>true</c> to provide visual cues to the user during the refresh operation.
     /// Upon completion, the method resets these flags to <c>false</c>.
     /// </remarks>
-    private async Task RefreshInvoked(OriginEnum parameter)
+    private async Task RefreshInvoked(OriginEnum origin)
     {
         // Exceptions from RefreshData are logged, not rethrown, and the finally always clears both
         // flags.
@@ -102,7 +102,7 @@ public partial class BaseViewModel(
             IsBusy = true;
             IsRefreshing = true;
 
-            await RefreshData(parameter);
+            await RefreshData(origin);
 
             IsRefreshing = false;
             IsBusy = false;

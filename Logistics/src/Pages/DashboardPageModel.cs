@@ -78,7 +78,7 @@ public partial class DashboardPageModel : BaseViewModel
             {
                 foreach (var kvp in updates)
                 {
-                    var entry = MainMenu?.FirstOrDefault(entry => entry.Subscription == kvp.Key);
+                    var entry = MainMenu?.FirstOrDefault(m => m.Subscription == kvp.Key);
                     if (entry != null)
                     {
                         entry.Badge = kvp.Value;

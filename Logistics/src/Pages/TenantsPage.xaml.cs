@@ -166,8 +166,8 @@ public partial class TenantsPageModel : BaseViewModel
 
     private void SyncUiLanguage()
     {
-        var xamarinCulture = Translator.CurrentCulture.TwoLetterISOLanguageName.ToUpperInvariant();
-        var activeCulture = Preferences.Get("__languageCollected", xamarinCulture);
+        var translatorLanguage = Translator.CurrentCulture.TwoLetterISOLanguageName.ToUpperInvariant();
+        var activeCulture = Preferences.Get("__languageCollected", translatorLanguage);
         if (!Enum.TryParse<UiLanguages>(activeCulture, out var language))
             language = UiLanguages.EN;
         switch (language)

@@ -251,12 +251,12 @@ public class OidAuthState
             return;
         }
 
-        var tmp = JsonSerializer.Deserialize<OidAuthState>(data);
-        AccessToken = tmp.AccessToken;
-        IdentityToken = tmp.IdentityToken;
-        RefreshToken = tmp.RefreshToken;
-        Scopes = tmp.Scopes;
-        AccessTokenExpiration = tmp.AccessTokenExpiration;
+        var storedState = JsonSerializer.Deserialize<OidAuthState>(data);
+        AccessToken = storedState.AccessToken;
+        IdentityToken = storedState.IdentityToken;
+        RefreshToken = storedState.RefreshToken;
+        Scopes = storedState.Scopes;
+        AccessTokenExpiration = storedState.AccessTokenExpiration;
         ExtractClaims();
         _initialized = true;
     }
@@ -329,8 +329,8 @@ public class OidAuthState
             return;
         }
 
-        var kv = claimsList.Select(c => new KeyValuePair<string, string>(c.Type, c.Value));
-        Claims = kv.ToLookup(kv => kv.Key, kv => kv.Value);
+        var claimPairs = claimsList.Select(c => new KeyValuePair<string, string>(c.Type, c.Value));
+        Claims = claimPairs.ToLookup(kv => kv.Key, kv => kv.Value);
     }
 
     private string Claim(string type)

@@ -68,8 +68,8 @@ public static class ServicesExtensions
     {
         try
         {
-            var _client = App.ServiceProvider.GetService<FlurlSapClient>()!;
-            var translationResult = await _client.WithHeader("Retry", true)
+            var sapClient = App.ServiceProvider.GetService<FlurlSapClient>()!;
+            var translationResult = await sapClient.WithHeader("Retry", true)
                 .Request("configuration/settings/search/findAllByIdentificationAndApplicationNameAndTenantName")
                 .AppendQueryParam("name", "MobileLogisticsLang", false, NullValueHandling.Ignore)
                 .AppendQueryParam("tenant", $"lng{translator.UiLanguage()}", false, NullValueHandling.Ignore)
@@ -119,8 +119,7 @@ public static class ServicesExtensions
 
             if (name == "EN" || name == "DE")
             {
-                var uiLanguage = Enum.Parse<UiLanguages>(name);
-                return uiLanguage;
+                return Enum.Parse<UiLanguages>(name);
             }
 
             return UiLanguages.En;
