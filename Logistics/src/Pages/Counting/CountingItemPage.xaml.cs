@@ -108,17 +108,17 @@ public partial class CountingItemPage : BaseContentPage<CountingItemPageModel>
     private void Increment()
     {
         fldQty.Focus();
-        double x = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
-        x += 1;
-        fldQty.Text = x.ToString();
+        double quantity = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
+        quantity += 1;
+        fldQty.Text = quantity.ToString();
     }
 
     private void Decrement()
     {
         fldQty.Focus();
-        double x = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
-        x -= 1;
-        fldQty.Text = (x <= 0) ? "0" : x.ToString();
+        double quantity = (String.IsNullOrWhiteSpace(fldQty.Text) || !double.TryParse(fldQty.Text, out double parsed)) ? 0 : parsed;
+        quantity -= 1;
+        fldQty.Text = (quantity <= 0) ? "0" : quantity.ToString();
     }
 
     private void OnBatchSelectionChanged(object sender, SelectionChangedEventArgs e)

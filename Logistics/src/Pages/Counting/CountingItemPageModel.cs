@@ -123,9 +123,9 @@ public partial class CountingItemPageModel : BaseViewModel
                 {
                     var cmdAdhoc = InventoryCountingAddLineCommand.Create(DocEntry, CountingLine.ItemCode,
                         Quantity, CountingLine.BinAbs);
-                    var rslt = await FlurlSapClient.Call<InventoryCountingAddLineResponse>(
+                    var response = await FlurlSapClient.Call<InventoryCountingAddLineResponse>(
                         "api/Inventory/CountingAddLine", cmdAdhoc, false, true);
-                    if (rslt?.ResponseStatus == System.Net.HttpStatusCode.OK)
+                    if (response?.ResponseStatus == System.Net.HttpStatusCode.OK)
                     {
                         await Shell.Current.GoToAsync("..");
                     }
@@ -135,9 +135,9 @@ public partial class CountingItemPageModel : BaseViewModel
                     var cmd = InventoryCountingAddCommand.Create(DocEntry, CountingLine.ItemCode, Quantity,
                         CountingLine.BinAbs);
                     cmd.Barcode = ItemBarcode;
-                    var rslt = await FlurlSapClient.Call<InventoryCountingAddResponse>("api/Inventory/CountingAdd",
+                    var response = await FlurlSapClient.Call<InventoryCountingAddResponse>("api/Inventory/CountingAdd",
                         cmd, false, true);
-                    if (rslt?.ResponseStatus == System.Net.HttpStatusCode.OK)
+                    if (response?.ResponseStatus == System.Net.HttpStatusCode.OK)
                     {
                         await Shell.Current.GoToAsync("..");
                     }
@@ -172,9 +172,9 @@ public partial class CountingItemPageModel : BaseViewModel
 
                 while (true)
                 {
-                    var cmdItemSearch = ItemSearchScanQuery.Create(rawBarcode, SapObjectTypeEnum.InventoryCounting, DocEntry);
+                    var itemSearchQuery = ItemSearchScanQuery.Create(rawBarcode, SapObjectTypeEnum.InventoryCounting, DocEntry);
                     var response =
-                        await FlurlSapClient.Call<ItemSearchScanResponse>("api/Item/ItemSearchScan", cmdItemSearch, false, true);
+                        await FlurlSapClient.Call<ItemSearchScanResponse>("api/Item/ItemSearchScan", itemSearchQuery, false, true);
                     if (response != null && response.Value.HasValue())
                     {
                         if (response.Value.Equals(CountingLine.ItemCode))
@@ -296,27 +296,27 @@ public partial class CountingItemPageModel : BaseViewModel
         {
             var query = InventoryCountingLineQuery.Create(DocEntry, LineNum, Mode);
             query.Barcode = ItemBarcode;
-            var rsltCountingLine =
+            var lineResponse =
                 await FlurlSapClient.Call<InventoryCountingLineResponse>("api/Inventory/CountingLine", query, true, true);
-            if (rsltCountingLine is null)
+            if (lineResponse is null)
             {
                 return;
             }
             
-            if (rsltCountingLine.Value == null || rsltCountingLine.Value.ItemCode == null)
+            if (lineResponse.Value == null || lineResponse.Value.ItemCode == null)
             {
                 query = InventoryCountingLineQuery.Create(DocEntry, LineNum, Mode == 0 ? 1 : 0);
                 query.Barcode = ItemBarcode;
-                rsltCountingLine =
+                lineResponse =
                     await FlurlSapClient.Call<InventoryCountingLineResponse>("api/Inventory/CountingLine", query, true, true);
 
-                if (rsltCountingLine is null)
+                if (lineResponse is null)
                 {
                     return;
                 }
             }
 
-            CountingLine = _mapper.Map(rsltCountingLine.Value);
+            CountingLine = _mapper.Map(lineResponse.Value);
             Quantity = CountingLine.Qty;
             SelectBinVisible = CountingLine.Adhoc && CountingLine.HasBinLocation == "Y";
         }
@@ -329,13 +329,13 @@ public partial class CountingItemPageModel : BaseViewModel
     private async Task LoadBatchLines()
     {
         var query = InventoryCountingBatchLinesQuery.Create(DocEntry, LineNum);
-        var rslt = await FlurlSapClient.Call<InventoryCountingBatchLinesResponse>("api/Inventory/CountingBatchLines",
+        var response = await FlurlSapClient.Call<InventoryCountingBatchLinesResponse>("api/Inventory/CountingBatchLines",
             query, true, true);
-        if (rslt is not null)
+        if (response is not null)
         {
-            if (rslt.Values is not null)
+            if (response.Values is not null)
             {
-                CountingBatchLines = new ObservableCollection<CountingBatchLineDto>(rslt.Values);
+                CountingBatchLines = new ObservableCollection<CountingBatchLineDto>(response.Values);
             }
         }
     }
@@ -343,11 +343,11 @@ public partial class CountingItemPageModel : BaseViewModel
     private async Task LoadSerialLines()
     {
         var query = InventoryCountingSerialLinesQuery.Create(DocEntry, LineNum);
-        var rslt = await FlurlSapClient.Call<InventoryCountingSerialLinesResponse>(
+        var response = await FlurlSapClient.Call<InventoryCountingSerialLinesResponse>(
             "api/Inventory/CountingSerialLines", query, true, true);
-        if (rslt is not null)
+        if (response is not null)
         {
-            CountingSerialLines = new ObservableCollection<CountingSerialLineDto>(rslt.Values);
+            CountingSerialLines = new ObservableCollection<CountingSerialLineDto>(response.Values);
         }
     }
 

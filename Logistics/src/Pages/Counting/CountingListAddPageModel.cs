@@ -15,7 +15,7 @@ namespace Logistics.Pages.Counting
 {
     public partial class CountingListAddPageModel : BaseViewModel
     {
-        private LegacyMapper clm;
+        private LegacyMapper _mapper;
 
         [ObservableProperty]
         public ObservableCollection<WarehouseExtDto> warehouses;
@@ -38,7 +38,7 @@ namespace Logistics.Pages.Counting
                   translator,
                   barcodeService)
         {
-            clm = mapper;
+            _mapper = mapper;
             Warehouses = new ObservableCollection<WarehouseExtDto>();
             Remark = string.Empty;
         }
@@ -46,20 +46,20 @@ namespace Logistics.Pages.Counting
         protected override async Task<bool> RefreshData(
             OriginEnum origin)
         {
-            var req = await FlurlSapClient.Call<WarehouseResponse>(
+            var warehouseResponse = await FlurlSapClient.Call<WarehouseResponse>(
                 "api/Inventory/Warehouse",
                 WarehouseQuery.Create(false),
                 true,
                 true);
 
-            if (req == null || !req.IsOK)
+            if (warehouseResponse == null || !warehouseResponse.IsOK)
             {
                 return false;
             }
 
             Warehouses =
                 new ObservableCollection<WarehouseExtDto>(
-                    clm.Map(req.Values));
+                    _mapper.Map(warehouseResponse.Values));
 
             await Microsoft.Maui.Controls.Application.Current.Dispatcher.DispatchAsync(() =>
             {

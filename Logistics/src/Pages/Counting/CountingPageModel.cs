@@ -165,9 +165,9 @@ public partial class CountingPageModel : BaseViewModel
 
         if (string.IsNullOrEmpty(itemCode))
         {
-            var (itemExistsResponse, foundItemCode) = await CheckIfItemExistsInSystem(barcode);
+            var (itemExists, foundItemCode) = await CheckIfItemExistsInSystem(barcode);
             itemCode = foundItemCode;
-            if (!itemExistsResponse)
+            if (!itemExists)
             {
                 await Shell.Current.DisplayAlert(
                     Translator.GetTranslation("UnknownBarcode"), 
@@ -270,18 +270,18 @@ public partial class CountingPageModel : BaseViewModel
 
     private ObservableCollection<CountingLineGroupExtDto> Transform2CountingLineGroup(int countingListId, List<CountingLineDto> countingLines)
     {
-        var countingLine = _mapper.Map(countingLines);
-        var ret = new List<CountingLineGroupExtDto>();
+        var mappedLines = _mapper.Map(countingLines);
+        var groups = new List<CountingLineGroupExtDto>();
 
         var binCode = string.Empty;
         CountingLineGroupExtDto? group = null;
-        foreach (var line in countingLine)
+        foreach (var line in mappedLines)
         {
             line.CountingListId = countingListId;
             if (group == null || line.BinCode != binCode)
             {
                 if (group != null)
-                    ret.Add(group);
+                    groups.Add(group);
                 group = new CountingLineGroupExtDto()
                 {
                     WhsCode = "Lagerplatz: " + line.BinCode
@@ -293,9 +293,9 @@ public partial class CountingPageModel : BaseViewModel
         }
 
         if (group != null)
-            ret.Add(group);
+            groups.Add(group);
 
-        return new ObservableCollection<CountingLineGroupExtDto>(ret);
+        return new ObservableCollection<CountingLineGroupExtDto>(groups);
     }
 
     public record CountingLineGroupWithMode(
@@ -304,7 +304,7 @@ public partial class CountingPageModel : BaseViewModel
     );
 
     public int CountedLinesCount => 
-        AllCountingLines.Count(x => x.Mode == 1);
+        AllCountingLines.Count(x => x.Mode == (int)CountingMode.Counted);
     
     // A barcode alapján megkeresi a sort
     private CountingLineExtDto? LookupBarcode(string barcode)
@@ -330,8 +330,8 @@ public partial class CountingPageModel : BaseViewModel
         if (itemSearchResponse is null || itemSearchResponse.Items.Count <= 0)
             return (false, itemCode);
 
-        var itemList = itemSearchResponse.Items.FirstOrDefault();
-        itemCode = itemList?.ItemCode ?? string.Empty;
+        var firstItem = itemSearchResponse.Items.FirstOrDefault();
+        itemCode = firstItem?.ItemCode ?? string.Empty;
 
         return (!string.IsNullOrEmpty(itemCode), itemCode);
     }
@@ -378,31 +378,27 @@ public partial class CountingPageModel : BaseViewModel
         }
 
         // In all other cases ask the user
-        var addNewLine = await PromptToAddNewCountingLine(barcode);
-        
-        return addNewLine;
+        return await PromptToAddNewCountingLine(barcode);
     }
 
     private async Task<bool> PromptToAddNewCountingLine(string barcode)
     {
-        var response = await Shell.Current.DisplayAlert(
+        return await Shell.Current.DisplayAlert(
             Translator.GetTranslation("UnknownBarcode"),
             string.Format(Translator.GetTranslation("CountingListCreateOrChooseItem"), barcode),
             Translator.GetTranslation("CountingListCreateItem"),
             Translator.GetTranslation("CountingListChooseItem")
         );
-        return response;
     }
 
     private async Task<bool> PromptToMoveItem(string docNum)
     {
-        var response = await Shell.Current.DisplayAlert(
+        return await Shell.Current.DisplayAlert(
             Translator.GetTranslation("ItemAlreadyInCountingList"),
             string.Format(Translator.GetTranslation("ItemAlreadyInCountingListDesc"), docNum),
             Translator.GetTranslation("Yes"),
             Translator.GetTranslation("No")
         );
-        return response;
     }
     
     [RelayCommand]

@@ -32,13 +32,13 @@ public partial class CountingsPageModel : BaseViewModel
     {
         AdHocEnabled = Preferences.Get("__adHocInventurEnabled", false);
 
-        InventoryCountingListsQuery q = InventoryCountingListsQuery.Create();
+        InventoryCountingListsQuery query = InventoryCountingListsQuery.Create();
 
-        var res = await FlurlSapClient.Call<InventoryCountingListsResponse>("api/Inventory/CountingLists", q, true, true);
-        if (null == res)
+        var response = await FlurlSapClient.Call<InventoryCountingListsResponse>("api/Inventory/CountingLists", query, true, true);
+        if (null == response)
             return false;
 
-        CountingList = new ObservableCollection<CountingListExtDto>(_mapper.Map(res.Values));
+        CountingList = new ObservableCollection<CountingListExtDto>(_mapper.Map(response.Values));
 
         return true;
     }
