@@ -63,7 +63,7 @@ namespace Logistics.Pages.GoodsReceipt
         }
         public string Selection
         {
-            set { ViewModel.Selection = (string)value; }
+            set { ViewModel.Selection = value; }
         }
 
         protected override void OnAppearing()

@@ -228,7 +228,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 					return;
 
 				var command = GoodsReceiptLineCountCommand.Create(OrderItem.ItemCode!, Quantity.GetValueOrDefault(), OrderItem.CountMode, OrderItem.PosNumber, 
-                    OrderItem.DocEntry, OrderItem.ObjType, Convert.ToInt32(OrderItem.BinAbs), OrderItem.BinPosNumber, 
+                    OrderItem.DocEntry, OrderItem.ObjType, OrderItem.BinAbs, OrderItem.BinPosNumber, 
                     OrderItem.DraftPosNumber, OrderItem.DraftEntry, SelectedSourceWarehouse!.WhsCode, OrderItem.MeasureUnitCode);
 
                 var response = await FlurlSapClient.Call<GoodsReceiptLineCountResponse>("api/GoodsReceipt/LineCount", command);
@@ -269,16 +269,15 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
             {
                 GS1.AnalyzeScan(scan);
                 var rawBarcode       = GS1.GetRawScan();
-                var parsedBarcode    = OrderItem.GS1Relevance == "Y" ? GS1.GetScan("01|241", (string?)null) : null;
+                var parsedBarcode    = OrderItem.GS1Relevance == "Y" ? GS1.GetScan("01|241") : null;
 
                 while (true)
                 {
                     var itemSearchScanResponse = await FlurlSapClient.Call<ItemSearchScanResponse>("api/Item/ItemSearchScan", ItemSearchScanQuery.Create(rawBarcode, SapObjectType, OrderItem.DocEntry, true));
-                    var responseItem           = itemSearchScanResponse;
 
-                    if (responseItem is not null && responseItem.Value.HasValue())
+                    if (itemSearchScanResponse is not null && itemSearchScanResponse.Value.HasValue())
                     {
-                        if (!responseItem.Value.Equals(OrderItem.ItemCode)) 
+                        if (!itemSearchScanResponse.Value.Equals(OrderItem.ItemCode)) 
 							return;
 
                         Quantity += 1;
@@ -313,7 +312,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
                     {
                         batchNumberDetail = new ItemBatchNumberDetail()
                         {
-                            BatchNumber     = GS1.GetScan("10", (string?)null),
+                            BatchNumber     = GS1.GetScan("10"),
                             Quantity        = GS1.GetScan("37", 0d),
                             ExpirationDate  = GS1.GetScan("17|15", (DateTime?)null), // this is a set yymmdd|yymm00|000000, and yymm00 is the last day of the month
                             ManufacturDate  = GS1.GetScan("11", (DateTime?)null)
@@ -322,13 +321,13 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 
                     while (true) 
                     {
-                        qty = await ((Shell.Current as Page)!).DisplayPromptAsync(batchNumberDetail.BatchNumber ?? "", Translator.GetTranslation("HowManyLots"), "OK", "Cancel", initialValue: (OrderItem.OrderedQty - OrderItem.CountedQty).ToString(), maxLength: 4, keyboard: Keyboard.Numeric);
+                        qty = await Shell.Current.DisplayPromptAsync(batchNumberDetail.BatchNumber ?? "", Translator.GetTranslation("HowManyLots"), "OK", "Cancel", initialValue: (OrderItem.OrderedQty - OrderItem.CountedQty).ToString(), maxLength: 4, keyboard: Keyboard.Numeric);
 
 						if (string.IsNullOrEmpty(qty))
 							return;
 
                         if (qty == "0")
-                           await ((Shell.Current as Page)!).DisplayAlert(Translator.GetTranslation("InvalidQuantity"), Translator.GetTranslation("InvalidQuantityDesc"), "OK");
+                           await Shell.Current.DisplayAlert(Translator.GetTranslation("InvalidQuantity"), Translator.GetTranslation("InvalidQuantityDesc"), "OK");
                         else
                             break;
                     }
@@ -351,11 +350,11 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
                     {
                         serialNumberDetail = new ItemSerialNumberDetail()
                         {
-                            SerialNumber               = GS1.GetScan("21|240", (string?)null),
+                            SerialNumber               = GS1.GetScan("21|240"),
                             ExpirationDate             = GS1.GetScan("17|15", (DateTime?)null), // this is a set yymmdd|yymm00|000000, and yymm00 is the last day of the month
                             InDate                     = GS1.GetScan("13", (DateTime?)null), // date of packaging
-                            LotNumber                  = GS1.GetScan("10", (string?)null),
-                            ManufacturerSerialNumber   = GS1.GetScan("00", (string?)null), // this is the serial number given by the manufacturer, logistic identifier
+                            LotNumber                  = GS1.GetScan("10"),
+                            ManufacturerSerialNumber   = GS1.GetScan("00"), // this is the serial number given by the manufacturer, logistic identifier
                             ManufacturDate             = GS1.GetScan("11", (DateTime?)null)
                         };
                     }
@@ -387,7 +386,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
         }
         catch (Exception ex)
         {
-            await ((Shell.Current as Page)!).DisplayAlert("Error", ex.Message, "OK");
+            await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
         }
     }
     
@@ -406,7 +405,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
 
 			var goodsReceiptsMode = CountMode == CountMode.CountInMultipleSteps ? GoodsReceiptsMode.OpenRows : GoodsReceiptsMode.AllRows;
 
-            var query = GoodsReceiptItemDetailQuery.Create(ItemCode!, DocEntry, PosNumber, goodsReceiptsMode, SapObjectType, Convert.ToInt32(BinAbs),
+            var query = GoodsReceiptItemDetailQuery.Create(ItemCode!, DocEntry, PosNumber, goodsReceiptsMode, SapObjectType, BinAbs,
                                                             DraftPosNumber, DraftEntry, ignoreRawBarcode ? string.Empty : RawBarcode!);
 
             if (!string.IsNullOrEmpty(unitOfMeasureCode))
@@ -437,7 +436,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
         }
         catch (Exception ex)
         {
-            await ((Shell.Current as Page)!).DisplayAlert("Error", ex.Message, "OK");
+            await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
         }
     }
 
@@ -535,8 +534,7 @@ public partial class GoodsReceiptDetailPageModel : BaseViewModel
     private async Task<ItemMeasureUnitDto?> ShowUnitSelectionPopup(ItemMeasureUnitDto[] unitOptions)
     {
         var selectedOption = unitOptions.FirstOrDefault(u=>u.UomCode == OrderItem.MeasureUnitCode);
-        var selectedUnit = await DialogService.DisplayRadioButtonPromptAsync(Translator.GetTranslation("UnitOfMeasureSelection"), unitOptions, selectedOption, "Ok", Translator.GetTranslation("Cancel"), "UomName");
-        return selectedUnit;
+        return await DialogService.DisplayRadioButtonPromptAsync(Translator.GetTranslation("UnitOfMeasureSelection"), unitOptions, selectedOption, "Ok", Translator.GetTranslation("Cancel"), "UomName");
     }
 
     private void UpdateUnitOfMeasureSelectionEnabled()

@@ -140,8 +140,8 @@ namespace Logistics.Pages.GoodsReceipt
 
                 var items = _mapper.Map(response.Values);
                 bool showQuantity = !Preferences.Get("__hideQuantities", false);
-                string location = string.Empty;
-                OrderItemGroupExtDto g = null;
+                string lastWarehouse = string.Empty;
+                OrderItemGroupExtDto currentGroup = null;
 
                 foreach (var item in items)
                 {
@@ -152,29 +152,29 @@ namespace Logistics.Pages.GoodsReceipt
                     // Groups are built only from consecutive lines, so this relies on the server
                     // returning lines sorted by location. A location that appears twice apart
                     // gives two headers.
-                    if (item.WarehouseFormated != location)
+                    if (item.WarehouseFormated != lastWarehouse)
                     {
                         // Empty location means no group is open yet.
-                        if (location != string.Empty)
+                        if (lastWarehouse != string.Empty)
                         {
-                            result.Add(g);
+                            result.Add(currentGroup);
                         }
 
                         // Only the header text is replaced. Grouping still compares
                         // WarehouseFormated.
                         var warehouseNameFormatted = string.IsNullOrEmpty(item.Warehouse) ? Translator.GetTranslation("NoBinLocationDefined") : item.WarehouseFormated;
-                        g = new OrderItemGroupExtDto(warehouseNameFormatted, []);
-                        location = item.WarehouseFormated;
+                        currentGroup = new OrderItemGroupExtDto(warehouseNameFormatted, []);
+                        lastWarehouse = item.WarehouseFormated;
                     }
 
-                    g.Add(item);
+                    currentGroup.Add(item);
                 }
 
                 // Flushes the last open group. With no lines there is none and the result stays
                 // empty.
-                if (location != string.Empty)
+                if (lastWarehouse != string.Empty)
                 {
-                    result.Add(g);
+                    result.Add(currentGroup);
                 }
             }
             catch (Exception ex)
@@ -203,8 +203,8 @@ namespace Logistics.Pages.GoodsReceipt
         public async Task SaveAll()
         {
             // Needs a successful RefreshData first, because GoodsReceipt supplies the draft entry.
-            var query = GoodsReceiptLineCountAllCommand.Create(DocEntry, SapObjectType, GoodsReceipt.DraftEntry);
-            if (await FlurlSapClient.Call<GoodsReceiptLineCountAllResponse>("api/GoodsReceipt/LineCountAll", query, false) is GoodsReceiptLineCountAllResponse response
+            var command = GoodsReceiptLineCountAllCommand.Create(DocEntry, SapObjectType, GoodsReceipt.DraftEntry);
+            if (await FlurlSapClient.Call<GoodsReceiptLineCountAllResponse>("api/GoodsReceipt/LineCountAll", command, false) is GoodsReceiptLineCountAllResponse response
                 && response?.ResponseStatus == System.Net.HttpStatusCode.OK)
             {
                 // Reloads only on HTTP 200. On any other result the screen keeps showing the old
@@ -220,8 +220,8 @@ namespace Logistics.Pages.GoodsReceipt
             if (confirm)
             {
                 // Runs only after the user confirms, because it discards the counts on the draft.
-                var query = GoodsReceiptResetCommand.Create(DocEntry, SapObjectType, GoodsReceipt.DraftEntry);
-                if (await FlurlSapClient.Call<GoodsReceiptResetResponse>("api/GoodsReceipt/Reset", query, false) is GoodsReceiptResetResponse response
+                var command = GoodsReceiptResetCommand.Create(DocEntry, SapObjectType, GoodsReceipt.DraftEntry);
+                if (await FlurlSapClient.Call<GoodsReceiptResetResponse>("api/GoodsReceipt/Reset", command, false) is GoodsReceiptResetResponse response
                    && response?.ResponseStatus == System.Net.HttpStatusCode.OK)
                 {
                     await RefreshData(OriginEnum.UserInteraction);
@@ -235,8 +235,8 @@ namespace Logistics.Pages.GoodsReceipt
 
             if (confirm)
             {
-                var query = GoodsReceiptCreateCommand.Create(DocEntry, GoodsReceipt.DraftEntry, SapObjectType);
-                if (await FlurlSapClient.Call<GoodsReceiptCreateResponse>("api/GoodsReceipt/Create", query, false) is GoodsReceiptCreateResponse response
+                var command = GoodsReceiptCreateCommand.Create(DocEntry, GoodsReceipt.DraftEntry, SapObjectType);
+                if (await FlurlSapClient.Call<GoodsReceiptCreateResponse>("api/GoodsReceipt/Create", command, false) is GoodsReceiptCreateResponse response
                   && response?.ResponseStatus == System.Net.HttpStatusCode.OK)
                 {
                     // Leaves the page only after the server accepts the posting. On failure the
