@@ -425,10 +425,8 @@ public partial class PicklistDetailPageModel : BaseViewModel
             QuantityColSpan = 1;
             await Task.Delay(250);
 
-            var o = Packages?.FirstOrDefault(w => w.PackageNum == OrderItem.PackageNum) ??
+            SelectedPackage = Packages?.FirstOrDefault(w => w.PackageNum == OrderItem.PackageNum) ??
                     Packages?.LastOrDefault();
-
-            SelectedPackage = o;
         }
         else
         {
@@ -482,10 +480,10 @@ public partial class PicklistDetailPageModel : BaseViewModel
                     .SetSlidingExpiration(TimeSpan.FromMinutes(3));
                 _memoryCache.Set(cacheName, cached, cacheEntryOptions);
                 // nem volt cache-elve
-                PopupPage PopupPage = new PopupPage(Translator.GetTranslation("Information"),
+                var popup = new PopupPage(Translator.GetTranslation("Information"),
                     Translator.GetTranslation("PickingItemHint"),
                     OrderItem.PickRemarks, Translator.GetTranslation("OK"), null, PopupPage.ColorStyleEnum.LornedexBlue);
-                await Application.Current.MainPage.ShowPopupAsync<PopupResultEnum>(PopupPage);
+                await Application.Current.MainPage.ShowPopupAsync<PopupResultEnum>(popup);
             }
         }
     }
@@ -600,13 +598,11 @@ public partial class PicklistDetailPageModel : BaseViewModel
     private async Task<ItemMeasureUnitDto?> ShowUnitSelectionPopup(ItemMeasureUnitDto[] unitOptions)
     {
         var defaultUnit = unitOptions.FirstOrDefault(u => u.UomCode == OrderItem.MeasureUnitCode);
-        var selectedMeasureUnit =
-                await DialogService.DisplayRadioButtonPromptAsync(
+        return await DialogService.DisplayRadioButtonPromptAsync(
                     Translator.GetTranslation("UnitOfMeasureSelection"),
                     unitOptions, defaultUnit,
                     "Ok", Translator.GetTranslation("Cancel"),
                     "UomName");
-        return selectedMeasureUnit;
     }
 
     private void UpdateUnitOfMeasureSelectionEnabled()

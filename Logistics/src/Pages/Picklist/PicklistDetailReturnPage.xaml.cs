@@ -170,17 +170,17 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
             return;
 
 
-        var sndr = (CollectionView) sender;
+        var collectionView = (CollectionView) sender;
 
         Application.Current.Dispatcher.Dispatch(async () =>
         {
-            if ((Object) e.CurrentSelection[0] is PicklistBatchLineDto item)
+            if (e.CurrentSelection[0] is PicklistBatchLineDto item)
             {
                 await ViewModel.BatchButtonPressed(item);
             }
         });
 
-        sndr.SelectedItem = null;
+        collectionView.SelectedItem = null;
     }
 
     private void OnSerialSelectionChanged(object sender,
@@ -190,17 +190,17 @@ public partial class PicklistDetailReturnPage : BaseContentPage<PicklistDetailRe
             return;
 
 
-        var sndr = (CollectionView) sender;
+        var collectionView = (CollectionView) sender;
 
         Application.Current.Dispatcher.Dispatch(async () =>
         {
-            if ((Object) e.CurrentSelection[0] is PicklistSerialLineDto item)
+            if (e.CurrentSelection[0] is PicklistSerialLineDto item)
             {
                 await ViewModel.SerialButtonPressed(item);
             }
         });
 
-        sndr.SelectedItem = null;
+        collectionView.SelectedItem = null;
     }
 
     private void OnPickerChanged(object sender, object e)

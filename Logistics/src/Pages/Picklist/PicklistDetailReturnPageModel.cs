@@ -340,8 +340,8 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
 
                             while (true)
                             {
-                                var itemBatchQuery = ItemBySerialQuery.Create(ItemCode, rawBarcode, false, false, true, -1, 0);
-                                var itemSerialResponse = await FlurlSapClient.Call<ItemSerialResponse>("api/Item/ItemBySerial", itemBatchQuery, true);
+                                var itemSerialQuery = ItemBySerialQuery.Create(ItemCode, rawBarcode, false, false, true, -1, 0);
+                                var itemSerialResponse = await FlurlSapClient.Call<ItemSerialResponse>("api/Item/ItemBySerial", itemSerialQuery, true);
 
                                 if (itemSerialResponse != null && !string.IsNullOrEmpty(itemSerialResponse.Value?.SerialNumber))
                                 {
@@ -395,9 +395,9 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
     private async Task LoadHeaderData()
     {
         // Fills the header data
-        var command = PicklistItemDetailQuery.Create(ItemCode, PosNumber, DocEntry, GoodsReceiptsMode.OpenGoodsReceipts, SapObjectType, RawBarcode, PicklistEntry);
+        var query = PicklistItemDetailQuery.Create(ItemCode, PosNumber, DocEntry, GoodsReceiptsMode.OpenGoodsReceipts, SapObjectType, RawBarcode, PicklistEntry);
 
-        var response = await FlurlSapClient.Call<PicklistItemDetailResponse>("api/Picklist/ItemDetail", command, true);
+        var response = await FlurlSapClient.Call<PicklistItemDetailResponse>("api/Picklist/ItemDetail", query, true);
 
         if (response == null)
         {
@@ -471,9 +471,9 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
     }
     private async Task LoadPackages()
     {
-        var command = PicklistPackageListQuery.Create(OrderItem.DocEntry, OrderItem.ObjType, OrderItem.DraftEntry);
+        var query = PicklistPackageListQuery.Create(OrderItem.DocEntry, OrderItem.ObjType, OrderItem.DraftEntry);
 
-        var response = await FlurlSapClient.Call<PicklistPackageListResponse>("api/Picklist/PackageList", command, true);
+        var response = await FlurlSapClient.Call<PicklistPackageListResponse>("api/Picklist/PackageList", query, true);
 
         if (response == null)
         {
@@ -492,8 +492,8 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
     /// </summary>
     private async Task LoadBatchLines()
     {
-        var command = PicklistBatchLinesQuery.Create(OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, true, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, OrderItem.PicklistEntry);
-        var response = await FlurlSapClient.Call<PicklistBatchLinesResponse>("api/Picklist/BatchLines", command, true);
+        var query = PicklistBatchLinesQuery.Create(OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, true, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.MeasureUnitCode, OrderItem.PicklistEntry);
+        var response = await FlurlSapClient.Call<PicklistBatchLinesResponse>("api/Picklist/BatchLines", query, true);
         response?.Values.ForEach(value => value.Quantity = -value.Quantity);
         PicklistBatchLines = response == null ? new ObservableCollection<PicklistBatchLineDto>() : new ObservableCollection<PicklistBatchLineDto>(response.Values);
     }
@@ -503,8 +503,8 @@ public partial class PicklistDetailReturnPageModel : BaseViewModel
     /// </summary>
     private async Task LoadSerialLines()
     {
-        var command = PicklistSerialLinesQuery.Create(OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, false, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.PicklistEntry);
-        var response = await FlurlSapClient.Call<PicklistSerialLinesResponse>("api/Picklist/SerialLines", command, true);
+        var query = PicklistSerialLinesQuery.Create(OrderItem.PosNumber, OrderItem.DocEntry, OrderItem.ObjType, false, OrderItem.DraftPosNumber, OrderItem.DraftEntry, OrderItem.PicklistEntry);
+        var response = await FlurlSapClient.Call<PicklistSerialLinesResponse>("api/Picklist/SerialLines", query, true);
         PicklistSerialLines = response == null ? new ObservableCollection<PicklistSerialLineDto>() : new ObservableCollection<PicklistSerialLineDto>(response.Values);
     }
 

@@ -146,14 +146,14 @@ namespace Logistics.Pages.Picklist
                         // A scan value like "CODE|3" carries a line index after the pipe; without
                         // one the index is -1. A non-numeric segment makes int.Parse throw, which
                         // ends up in the error alert below.
-                        var parts2 = scan.RawValue.Split('|');
-                        var index = parts2.GetUpperBound(0) > 0 ? int.Parse(parts2[1]) : -1;
+                        var scanParts = scan.RawValue.Split('|');
+                        var index = scanParts.GetUpperBound(0) > 0 ? int.Parse(scanParts[1]) : -1;
 
-                        var query2 = PicklistItemDetailQuery.Create(response.Value, index, DocEntry, PickMode == PickMode.Ship ? GoodsReceiptsMode.Cancel : GoodsReceiptsMode.Add, SapObjectType, rawBarcode, PicklistEntry);
-                        var response2 = await FlurlSapClient.Call<PicklistItemDetailResponse>("api/Picklist/ItemDetail", query2, true, true);
+                        var itemDetailQuery = PicklistItemDetailQuery.Create(response.Value, index, DocEntry, PickMode == PickMode.Ship ? GoodsReceiptsMode.Cancel : GoodsReceiptsMode.Add, SapObjectType, rawBarcode, PicklistEntry);
+                        var itemDetailResponse = await FlurlSapClient.Call<PicklistItemDetailResponse>("api/Picklist/ItemDetail", itemDetailQuery, true, true);
                         // If the item exists but has no matching line in this document, the scan
                         // ends here and adding a new item is not offered.
-                        if (response2 == null || response2.Value == null)
+                        if (itemDetailResponse == null || itemDetailResponse.Value == null)
                         {
                             bool scanningPicklist = Preferences.Get("__itemScanningPicklistOnly", false);
                             if (scanningPicklist)
@@ -167,13 +167,13 @@ namespace Logistics.Pages.Picklist
                                 return;
                             }
                         }
-                        else if (response2.Value.Quantity >= 0)
+                        else if (itemDetailResponse.Value.Quantity >= 0)
                         {
-                            await Shell.Current.GoToEncodedAsync($"{nameof(PicklistDetailPage)}?docEntry={DocEntry}&objType={SapObjectType}&itemcode={response2.Value.ItemCode}&pos={response2.Value.PosNumber}&pickMode={PickMode}&rawBarcode={rawBarcode}&measureUnitCode={response2.Value.MeasureUnitCode}&picklistEntry={PicklistEntry}");
+                            await Shell.Current.GoToEncodedAsync($"{nameof(PicklistDetailPage)}?docEntry={DocEntry}&objType={SapObjectType}&itemcode={itemDetailResponse.Value.ItemCode}&pos={itemDetailResponse.Value.PosNumber}&pickMode={PickMode}&rawBarcode={rawBarcode}&measureUnitCode={itemDetailResponse.Value.MeasureUnitCode}&picklistEntry={PicklistEntry}");
                         }
                         else
                         {
-                            await Shell.Current.GoToEncodedAsync($"{nameof(PicklistDetailReturnPage)}?docEntry={DocEntry}&objType={SapObjectType}&itemcode={response2.Value.ItemCode}&pos={response2.Value.PosNumber}&pickMode={PickMode}&rawBarcode={rawBarcode}&measureUnitCode={response2.Value.MeasureUnitCode}&picklistEntry={PicklistEntry}");
+                            await Shell.Current.GoToEncodedAsync($"{nameof(PicklistDetailReturnPage)}?docEntry={DocEntry}&objType={SapObjectType}&itemcode={itemDetailResponse.Value.ItemCode}&pos={itemDetailResponse.Value.PosNumber}&pickMode={PickMode}&rawBarcode={rawBarcode}&measureUnitCode={itemDetailResponse.Value.MeasureUnitCode}&picklistEntry={PicklistEntry}");
                         }
 
                         return;
@@ -208,7 +208,7 @@ namespace Logistics.Pages.Picklist
 
         private async Task<ObservableCollection<PicklistItemGroupExtDto>> LoadItemsAndTransform()
         {
-            List<PicklistItemGroupExtDto> picklistItems = new List<PicklistItemGroupExtDto>();
+            List<PicklistItemGroupExtDto> groups = new List<PicklistItemGroupExtDto>();
             try
             {
                 // The outbound view asks for lines in Cancel mode and every other mode asks in Add
@@ -234,7 +234,7 @@ namespace Logistics.Pages.Picklist
                     {
                         // The first group has nothing before it to close. A group is added only
                         // when the next warehouse starts or after the loop ends.
-                        if (lastWarehouse != string.Empty) picklistItems.Add(currentGroup);
+                        if (lastWarehouse != string.Empty) groups.Add(currentGroup);
 
                         // Items without a warehouse are grouped under a fixed German caption.
                         var warehouse = string.IsNullOrEmpty(picklistItem.Warehouse) ? "Kein Lagerort definiert" : picklistItem.WarehouseFormated;
@@ -243,13 +243,13 @@ namespace Logistics.Pages.Picklist
                     }
                     currentGroup.Add(picklistItem);
                 }
-                if (lastWarehouse != string.Empty) picklistItems.Add(currentGroup);
+                if (lastWarehouse != string.Empty) groups.Add(currentGroup);
             }
             catch (Exception ex)
             {
                 await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
             }
-            return new ObservableCollection<PicklistItemGroupExtDto>(picklistItems);
+            return new ObservableCollection<PicklistItemGroupExtDto>(groups);
         }
 
         internal async Task OnTabChanged(object selectedPosition)
@@ -321,8 +321,8 @@ namespace Logistics.Pages.Picklist
             if (package == null) return;
 
             var command = PicklistPackageCreateCommand.Create(Picklist.DocEntry, package.PackageCode, 0, "", PackageEditMode.Allow, Picklist.ObjType, 0, Picklist.DraftEntry);
-            var response2 = await FlurlSapClient.Call<PicklistPackageCreateResponse>("api/Picklist/PackageCreate", command, false, true);
-            if (response2?.ResponseStatus == System.Net.HttpStatusCode.OK)
+            var packageCreateResponse = await FlurlSapClient.Call<PicklistPackageCreateResponse>("api/Picklist/PackageCreate", command, false, true);
+            if (packageCreateResponse?.ResponseStatus == System.Net.HttpStatusCode.OK)
             {
                 // When this is the first package, the header is reloaded before the packages so
                 // that LoadPackages uses fresh header values such as DraftEntry.
@@ -401,8 +401,8 @@ namespace Logistics.Pages.Picklist
         {
             // Counts every line without asking for confirmation. The view refreshes only on an OK
             // status.
-            var query = PicklistLineCountAllCommand.Create(DocEntry, SapObjectType, Picklist.DraftEntry, PicklistEntry);
-            var response = await FlurlSapClient.Call<PicklistLineCountAllResponse>("api/Picklist/LineCountAll", query, false, true);
+            var command = PicklistLineCountAllCommand.Create(DocEntry, SapObjectType, Picklist.DraftEntry, PicklistEntry);
+            var response = await FlurlSapClient.Call<PicklistLineCountAllResponse>("api/Picklist/LineCountAll", command, false, true);
             if (response?.ResponseStatus == System.Net.HttpStatusCode.OK)
             {
                 await RefreshData(OriginEnum.UserInteraction);
