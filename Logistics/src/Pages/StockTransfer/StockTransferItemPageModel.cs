@@ -31,11 +31,11 @@ public partial class StockTransferItemPageModel : BaseViewModel
     public bool itemSerial;
     [ObservableProperty]
     public string actionButtonDesc = null!;
-    private readonly LegacyMapper ati;
+    private readonly LegacyMapper _mapper;
 
     public StockTransferItemPageModel(FlurlBrabevoClient flurlClientBrabevo, FlurlSapClient flurlClientSap, LegacyMapper mapper, ITranslator translator, IBarcodeService barcodeService) : base(flurlClientBrabevo, flurlClientSap, translator, barcodeService)
     {
-        ati = mapper;
+        _mapper = mapper;
 
         ItemClassic = true;
     }
@@ -172,16 +172,16 @@ public partial class StockTransferItemPageModel : BaseViewModel
                     if (string.IsNullOrEmpty(result))
                         continue;
 
-                    int iq = int.Parse(result);
+                    int lotQuantity = int.Parse(result);
 
-                    var command = StockTransactionLineSerialBatchAddCommand.Create(DocEntry, LineNum, iq, batch, StockTransferEnum.StockTransferDraft, PickMode.RemoveSingleItem);
+                    var command = StockTransactionLineSerialBatchAddCommand.Create(DocEntry, LineNum, lotQuantity, batch, StockTransferEnum.StockTransferDraft, PickMode.RemoveSingleItem);
 
                     await FlurlSapClient.Call<StockTransactionLineSerialBatchAddResponse>("api/StockTransaction/LineAddSerialBatch", command, false, true);
                 }
 
                 if (Item.ManagementMethod == ManagementMethodEnum.Serial)
                 {
-                    var batch = GS1.GetScan("21|240", rawBarcode);
+                    var serial = GS1.GetScan("21|240", rawBarcode);
 
                     ItemSerialResponse response;
 
@@ -192,10 +192,10 @@ public partial class StockTransferItemPageModel : BaseViewModel
                         if (response != null && !string.IsNullOrEmpty(response.Value?.SerialNumber))
                             break;
 
-                        if (string.IsNullOrEmpty(batch) || batch == rawBarcode)
+                        if (string.IsNullOrEmpty(serial) || serial == rawBarcode)
                             break;
 
-                        rawBarcode = batch;
+                        rawBarcode = serial;
                     }
 
                     if (response == null || string.IsNullOrEmpty(response.Value?.SerialNumber))
@@ -241,7 +241,7 @@ public partial class StockTransferItemPageModel : BaseViewModel
         if (response == null)
             return;
 
-        Item = ati.Map(response.Value);
+        Item = _mapper.Map(response.Value);
 
         if (Item.OnHand < Item.Quantity)
             Quantity = Item.OnHand;

@@ -58,21 +58,21 @@ namespace Logistics.Pages.StockTransfer
         {
             if (!string.IsNullOrEmpty(Selection))
             {
-                var req = ItemQuery.Create(Selection, false, GoodsDistributionStrategyEnum.OriginOnly, "");
+                var itemQuery = ItemQuery.Create(Selection, false, GoodsDistributionStrategyEnum.OriginOnly, "");
 
-                var dataRes = await FlurlSapClient.Call<ItemResponse>("api/Item/ItemByCode", req);
+                var itemResponse = await FlurlSapClient.Call<ItemResponse>("api/Item/ItemByCode", itemQuery);
 
-                if (dataRes == null)
+                if (itemResponse == null)
                 {
                     return false;
                 }
 
-                if (dataRes.IsOK && dataRes.Item != null)
+                if (itemResponse.IsOK && itemResponse.Item != null)
                 {
                     // Only Ident-managed items ask for a quantity; every other item is added with
                     // quantity 1.
                     var quantity = 1;
-                    var item = _mapper.Map(dataRes.Item);
+                    var item = _mapper.Map(itemResponse.Item);
 
                     // Runs before the quantity prompt, so the unit is chosen first.
                     var uom = await _measureUnitSelectionService.GetAndSelectMeasureUnit(item.ItemCode);
@@ -96,18 +96,18 @@ namespace Logistics.Pages.StockTransfer
                         MeasureUnit = uom?.UomEntry ?? -1
                     };
 
-                    var reqData = StockTransactionLineAddCommand.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, line, StockTransferEnum.Create, PickMode.Inventory);
+                    var lineAddCommand = StockTransactionLineAddCommand.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, line, StockTransferEnum.Create, PickMode.Inventory);
 
-                    var insRes = await FlurlSapClient.Call<StockTransactionLineAddResponse>("api/StockTransaction/LineAdd", reqData);
+                    var addResponse = await FlurlSapClient.Call<StockTransactionLineAddResponse>("api/StockTransaction/LineAdd", lineAddCommand);
 
-                    if (insRes?.ResponseStatus == HttpStatusCode.OK)
+                    if (addResponse?.ResponseStatus == HttpStatusCode.OK)
                     {
                         // Serial and batch lines need further detail, so they open the line page
                         // using the DocEntry and LineNum the server returned. This returns before
                         // LoadHeaderData runs.
                         if (item.ManagementMethod == ManagementMethodEnum.Serial || item.ManagementMethod == ManagementMethodEnum.Batch)
                         {
-                            await Shell.Current.GoToAsync($"{nameof(Pages.StockTransfer.StockTransferItemPage)}?docEntry={insRes.DocEntry}&lineNum={insRes.LineNum}");
+                            await Shell.Current.GoToAsync($"{nameof(Pages.StockTransfer.StockTransferItemPage)}?docEntry={addResponse.DocEntry}&lineNum={addResponse.LineNum}");
                             return true;
                         }
                     }
@@ -165,9 +165,9 @@ namespace Logistics.Pages.StockTransfer
             {
                 var req = StockTransactionRemoveCommand.Create(SelectedSourceWarehouse.WhsCode, selectedTargetWarehouse.WhsCode, StockTransferEnum.Create);
 
-                var insRes = await FlurlSapClient.Call<StockTransactionLineRemoveResponse>("api/StockTransaction/Remove", req);
+                var removeResponse = await FlurlSapClient.Call<StockTransactionLineRemoveResponse>("api/StockTransaction/Remove", req);
 
-                if (insRes?.ResponseStatus == HttpStatusCode.OK)
+                if (removeResponse?.ResponseStatus == HttpStatusCode.OK)
                 {
                     await LoadHeaderData();
                 }
@@ -253,15 +253,13 @@ namespace Logistics.Pages.StockTransfer
         {
             // unitOptions must not be empty, because First() throws on an empty array to preselect
             // the default.
-            var selection = await DialogService.DisplayRadioButtonPromptAsync(
+            return await DialogService.DisplayRadioButtonPromptAsync(
                 Translator.GetTranslation("UnitOfMeasureSelection"),
                 unitOptions,
                 unitOptions.First(),
                 "Ok",
                 Translator.GetTranslation("Cancel"),
                 nameof(ItemMeasureUnitDto.UomName));
-                
-            return selection;
         }
     }
 }

@@ -55,7 +55,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
 
     public override void OnKeyHandled(string key)
     {
-        Application.Current.Dispatcher.Dispatch(new Action(async () =>
+        Application.Current.Dispatcher.Dispatch(async () =>
         {
             switch (key)
             {
@@ -70,7 +70,7 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
                     break;
             }
             base.OnKeyHandled(key);
-        }));
+        });
     }
 
     void OnIncrement_Clicked(object sender, EventArgs e)
@@ -99,30 +99,30 @@ public partial class StockTransferRequestItemPage : BaseContentPage<StockTransfe
     {
         if (e.CurrentSelection == null || e.CurrentSelection.Count == 0)
             return;
-        var item = (CollectionView)sender;
-        Application.Current.Dispatcher.Dispatch(new Action(async () =>
+        var collectionView = (CollectionView)sender;
+        Application.Current.Dispatcher.Dispatch(async () =>
         {
 
             if (e.CurrentSelection[0] is StockTransferBatchLineDto selitem)
             {
                 await ViewModel.BatchButtonPressed(selitem);
             }
-        }));
-        item.SelectedItem = null;
+        });
+        collectionView.SelectedItem = null;
     }
     private void OnSerialSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
         if (e.CurrentSelection == null || e.CurrentSelection.Count == 0)
             return;
-        var item = (CollectionView)sender;
-        Application.Current.Dispatcher.Dispatch(new Action(async () =>
+        var collectionView = (CollectionView)sender;
+        Application.Current.Dispatcher.Dispatch(async () =>
         {
 
             if (e.CurrentSelection[0] is StockTransferSerialLineDto selitem)
             {
                 await ViewModel.SerialButtonPressed(selitem);
             }
-        }));
-        item.SelectedItem = null;
+        });
+        collectionView.SelectedItem = null;
     }
 }

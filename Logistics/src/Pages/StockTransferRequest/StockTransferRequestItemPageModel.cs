@@ -126,12 +126,12 @@ public partial class StockTransferRequestItemPageModel : BaseViewModel
     {        
         try
         {         
-            var scanitems = scans.RawValue.Split('|');
+            var scannedCodes = scans.RawValue.Split('|');
 
-            foreach (var item in scanitems)
+            foreach (var scannedCode in scannedCodes)
             {
              
-                GS1.AnalyzeScan(new BarcodeResult { BarcodeFormat = BarcodeFormats.Code128, BarcodeType = BarcodeTypes.Text, RawValue = item});
+                GS1.AnalyzeScan(new BarcodeResult { BarcodeFormat = BarcodeFormats.Code128, BarcodeType = BarcodeTypes.Text, RawValue = scannedCode});
 
                 var code = GS1.GetRawScan();
 

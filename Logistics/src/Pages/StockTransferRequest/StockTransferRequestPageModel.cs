@@ -66,12 +66,12 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 				var uom = await _measureUnitSelectionService.GetAndSelectMeasureUnit(item.ItemCode);
 				if (item.ManagementMethod == ManagementMethodEnum.None)
 				{
-					var q = await GetQuantityFromInput(item);
-					if (q == null)
+					var enteredQuantity = await GetQuantityFromInput(item);
+					if (enteredQuantity == null)
 					{
 						return false;
 					}
-					quantity = q.Value;
+					quantity = enteredQuantity.Value;
 				}
 
 				// -1 is sent as the unit when no unit of measure comes back from the selection.
@@ -163,19 +163,19 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 			return;
 		}
 
-		var transactionData = StockTransactionLinesQuery.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, StockTransferEnum.StockTransferParameterRequest);
+		var linesQuery = StockTransactionLinesQuery.Create(SelectedSourceWarehouse.WhsCode, SelectedTargetWarehouse.WhsCode, StockTransferEnum.StockTransferParameterRequest);
 
-		var stockTransfers = await FlurlSapClient.Call<StockTransactionLinesResponse>("api/StockTransaction/Lines", transactionData, true, true);
+		var linesResponse = await FlurlSapClient.Call<StockTransactionLinesResponse>("api/StockTransaction/Lines", linesQuery, true, true);
 
 		// IsLoading must be reset on this early return too. When there is no response, the current
 		// Items stay as they are.
-		if (stockTransfers == null)
+		if (linesResponse == null)
 		{
 			IsLoading = false;
 			return;
 		}
 
-		Items = new ObservableCollection<StrockTransferExtDto>(_mapper.Map(stockTransfers.Values));
+		Items = new ObservableCollection<StrockTransferExtDto>(_mapper.Map(linesResponse.Values));
 		IsLoading = false;
 	}
 
@@ -203,8 +203,6 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 	private async Task<ItemMeasureUnitDto> ShowUnitSelectionPopup(ItemMeasureUnitDto[] unitOptions)
 	{
 		// The first unit option is preselected.
-		var selectedUnit = await DialogService.DisplayRadioButtonPromptAsync(Translator.GetTranslation("UnitOfMeasureSelection"), unitOptions, unitOptions.First(), "Ok", Translator.GetTranslation("Cancel"), "UomName");
-
-		return selectedUnit;
+		return await DialogService.DisplayRadioButtonPromptAsync(Translator.GetTranslation("UnitOfMeasureSelection"), unitOptions, unitOptions.First(), "Ok", Translator.GetTranslation("Cancel"), "UomName");
 	}
 }
