@@ -12,7 +12,7 @@ namespace Logistics.Pages.General;
 
 public partial class BatchNumberDetailPageModel : BaseViewModel
 {
-    private readonly LegacyMapper ccf;
+    private readonly LegacyMapper _mapper;
 
     [ObservableProperty] public bool removeable;
 
@@ -37,7 +37,7 @@ public partial class BatchNumberDetailPageModel : BaseViewModel
         FlurlSapClient flurlClientSap, LegacyMapper mapper,
         ITranslator translator, IBarcodeService barcodeService) : base(flurlClientBrabevo, flurlClientSap, translator, barcodeService)
     {
-        ccf = mapper;
+        _mapper = mapper;
     }
 
     protected override async Task<bool> RefreshData(OriginEnum origin)
@@ -53,7 +53,7 @@ public partial class BatchNumberDetailPageModel : BaseViewModel
         
         Editable = SapObjectType == SapObjectTypeEnum.RETURN || IsReturn;
         response.Value.Quantity = IsReturn ? Math.Abs(Quantity) * -1 : Quantity;
-        ItemDetail = ccf.Map(response.Value);
+        ItemDetail = _mapper.Map(response.Value);
         return true;
     }
 

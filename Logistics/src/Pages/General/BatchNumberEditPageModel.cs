@@ -138,7 +138,7 @@ namespace Logistics.Pages.General
                     ItemDetail.ManufacturDate = GS1.GetScan("11", ItemDetail.ManufacturDate);
                     ItemDetail.InDate = GS1.GetScan("13", ItemDetail.InDate);
                     ItemDetail.ExpirationDate = GS1.GetScan("17|15", ItemDetail.ExpirationDate);
-                    ItemDetail.Quantity = GS1.GetScan("37", (double)ItemDetail.Quantity);
+                    ItemDetail.Quantity = GS1.GetScan("37", ItemDetail.Quantity);
 
                     // A GS1 code without a count (AI 37) still needs a quantity, so the user is
                     // asked for it.
@@ -155,13 +155,13 @@ namespace Logistics.Pages.General
                 }
 
                 // Keeps the quantity positive however it was entered.
-                ItemDetail.Quantity = Math.Abs((double)ItemDetail.Quantity);
+                ItemDetail.Quantity = Math.Abs(ItemDetail.Quantity);
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
                 // Shows parse and GS1 errors to the user. Fields filled before the failure keep
                 // their new values.
-                await Shell.Current.DisplayAlert("Error", x.Message, "OK");
+                await Shell.Current.DisplayAlert("Error", ex.Message, "OK");
             }
         }
 
@@ -173,10 +173,10 @@ namespace Logistics.Pages.General
             {
                 if (InEditMode)
                 {
-                    var query = GoodsReceiptSerialBatchEditCommand.Create(PosNumber, DocEntry, SapObjectType, DraftPosNumber, DraftEntry);
-                    query.SerialBatchNum = ItemDetail.BatchNumber;
-                    query.SerialBatchLineNum = LineNum;
-                    query.BatchNumberDetail = new ItemBatchNumberDetail
+                    var command = GoodsReceiptSerialBatchEditCommand.Create(PosNumber, DocEntry, SapObjectType, DraftPosNumber, DraftEntry);
+                    command.SerialBatchNum = ItemDetail.BatchNumber;
+                    command.SerialBatchLineNum = LineNum;
+                    command.BatchNumberDetail = new ItemBatchNumberDetail
                     {
                         BatchNumber = ItemDetail.BatchNumber,
                         Quantity = ItemDetail.Quantity,
@@ -188,7 +188,7 @@ namespace Logistics.Pages.General
                         Notes = ItemDetail.Notes
                     };
 
-                    var result = await FlurlSapClient.Call<GoodsReceiptSerialBatchEditResponse>("api/GoodsReceipt/SerialBatchEdit", query, false, true);
+                    var result = await FlurlSapClient.Call<GoodsReceiptSerialBatchEditResponse>("api/GoodsReceipt/SerialBatchEdit", command, false, true);
                     // On any other status or a null result the page stays open, so the user can
                     // retry.
                     if (result?.ResponseStatus == HttpStatusCode.OK)
@@ -196,9 +196,9 @@ namespace Logistics.Pages.General
                 }
                 else
                 {
-                    var query = GoodsReceiptLineCountCommand.Create(ItemCode, ItemDetail.Quantity, CountMode.Regular, PosNumber, DocEntry, SapObjectType, -1, -1, DraftPosNumber, DraftEntry, Warehouse, MeasureUnitCode);
-                    query.SerialBatchNum = ItemDetail.BatchNumber;
-                    query.BatchNumberDetail = new ItemBatchNumberDetail
+                    var command = GoodsReceiptLineCountCommand.Create(ItemCode, ItemDetail.Quantity, CountMode.Regular, PosNumber, DocEntry, SapObjectType, -1, -1, DraftPosNumber, DraftEntry, Warehouse, MeasureUnitCode);
+                    command.SerialBatchNum = ItemDetail.BatchNumber;
+                    command.BatchNumberDetail = new ItemBatchNumberDetail
                     {
                         BatchNumber = ItemDetail.BatchNumber,
                         Quantity = ItemDetail.Quantity,
@@ -210,7 +210,7 @@ namespace Logistics.Pages.General
                         Notes = ItemDetail.Notes
                     };
 
-                    var result = await FlurlSapClient.Call<GoodsReceiptLineCountResponse>("api/GoodsReceipt/LineCount", query, false, true);
+                    var result = await FlurlSapClient.Call<GoodsReceiptLineCountResponse>("api/GoodsReceipt/LineCount", command, false, true);
                     if (result?.ResponseStatus == HttpStatusCode.OK)
                         await Shell.Current.GoToAsync("..");
                 }
@@ -222,10 +222,10 @@ namespace Logistics.Pages.General
             {
                 if (InEditMode)
                 {
-                    var query = PicklistSerialBatchEditCommand.Create(PosNumber, DocEntry, SapObjectType, DraftPosNumber, DraftEntry);
-                    query.SerialBatchNum = ItemDetail.BatchNumber;
-                    query.SerialBatchLineNum = LineNum;
-                    query.BatchNumberDetail = new ItemBatchNumberDetail
+                    var command = PicklistSerialBatchEditCommand.Create(PosNumber, DocEntry, SapObjectType, DraftPosNumber, DraftEntry);
+                    command.SerialBatchNum = ItemDetail.BatchNumber;
+                    command.SerialBatchLineNum = LineNum;
+                    command.BatchNumberDetail = new ItemBatchNumberDetail
                     {
                         BatchNumber = ItemDetail.BatchNumber,
                         Quantity = ItemDetail.Quantity,
@@ -236,7 +236,7 @@ namespace Logistics.Pages.General
                         ManufacturDate = ItemDetail.ManufacturDate,
                         Notes = ItemDetail.Notes
                     };
-                    var result = await FlurlSapClient.Call<PicklistSerialBatchEditResponse>("api/Picklist/SerialBatchEdit", query, false, true);
+                    var result = await FlurlSapClient.Call<PicklistSerialBatchEditResponse>("api/Picklist/SerialBatchEdit", command, false, true);
                     if (result?.ResponseStatus == HttpStatusCode.OK)
                         await Shell.Current.GoToAsync("../..");
                 }
@@ -248,7 +248,7 @@ namespace Logistics.Pages.General
                         // This changes ItemDetail itself. After a refused save the field shows the
                         // negative value, and the next save takes Abs again before negating, so
                         // the sign does not flip back.
-                        ItemDetail.Quantity = Math.Abs((double)ItemDetail.Quantity) * -1;
+                        ItemDetail.Quantity = Math.Abs(ItemDetail.Quantity) * -1;
                         if (ItemDetail.Quantity < maxReturnQuantity)
                         {
                             await Shell.Current.DisplayAlert(Translator.GetTranslation("SaveCancelled"), string.Format(Translator.GetTranslation("EntryFallsShortOfMaxLots"), maxReturnQuantity), Translator.GetTranslation("Cancel"));
@@ -256,10 +256,10 @@ namespace Logistics.Pages.General
                         }
                     }
 
-                    var query = PicklistLineCountCommand.Create(ItemCode, ItemDetail.Quantity, PickMode.Regular, PosNumber, DocEntry, SapObjectType, -1, -1, DraftPosNumber, DraftEntry, MeasureUnitCode, -1, "", -1);
+                    var command = PicklistLineCountCommand.Create(ItemCode, ItemDetail.Quantity, PickMode.Regular, PosNumber, DocEntry, SapObjectType, -1, -1, DraftPosNumber, DraftEntry, MeasureUnitCode, -1, "", -1);
 
-                    query.SerialBatchNum = ItemDetail.BatchNumber;
-                    query.BatchNumberDetail = new ItemBatchNumberDetail
+                    command.SerialBatchNum = ItemDetail.BatchNumber;
+                    command.BatchNumberDetail = new ItemBatchNumberDetail
                     {
                         BatchNumber = ItemDetail.BatchNumber,
                         Quantity = ItemDetail.Quantity,
@@ -270,7 +270,7 @@ namespace Logistics.Pages.General
                         ManufacturDate = ItemDetail.ManufacturDate,
                         Notes = ItemDetail.Notes
                     };
-                    var result = await FlurlSapClient.Call<PicklistLineCountResponse>("api/Picklist/LineCount", query, false, true);
+                    var result = await FlurlSapClient.Call<PicklistLineCountResponse>("api/Picklist/LineCount", command, false, true);
                     if (result?.ResponseStatus == HttpStatusCode.OK)
                         await Shell.Current.GoToAsync("..");
                 }

@@ -71,17 +71,17 @@ namespace Logistics.Pages.General
             if (serials.SelectedItems == null || serials.SelectedItems.Count == 0)
                 return;
 
-            var _selectedItems = new List<ItemSerialNumberExtDto>();
+            var selectedSerials = new List<ItemSerialNumberExtDto>();
             foreach (var selectedItem in serials.SelectedItems)
             {
                 var casted = selectedItem as ItemSerialNumberExtDto;
-                _selectedItems.Add(casted);
+                selectedSerials.Add(casted);
             }
 
             Application.Current.Dispatcher.Dispatch(async () =>
             {
-                string p = string.Join("|", _selectedItems.Select(s => s.SerialNumber));
-                await ViewModel.SerialButtonPressed(p);
+                string serialNumbers = string.Join("|", selectedSerials.Select(s => s.SerialNumber));
+                await ViewModel.SerialButtonPressed(serialNumbers);
             });
 
             serials.SelectedItem = null;

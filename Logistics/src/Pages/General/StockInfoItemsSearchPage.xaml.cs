@@ -43,7 +43,7 @@ public partial class StockInfoItemsSearchPage : BaseContentPage<StockInfoItemsSe
 			return;
 		}
 
-		CollectionView receiver = (CollectionView)sender;
+		CollectionView collectionView = (CollectionView)sender;
 		Application.Current.Dispatcher.Dispatch(async () =>
 		{
 			ItemListExtDto? chosenSearchItem = e.CurrentSelection[0] as ItemListExtDto;
@@ -51,6 +51,6 @@ public partial class StockInfoItemsSearchPage : BaseContentPage<StockInfoItemsSe
 		});
 		// Clearing the selection lets the same item be tapped again. Clearing it fires this
 		// handler once more with an empty selection, which the check at the top ignores.
-		receiver.SelectedItem = null;
+		collectionView.SelectedItem = null;
 	}
 }

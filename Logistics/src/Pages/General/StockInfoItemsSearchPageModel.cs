@@ -17,7 +17,7 @@ namespace Logistics.Pages.General;
 
 public partial class StockInfoItemsSearchPageModel : BaseViewModel
 {
-	private LegacyMapper chg;
+	private LegacyMapper _mapper;
 	private string _filter;
 
 	#region Properties
@@ -30,7 +30,7 @@ public partial class StockInfoItemsSearchPageModel : BaseViewModel
 	public StockInfoItemsSearchPageModel(FlurlBrabevoClient flurlClientBrabevo, FlurlSapClient flurlClientSap, LegacyMapper mapper, ITranslator translator, IBarcodeService barcodeService)
 		: base(flurlClientBrabevo, flurlClientSap, translator, barcodeService)
 	{
-		chg = mapper;
+		_mapper = mapper;
 		_filter = string.Empty;
 	}
 
@@ -75,8 +75,8 @@ public partial class StockInfoItemsSearchPageModel : BaseViewModel
 			// whenever one was parsed.
 			if (searchResult == null || searchResult.Items.FirstOrDefault() == null)
 			{
-				var result2 = await Shell.Current.DisplayAlert(Translator.GetTranslation("UnknownBarcode"), String.Format(Translator.GetTranslation("UnknownBarcodeLookupOrAddItem"), rawBarcode), Translator.GetTranslation("Adding"), Translator.GetTranslation("Cancel"));
-				if (!result2) return;
+				var addNewItem = await Shell.Current.DisplayAlert(Translator.GetTranslation("UnknownBarcode"), String.Format(Translator.GetTranslation("UnknownBarcodeLookupOrAddItem"), rawBarcode), Translator.GetTranslation("Adding"), Translator.GetTranslation("Cancel"));
+				if (!addNewItem) return;
 				await Shell.Current.GoToEncodedAsync($"BarcodeAddPage?code={rawBarcode}", null);
 			}
 			else
@@ -114,26 +114,26 @@ public partial class StockInfoItemsSearchPageModel : BaseViewModel
 		var searchResult = await FlurlSapClient.Call<ItemSearchResponse>("api/Item/ItemSearch", itemSearchQuery, true, true);
 		// A null response shows an empty list.
 		if (searchResult == null) return new ObservableCollection<ItemListGroupExtDto>();
-		var brabevoResult = chg.Map(searchResult.Items);
+		var mappedItems = _mapper.Map(searchResult.Items);
 
-		List<ItemListGroupExtDto> retVal = new();
-		string lastPrefix = string.Empty;
+		List<ItemListGroupExtDto> groups = new();
+		string lastGroupCode = string.Empty;
 		ItemListGroupExtDto? current = null;
-		foreach (var item in brabevoResult)
+		foreach (var item in mappedItems)
 		{
 			// Groups come from runs of equal ItmsGrpCod in result order. A code that reappears
 			// after another code starts a second group.
-			if (current == null || item.ItmsGrpCod != lastPrefix)
+			if (current == null || item.ItmsGrpCod != lastGroupCode)
 			{
-				if (current != null) retVal.Add(current);
+				if (current != null) groups.Add(current);
 				var groupName = string.IsNullOrEmpty(item.ItmsGrpCod) ? "Keine Artikelgruppe definiert" : item.ItmsGrpFormated;
 				current = new(groupName, new());
-				lastPrefix = item.ItmsGrpCod;
+				lastGroupCode = item.ItmsGrpCod;
 			}
 			current.Add(item);
 		}
-		if (current != null) retVal.Add(current);
-		return new(retVal);
+		if (current != null) groups.Add(current);
+		return new(groups);
 	}
 
 	[RelayCommand]

@@ -33,8 +33,8 @@ namespace Logistics.Pages.Profile
             var culture = Translator.CurrentCulture.TwoLetterISOLanguageName.ToUpperInvariant();
             // Enum.Parse is case-sensitive here, so the code is upper-cased to match members such
             // as DE. A culture whose code names no member throws.
-            var savedLanguage = Enum.Parse<UiLanguages>(culture);
-            SelectedLanguage = savedLanguage.ToString();
+            var currentLanguage = Enum.Parse<UiLanguages>(culture);
+            SelectedLanguage = currentLanguage.ToString();
             return true;
         }
 

@@ -107,8 +107,8 @@ public partial class ProfilePageModel : BaseViewModel
 	{
 		try
 		{
-			var secureRealm = Preferences.Get("__realm", string.Empty);
-            var authority = $"{OidAuthState.LoginHost}/auth/realms/{secureRealm}";
+			var realm = Preferences.Get("__realm", string.Empty);
+            var authority = $"{OidAuthState.LoginHost}/auth/realms/{realm}";
 			var loginUrl = $"{authority}/protocol/openid-connect/auth?client_id={Constants.ClientId}&redirect_uri={Constants.RedirectUri}&response_type=code&scope=openid&kc_action=UPDATE_PASSWORD";
 
 			var request = new WebAuthenticatorOptions
