@@ -187,7 +187,7 @@ public partial class StockTransferRequestPageModel : BaseViewModel
 			return null;
 		}
 
-		// "0" is rejected explicitly. A cancelled or empty prompt returns null without an alert,
+		// Zero and negative quantities are rejected. A cancelled or empty prompt returns null without an alert,
 		// while invalid text shows an alert first.
 		if (result != "0" && int.TryParse(result, out var quantity) && quantity > 0)
 		{
