@@ -69,10 +69,10 @@ namespace PrineVia.Core
             foreach (var kvp in this.CustomParams)
             {
                 // custom params
-                XmlElement printer = xmldoc.CreateElement(string.Empty, "param", string.Empty);
-                printer.SetAttribute("key", kvp.Key);
-                printer.SetAttribute("value", kvp.Value);
-                parameters.AppendChild(printer);
+                XmlElement customParam = xmldoc.CreateElement(string.Empty, "param", string.Empty);
+                customParam.SetAttribute("key", kvp.Key);
+                customParam.SetAttribute("value", kvp.Value);
+                parameters.AppendChild(customParam);
             }
 
             return xmldoc;

@@ -8,13 +8,13 @@ namespace PrineVia.Core
 {
     public class BlpItems
     {
-        string Id;
+        string _id;
         public string id
         {
-            get { return Id; }
+            get { return _id; }
             set
             {
-                Id = value;
+                _id = value;
                 if (!string.IsNullOrEmpty(value) && !articleCodes.Contains(value))
                 {
                     articleCodes.Add(value);
@@ -26,13 +26,13 @@ namespace PrineVia.Core
         [JsonProperty(NullValueHandling = NullValueHandling.Ignore, DefaultValueHandling = DefaultValueHandling.Ignore)]
         public int idInt { get; set; }
 
-        string AdditionalItemCode;
+        string _additionalItemCode;
         public string additionalItemCode
         {
-            get { return AdditionalItemCode; }
+            get { return _additionalItemCode; }
             set
             {
-                AdditionalItemCode = value;
+                _additionalItemCode = value;
                 if (!string.IsNullOrEmpty(value) && !articleCodes.Contains(value))
                 {
                     articleCodes.Add(value);

@@ -101,9 +101,9 @@ namespace PrineVia.Core
                     string mongoUser = GetSetting("MONGO_USER", null);
                     string mongoPwd = GetSetting("MONGO_PWD", null);
 
-                    int firstIndex = mongoConnection.LastIndexOf("/");
+                    int lastSlashIndex = mongoConnection.LastIndexOf("/");
 
-                    return $"mongodb://{mongoUser}:{mongoPwd}@{mongoHost}{mongoConnection.Substring(firstIndex)}";
+                    return $"mongodb://{mongoUser}:{mongoPwd}@{mongoHost}{mongoConnection.Substring(lastSlashIndex)}";
                 }
             }
         }

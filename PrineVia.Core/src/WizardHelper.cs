@@ -35,5 +35,5 @@ public class WizardBase
 public class WizardSaveDataDto : WizardBase
 {
     public DisplayAlertDto Message { get; set; } = new();
-    public bool Success => NextStep != 0 && !Message.Lines.Any();
+    public bool Success => NextStep != WizardSteps.None && !Message.Lines.Any();
 }

@@ -184,8 +184,7 @@ public static class DateTimeExtensions
     /// </summary>
     public static int ToTimeInt(this TimeSpan time)
     {
-        int result = int.Parse(time.Days == 0 ? time.ToString("hhmm") : "2400");
-        return result;
+        return int.Parse(time.Days == 0 ? time.ToString("hhmm") : "2400");
     }
     
     

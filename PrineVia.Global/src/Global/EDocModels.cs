@@ -11,14 +11,11 @@ namespace PrineVia.Global
             xDocument.AppendChild(xDocument.CreateXmlDeclaration("1.0", "UTF-8", null));
 
             /* Das Object im Root erstellen. */
-            var rootObject = xDocument.AppendChild(xDocument.CreateElement(edocType.ToString())) as XmlElement;
-
-            return rootObject;
+            return xDocument.AppendChild(xDocument.CreateElement(edocType.ToString())) as XmlElement;
         }
         public static string ToXml(this XmlDocument xDocument)
         {
-            string result = xDocument.OuterXml;
-            return result;
+            return xDocument.OuterXml;
         }
 
         public static string GetDocumentBaseCategory(this EdocTypeEnum value)
@@ -115,8 +112,7 @@ namespace PrineVia.Global
                 Xml.AppendNodeWithText(root, item.Key, item.Value);
             }
 
-            var content = xml.ToXml();
-            return content;
+            return xml.ToXml();
         }
     }
 }

@@ -143,9 +143,8 @@ namespace PrineVia.Global
       // primär wird .Location zum ermitteln des Pfades verwendet, wobei
       // as BaseDirectory im Falle des Tests das TestVerzeichnis ermittelt, 
       //so das der eigentliche Pfad nicht gefunden wird.
-      string assemblyDirectory = System.Reflection.Assembly.GetEntryAssembly().Location;
-      var outDirectory = Path.GetDirectoryName(assemblyDirectory);
-      return outDirectory;
+      string assemblyPath = System.Reflection.Assembly.GetEntryAssembly().Location;
+      return Path.GetDirectoryName(assemblyPath);
     }
 
     /// <summary>

@@ -11,8 +11,6 @@ namespace PrineVia.Global
 
         public string ConvertToXml()
         {
-            XmlNode node;
-
             //Create XmlDocument
             var xmlDoc = new XmlDocument();
             xmlDoc.AppendChild(xmlDoc.CreateXmlDeclaration("1.0", null, null));
@@ -23,11 +21,11 @@ namespace PrineVia.Global
             root.SetAttribute("payloadID", Payload);
             root.SetAttribute("timestamp", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz"));
 
-            var ir = Xml.AppendNode(root, "Response");
+            var response = Xml.AppendNode(root, "Response");
 
-            XmlNode irs = Xml.AppendNode(ir, "Status");
-            ((XmlElement)irs).SetAttribute("code", this.Status.ToString());
-            ((XmlElement)irs).SetAttribute("text", this.Message);
+            XmlNode status = Xml.AppendNode(response, "Status");
+            ((XmlElement)status).SetAttribute("code", this.Status.ToString());
+            ((XmlElement)status).SetAttribute("text", this.Message);
 
             string xml = xmlDoc.OuterXml;
             xml = xml.Replace("?>", "?><!DOCTYPE cXML SYSTEM \"http://xml.cxml.org/schemas/cXML/1.1.007/cXML.dtd\">");

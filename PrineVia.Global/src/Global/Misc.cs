@@ -37,17 +37,17 @@ namespace PrineVia.Global
 
       if (res == null) { return rates; }
 
-      foreach (var ex in res)
+      foreach (var rateModel in res)
       {
-        var code = ex.currencyCode.ToUpper();
+        var code = rateModel.currencyCode.ToUpper();
         if (codes.Contains(code))
         {
-          if (!double.TryParse(ex.currencyValue.Replace(" " + code, ""), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var itemValue)) { itemValue = 1; }
+          if (!double.TryParse(rateModel.currencyValue.Replace(" " + code, ""), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out var unitAmount)) { unitAmount = 1; }
           rates.Add(new ExchangeRateDto
           {
             Base = "CHF",
             Market = code,
-            Value = double.Parse(ex.rate, CultureInfo.InvariantCulture) / itemValue
+            Value = double.Parse(rateModel.rate, CultureInfo.InvariantCulture) / unitAmount
           });
         }
       }

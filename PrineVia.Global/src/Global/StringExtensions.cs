@@ -193,15 +193,15 @@ namespace PrineVia.Global
             if (!sourceArray.Contains(key))
                 return sourceArray;
 
-            var item = new List<string>();
+            var remaining = new List<string>();
             foreach (string itemString in sourceArray)
             {
                 if (itemString != key && !itemString.StartsWith(key + "=", StringComparison.Ordinal))
                 {
-                    item.Add(itemString);
+                    remaining.Add(itemString);
                 }
             }
-            return item.ToArray();
+            return remaining.ToArray();
         }
         /// <summary>
         /// Liefert einen Wert aus einem Parameterarray
@@ -279,10 +279,10 @@ namespace PrineVia.Global
             if (pos < 1)
                 return false;
             //hole alle Groß-Buchstaben bis zum "-" und prüfe sie gegen die Liste
-            string Tester = s.Substring(0, pos).Trim();
+            string code = s.Substring(0, pos).Trim();
             string[] validTokens = validList.Split(',');
 
-            return validTokens.Any(t => t.Trim() == Tester);
+            return validTokens.Any(t => t.Trim() == code);
 
         }
 
@@ -607,7 +607,7 @@ namespace PrineVia.Global
             {
                 using (BinaryReader binaryReader = new BinaryReader(filestream))
                 {
-                    byte[] bytes = binaryReader.ReadBytes((int)Convert.ToInt32(filestream.Length));
+                    byte[] bytes = binaryReader.ReadBytes(Convert.ToInt32(filestream.Length));
                     return Convert.ToBase64String(bytes);
                 }
             }
