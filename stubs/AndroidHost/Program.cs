@@ -75,8 +75,8 @@ while (Console.ReadLine() is { } line)
                 await host.Set(kv[0], kv.Length > 1 ? kv[1] : "");
                 break;
             case "run":
-                var ca = rest?.Split(' ', 2) ?? [];
-                await host.Run(ca[0], ca.Length > 1 ? ca[1] : null);
+                var commandAndArg = rest?.Split(' ', 2) ?? [];
+                await host.Run(commandAndArg[0], commandAndArg.Length > 1 ? commandAndArg[1] : null);
                 break;
             default: Console.WriteLine("unknown command; type help"); continue;
         }

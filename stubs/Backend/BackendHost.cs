@@ -74,7 +74,7 @@ public sealed class BackendHost : IAsyncDisposable
     {
         var user = ctx.RequestServices.GetRequiredService<SignIn>().UserOf(ctx);
         if (user == null)
-            await Json(ctx, new ResponseBase { ResponseStatus = HttpStatusCode.Unauthorized, ResponseMessage = "missing or unknown bearer token" }, 401);
+            await Json(ctx, new ResponseBase { ResponseStatus = HttpStatusCode.Unauthorized, ResponseMessage = "missing or unknown bearer token" }, (int)HttpStatusCode.Unauthorized);
         return user;
     }
 }
