@@ -196,13 +196,15 @@ namespace PrineVia.Global
             var remaining = new List<string>();
             foreach (string itemString in sourceArray)
             {
-                if (itemString != key && !itemString.StartsWith(key + "=", StringComparison.Ordinal))
+                if (!itemString.IsArgument(key))
                 {
                     remaining.Add(itemString);
                 }
             }
             return remaining.ToArray();
         }
+        private static bool IsArgument(this string itemString, string key) =>
+            itemString == key || itemString.StartsWith(key + "=", StringComparison.Ordinal);
         /// <summary>
         /// Liefert einen Wert aus einem Parameterarray
         /// </summary>
@@ -210,7 +212,7 @@ namespace PrineVia.Global
         {
             foreach (string itemString in sourceArray)
             {
-                if (itemString == key || itemString.StartsWith(key + "=", StringComparison.Ordinal))
+                if (itemString.IsArgument(key))
                 {
                     if (itemString.IndexOf("=") > -1)
                     {
