@@ -113,6 +113,7 @@ public class DateTimeExtensionsTests
 
     [Theory]
     [InlineData("2024-03-15", true)]
+    [InlineData("2024-03-15 14:30:00", true)]
     [InlineData("2024/03/15", false)]
     public void IsDate_AcceptsKnownFormats(string s, bool expected) => Assert.Equal(expected, DateTimeExtensions.IsDate(s));
 }
