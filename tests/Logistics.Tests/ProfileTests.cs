@@ -1,3 +1,5 @@
+using System.Reflection;
+using IdentityModel.OidcClient;
 using Logistics.Pages;
 using Logistics.Pages.Profile;
 using Logistics.Services;
@@ -74,6 +76,26 @@ public class TenantAndProfileTests(BackendFixture fixture) : AppTest(fixture)
         Assert.True(await Phone.WaitForPage<LoginPage>(), await Phone.Show());
         Assert.False(Phone.Services.GetRequiredService<OidAuthState>().IsAuthenticated);
     }
+
+    [Fact]
+    public async Task Logout_WithTheSignInHostUnreachable_StillSignsOutOnThePhone()
+    {
+        await SignedInOnProfile();
+        SignInHostUnreachable<ProfilePageModel>();
+        await Phone.Run("ButtonPressed", "ico_171_close");
+        Assert.True(await Phone.WaitForPage<LoginPage>(), await Phone.Show());
+
+        await SignIn();
+        SignInHostUnreachable<TenantsPageModel>();
+        await Phone.Tap("☰");
+        await Phone.Tap("menu_logout.png");
+        Assert.True(await Phone.WaitForPage<LoginPage>(), await Phone.Show());
+        Assert.False(Phone.Services.GetRequiredService<OidAuthState>().IsAuthenticated);
+    }
+
+    private void SignInHostUnreachable<TModel>() =>
+        ((OidcClient)typeof(TModel).GetField("_oidcClient", BindingFlags.NonPublic | BindingFlags.Instance)!
+            .GetValue(Phone.CurrentModel)!).Options.Authority = "http://localhost:1/auth/realms/none";
 
     [Fact]
     public async Task Language_SwitchesShownTextsToGermanAndBack()

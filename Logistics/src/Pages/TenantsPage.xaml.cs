@@ -193,12 +193,12 @@ public partial class TenantsPageModel : BaseViewModel
                 .SetQueryParam("id_token_hint", idToken)
                 .AllowAnyHttpStatus()
                 .GetAsync();
-            FlurlBrabevoClient.AuthState.Logout();
-            Preferences.Set("__realm", default(string?));
-            Application.Current.MainPage = new AnonymousShell();
         }
         catch
         {
         }
+        FlurlBrabevoClient.AuthState.Logout();
+        Preferences.Set("__realm", default(string?));
+        Application.Current.MainPage = new AnonymousShell();
     }
 }

@@ -138,13 +138,13 @@ public partial class ProfilePageModel : BaseViewModel
 		{
 			var restRequestUri = _oidcClient.EndSessionEndpoint().SetQueryParam("id_token_hint", token, Flurl.NullValueHandling.Remove);
 			var result = await restRequestUri.AllowAnyHttpStatus().GetAsync();
-			FlurlBrabevoClient.AuthState.Logout();
-			Preferences.Set("__realm", null);
-
-			Application.Current.MainPage = new AnonymousShell();
 		}
 		catch
 		{
 		}
+		FlurlBrabevoClient.AuthState.Logout();
+		Preferences.Set("__realm", null);
+
+		Application.Current.MainPage = new AnonymousShell();
 	}
 }
