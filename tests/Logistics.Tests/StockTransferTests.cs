@@ -222,6 +222,9 @@ public class StockTransferTests : AppTest, IDisposable
         Assert.Equal(8, Draft(2).Lines.Single(l => l.ItemCode == "A1000").Quantity);
 
         var line = await OpenLine<StockTransferRequestItemPage, StockTransferRequestItemPageModel>("B2000");
+        foreach (var answer in new[] { "1.5", "OK", "" }) Phone.QueueAnswer(answer);
+        await Phone.Scan("LOT-2402");
+        Assert.Contains(Phone.Dialogs, d => d.Title == "Invalid quantity");
         await Confirm("BatchButtonPressedCommand", Assert.Single(line.BatchLines));
         Assert.Empty(Draft(2).Lines.Single(l => l.ItemCode == "B2000").SerialBatches);
         await Phone.Back();
