@@ -2,7 +2,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using static PrineVia.Global.ZalrariaEBill;
+using PrineVia.Global.ZalrariaEBill;
 
 namespace PrineVia.Global
 {
